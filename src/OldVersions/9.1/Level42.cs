@@ -1,0 +1,168 @@
+using UnityEngine;
+
+namespace Ralvelia
+{
+	public partial class SpawnManager
+	{
+		public void Level42 ()
+		{
+			SetLevelSize (600.0f, 1200.0f, 50.0f);
+			AddBlockerBreakable (-350, 950, 50);
+			AddBlockerBreakable (-350, 750, 50);
+			AddBlockerBreakable (-550, 750, 50);
+			AddBlockerBreakable (-350, 850, 50);
+			AddBlockerBreakable (-250, 750, 50);
+			AddBlockerBreakable (-250, 450, 50);
+			AddBlockerBreakable (0, 900, 100);
+			AddBlockerBreakable (-400, 300, 100);
+			AddBlockerBreakable (-400, -300, 100);
+			AddBlockerBreakable (50, -550, 50);
+			AddBlockerBreakable (500, -800, 100);
+			AddBlockerBreakable (300, 700, 100);
+			AddBlockerBreakable (-50, -350, 50);
+			AddBlockerBreakable (50, -450, 50);
+			AddBlockerBreakable (0, 400, 100);
+			AddBlockerBreakable (-50, -450, 50);
+			AddBlockerBreakable (-150, 950, 50);
+			AddBlockerBreakable (250, 950, 50);
+			AddBlockerBreakable (350, 850, 50);
+			AddBlockerBreakable (350, 950, 50);
+			AddBlockerBreakable (-150, 650, 50);
+			AddBlockerBreakable (-250, 550, 50);
+			AddBlockerBreakable (-250, 650, 50);
+			AddBlockerBreakable (250, 550, 50);
+			AddBlockerBreakable (250, 450, 50);
+			AddBlockerBreakable (450, -50, 50);
+			AddBlockerBreakable (350, -50, 50);
+			AddBlockerBreakable (350, 50, 50);
+			AddBlockerBreakable (-250, -350, 50);
+			AddBlockerBreakable (-550, -450, 50);
+			AddBlockerBreakable (-550, -350, 50);
+			AddBlockerBreakable (-450, -1050, 50);
+			AddBlockerBreakable (-450, -1150, 50);
+			AddBlockerBreakable (-350, -1150, 50);
+			AddBlockerBreakable (-250, -1150, 50);
+			AddBlockerBreakable (-100, -1100, 100);
+			AddBlockerBreakable (50, -950, 50);
+			AddBlockerBreakable (50, -1050, 50);
+			AddBlockerBreakable (50, -750, 50);
+			AddBlockerBreakable (150, -650, 50);
+			AddBlockerBreakable (350, -350, 50);
+			AddBlockerBreakable (550, -550, 50);
+			AddBlockerBreakable (450, -550, 50);
+			AddBlockerBreakable (250, -650, 50);
+			AddBlockerBreakable (250, -750, 50);
+			AddBlockerBreakable (450, -950, 50);
+			AddBlockerBreakable (-550, 350, 50);
+			AddBlockerBreakable (550, 650, 50);
+			AddBlockerBreakable (450, 650, 50);
+			AddBlockerBreakable (350, 1150, 50);
+			AddBlockerCircle (-350, 1050, 50, false);
+			AddBlockerTall (-350, 1150, 50, 100, false);
+			AddBlockerCircle (150, 450, 50, false);
+			AddBlockerTall (150, 0, 50, 450, false);
+			AddBlockerTall (-150, 0, 50, 450, false);
+			AddBlockerCircle (-350, 450, 50, false);
+			AddBlockerCircle (-350, 150, 50, false);
+			AddBlockerCircle (-350, -150, 50, false);
+			AddBlockerCircle (-350, -450, 50, false);
+			AddBlockerCircle (350, -150, 50, false);
+			AddBlockerCircle (350, 150, 50, false);
+			AddBlockerCircle (350, 450, 50, false);
+			AddBlockerCircle (350, -450, 50, false);
+			AddBlockerCircle (-350, -1050, 50, false);
+			AddBlockerCircle (350, -1050, 50, false);
+			AddBlockerCircle (350, 1050, 50, false);
+			AddBlockerCircle (150, 750, 50, false);
+			AddBlockerCircle (-150, 750, 50, false);
+			AddBlockerCircle (-150, -750, 50, false);
+			AddBlockerCircle (150, -750, 50, false);
+			AddBlockerWide (-500, 450, 150, 50, false);
+			AddBlockerTall (-350, 0, 50, 150, false);
+			AddBlockerTall (350, 300, 50, 150, false);
+			AddBlockerWide (-500, -150, 150, 50, false);
+			AddBlockerWide (500, 1050, 150, 50, false);
+			AddBlockerWide (-400, -750, 250, 50, false);
+			AddBlockerTall (-350, -750, 50, 300, false);
+			AddBlockerCircle (150, -1050, 50, false);
+			AddBlockerTall (150, -900, 50, 150, false);
+			AddBlockerWide (250, -1050, 100, 50, false);
+			AddBlockerWide (500, -150, 150, 50, false);
+			AddBlockerTall (350, -1150, 50, 100, false);
+			AddBlockerCornerUR (-450, -50, 50, false);
+			AddBlockerCircle (150, -450, 50, false);
+			AddBlockerCornerLL (-550, -250, 50, false);
+			AddBlockerCircle (-150, -450, 50, false);
+			AddBlockerCornerUL (-550, -50, 50, false);
+			AddBlockerCircle (-150, 450, 50, false);
+			AddBlockerWide (0, 0, 150, 50, false);
+			AddBlockerCornerUR (50, 100, 50, false);
+			AddBlockerCornerUL (-50, 100, 50, false);
+			AddBlockerCornerLL (-50, -100, 50, false);
+			AddBlockerCornerLR (50, -100, 50, false);
+			AddBlockerCornerUL (-550, 550, 50, false);
+			AddBlockerCornerUL (-550, -650, 50, false);
+			AddBlockerCornerUL (-250, -650, 50, false);
+			AddBlockerCornerUR (-450, -650, 50, false);
+			AddBlockerCornerLR (-450, -850, 50, false);
+			AddBlockerCornerLL (-250, -850, 50, false);
+			AddBlockerCornerLL (-550, -850, 50, false);
+			AddBlockerCornerUL (250, -950, 50, false);
+			AddBlockerCornerLR (250, -1150, 50, false);
+			AddBlockerCornerUR (250, -1150, 50, false);
+			AddBlockerCornerUL (450, -1150, 50, false);
+			AddBlockerCornerLR (550, -250, 50, false);
+			AddBlockerCornerUR (550, -50, 50, false);
+			AddBlockerCornerLR (550, 950, 50, false);
+			AddBlockerCornerUR (550, 1150, 50, false);
+			AddBlockerCornerLL (-250, 1150, 50, false);
+			AddBlockerCornerLR (-450, 1150, 50, false);
+
+			PlayerStart (-550, 1050, 0);
+
+			AddItem (-500, 600, ItemType.UPGRADE_STATION);
+			AddItem (500, -300, ItemType.GOLD_MED);
+			AddItem (-250, -50, ItemType.AMMO_DRONE);
+			AddItem (-500, 0, ItemType.GOLD_MED);
+
+			AddItem (-200, -850, ItemType.GOLD_SMALL);
+			AddItem (-500, -900, ItemType.GOLD_LARGE);
+			AddItem (0, -150, ItemType.AMMO_BOMB);
+			AddItem (550, 1150, ItemType.AMMO_DRONE);
+			AddItem (450, 1150, ItemType.AMMO_DRONE);
+
+			AddItem (-250, -900, ItemType.GOLD_SMALL);
+			AddItem (-200, -950, ItemType.GOLD_SMALL);
+			AddItem (500, 250, ItemType.GOLD_MED);
+			AddItem (-150, -900, ItemType.GOLD_SMALL);
+			AddItem (300, -850, ItemType.GOLD_SMALL);
+			AddItem (250, -900, ItemType.GOLD_SMALL);
+			AddItem (250, -1150, ItemType.AMMO_DRONE);
+			AddItem (150, -1150, ItemType.AMMO_DRONE);
+			AddItem (500, -1100, ItemType.GOLD_MED);
+			AddItem (500, 900, ItemType.GOLD_MED);
+			AddItem (300, -950, ItemType.GOLD_SMALL);
+			AddItem (0, 1100, ItemType.GOLD_MED);
+			AddItem (350, -900, ItemType.GOLD_SMALL);
+			AddItem (150, 850, ItemType.GOLD_MED);
+			AddItem (-150, 850, ItemType.GOLD_MED);
+			AddItem (-500, 100, ItemType.GOLD_MED);
+			AddItem (-250, 50, ItemType.AMMO_DRONE);
+			AddItem (500, 100, ItemType.GOLD_SMALL);
+			AddItem (500, 500, ItemType.GOLD_SMALL);
+			AddItem (200, 1100, ItemType.GOLD_SMALL);
+			AddItem (-200, 1100, ItemType.GOLD_SMALL);
+			AddItem (-500, -600, ItemType.GOLD_MED);
+			AddItem (-200, -550, ItemType.GOLD_SMALL);
+			AddItem (-250, -600, ItemType.GOLD_SMALL);
+			AddItem (-200, -650, ItemType.GOLD_SMALL);
+			AddItem (-150, -600, ItemType.GOLD_SMALL);
+			AddItem (500, 350, ItemType.GOLD_MED);
+			AddItem (-500, -500, ItemType.GOLD_MED);
+			AddItem (0, 150, ItemType.GOLD_LARGE);
+
+			AddItem (250, 50, ItemType.AMMO_DRONE);
+			AddItem (250, -50, ItemType.AMMO_DRONE);
+		}
+	}
+}
