@@ -6,7 +6,6 @@ using Random = UnityEngine.Random;
 
 using Mathf = UnityEngine.Mathf;
 
-using UnityEngine.Rendering;
 
 
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Ralvelia;
+using Camera = UnityEngine.Camera;
 
 public class UnityManager : MonoBehaviour {
  

@@ -2561,7 +2561,7 @@ namespace Ralvelia
 						{
 							int num = game.cell_manager.cells[j].object_nums[k];
 
-							if (game.projectile_manager.projectile[num].team == ProjectileTeam.PLAYER)
+							if (game.projectile_manager.projectile[num].team == TeamType.PLAYER)
 							{
 								// Check for hits...
 								ofs = position - game.projectile_manager.projectile[num].position;
@@ -2606,7 +2606,7 @@ namespace Ralvelia
 				// And all friendly projectiles...
 				for (int i = 0; i < ProjectileManager.MAX_PROJECTILES; i++)
 				{
-					if ((game.projectile_manager.projectile[i].alive) && (game.projectile_manager.projectile[i].team == ProjectileTeam.PLAYER))
+					if ((game.projectile_manager.projectile[i].alive) && (game.projectile_manager.projectile[i].team == TeamType.PLAYER))
 					{
 						int num = i;
 						// Check for hits...

@@ -593,7 +593,7 @@ namespace Ralvelia
 
             c = game.C_ui_bg2;
 
-            for ( int i = 0; i < (int)AchieveType.COUNT; i++ )
+            for ( int i = 0; i < (int)Achievement.COUNT; i++ )
             {
                 if( i % 2 == 0 )
                 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using static Ralvelia.LevelData;
 using Color = UnityEngine.Color;
 
 namespace Ralvelia

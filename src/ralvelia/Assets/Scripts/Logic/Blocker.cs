@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Ralvelia {
+
+	public class Blocker {
+	}
+}

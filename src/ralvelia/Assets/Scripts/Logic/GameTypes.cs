@@ -1,0 +1,71 @@
+using UnityEngine;
+
+namespace Ralvelia {
+
+	public enum GameState {
+		GS_START,
+		GS_MAIN_MENU,
+		GS_CONTROLS,
+		GS_CONTROLS_GAMEPAD,
+		GS_ACHIEVEMENTS,
+		GS_GAMEPLAY,
+		GS_ENDING
+	}
+
+	public enum UIElementType {
+		BASIC_TEXT, JUST_TEXT, MEDIUM_TEXT, BUTTON_MESSAGE, UNLOCK_MESSAGE, HINT,
+		MAIN_MENU, PAUSE_MENU, DIED_MENU, CONTROL_MENU, CONTROLS_MOUSEKB_MENU, CONTROLS_GAMEPAD_MENU,
+		ACHIEVEMENT_MENU, ACHIEVEMENT_ADD, GOLD_COUNT, BONUS_TIMER, BOSS_HEALTH,
+		PLAYER_RING, PLAYER_STATS, PLAYER_DONE, SHOP_BACKDROP, SHOP_HELP, SHOP_PLAYER,
+		ENDING, CREDIT, CREDIT_TITLE
+	}
+
+	public enum StringOffset { LEFT, CENTER, RIGHT }
+
+	public enum EnemyType {
+		NONE, CHASER, FIGHTER, CIRCLER, SPINNER, MINISPIN, SWARM, TANK, BULK, MINE, ROCKET,
+		LEAPER, SKATER, WARPER, PULSAR, JAMMER, GENERATOR, BOSS1, BOSS2, BOSS3, BOSS4
+	}
+
+	public enum ItemType {
+		GOLD_SMALL, GOLD_MED, GOLD_LARGE, HEALTH, AMMO_BOMB, AMMO_DRONE, AMMO_KEY,
+		HINT, UPGRADE_STATION, EXIT, BONUS_EXIT
+	}
+
+	public enum ProjectileType {
+		PLAYER_BOLT_NORMAL, PLAYER_BOLT_NORMAL_HOMING, PLAYER_BOLT_NORMAL_REFLECT,
+		PLAYER_BOLT_STRONG, PLAYER_BOLT_STRONG_HOMING, PLAYER_BOLT_STRONG_REFLECT,
+		PLAYER_LASER, PLAYER_HOMING, PLAYER_HOMING_LASER, PLAYER_REFLEX, PLAYER_REFLEX_LASER, PLAYER_VULCAN,
+		ENEMY_HOMING, ENEMY_MINE, ENEMY_REFLECT, ENEMY_SPINNER, ENEMY_TANK, ENEMY_WARPER
+	}
+
+	public enum TeamType { PLAYER, ENEMY }
+
+	public enum EntityType { PLAYER, ENEMY, FRIENDLY, PROJECTILE }
+
+	public enum BlockerType {
+		BOX, CIRCLE, CORNER, BREAKABLE, FAKE_BOX, INVIS_BOX, LASER_BOX, LASER_CIRCLE, TRIGGER
+	}
+
+	public enum CameraShakeType { PLAYER_HIT, PLAYER_DIE, ENEMY_DIE, BOSS_DIE, BOMB, EXIT }
+
+	public enum ButtonAction { }
+
+	public enum UpgradeType { REPULSOR, REFLEKTOR, COUNT }
+
+	public enum Achievement { STAT_KILL_BURST, STAT_KILL_BOSS, COUNT }
+
+	// the render layers in UnityManager.render_layer, in render queue order: floor first, top last
+	public enum UNITY_RENDER_LAYER { URL_FLOOR, URL_BASE, URL_ADD, URL_RR, URL_TOP }
+
+	public class GlobalGame {
+		public enum GameSubState { GAME_RUNNING = 4 }
+
+		public enum Cue { }
+	}
+
+	// a glyph of the font atlas, as InitCharInfo fills it
+	public struct CharacterInfo {
+		public int x, y, width, height, xoffset, yoffset, xadvance;
+	}
+}
