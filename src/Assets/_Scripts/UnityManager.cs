@@ -4,7 +4,7 @@ using Camera = UnityEngine.Camera;
 
 public class UnityManager : MonoBehaviour {
  
-    private RGame game;
+    public RGame game;
     private int num_render_layers;
 
     public GameObject[] render_layer;

@@ -17,6 +17,8 @@ public partial class RGame
 	// Assumption is that screen ratio is 16:9
 	public const int VIEWPORT_WIDTH = 1280;	// 512 + 256 + 512
 	public const int VIEWPORT_HEIGHT = 720;
+	public const float SCREEN_WIDTH = VIEWPORT_WIDTH;	// SCREEN_CENTER is half of these
+	public const float SCREEN_HEIGHT = VIEWPORT_HEIGHT;
 	
 	public static float FRAMETIME_IDEAL = 1 / 60.0f;
 	public static float FRAMETIME_MINIMUM = 1 / 20.0f;
@@ -45,6 +47,7 @@ public partial class RGame
 	public const float DEGREES_15 = 0.2617994f;
 	public const float DEGREES_1 = 0.017453292f;
 	public const float DEGREES_0 = 0;
+	public const float QUARTERPI = Mathf.PI / 4;	// SpawnManager.PlayerStart: start rotation in eighths of a turn
 		
 	// Atlas Setup
 	public int atlas_width;

@@ -590,7 +590,7 @@ namespace Ralvelia {
 			game.blocker_manager.DestroyAll();
 		}
 
-		public void PlayerStart(float x, float y, int r){
+		public void PlayerStart(float x, float y, int r = 0){
 			game.player_manager.CreatePlayers(RGame.ARENA_CENTER+Vector2.right*x+Vector2.up*y,RGame.QUARTERPI*r);
 		}
 	}

@@ -834,7 +834,7 @@ namespace Ralvelia
 			{
 				ammo_drones++;
 				game.ui_manager[1].ui_element[ui_stats].highlight[4] = 1.0f;
-				game.achievements.AchieveMax((int)GlobalGame.Achieve.drone_count, ammo_drones);
+				game.achievements.AchieveMax((int)Achievement.STAT_DRONE_COUNT, ammo_drones);
 				return true;
 			}
 			return false;
@@ -1317,15 +1317,15 @@ namespace Ralvelia
 	
 			if(refire <= 0.0f)
 			{
-				ProjectileType pt = (upgrade_power > 0 ? ProjectileType.PLAYER_BOLT_STRONG : ProjectileType.PLAYER_BOLT_NORMAL);
+				ProjectileType pt = (upgrade_power > 0 ? ProjectileType.PLAYER_LASER : ProjectileType.PLAYER_VULCAN);
 				
 				if(upgrade_homing > 0)
 				{
 					if(weapon_reflect)
 					{
-						pt = (upgrade_power > 0 ? ProjectileType.PLAYER_BOLT_STRONG_REFLECT : ProjectileType.PLAYER_BOLT_NORMAL_REFLECT);
+						pt = (upgrade_power > 0 ? ProjectileType.PLAYER_REFLEX_LASER : ProjectileType.PLAYER_REFLEX);
 					}else{
-						pt = (upgrade_power > 0 ? ProjectileType.PLAYER_BOLT_STRONG_HOMING : ProjectileType.PLAYER_BOLT_NORMAL_HOMING);
+						pt = (upgrade_power > 0 ? ProjectileType.PLAYER_HOMING_LASER : ProjectileType.PLAYER_HOMING);
 					}
 				}
 					

@@ -271,7 +271,7 @@ namespace Ralvelia
                         if( flash && alpha > 0.5f && type == UIElementType.ACHIEVEMENT_ADD )
                         {
                             flash = false;
-                           game.audio.PlayCue( (int)GameCues.SFX_SELECT );
+                           game.audio.PlayCue( (int)GlobalGame.Cue.menu_select );
                         }
 
                         anim_state = ( anim_state + 0.08f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );

@@ -49,19 +49,55 @@ namespace Ralvelia {
 
 	public enum CameraShakeType { PLAYER_HIT, PLAYER_DIE, ENEMY_DIE, BOSS_DIE, BOMB, EXIT }
 
-	public enum ButtonAction { }
+	// the action indices of InputManager.GetKeyboardButtonName / GetMouseButtonName
+	// (0 select, 1 back, 5 pause are never named by the scripts)
+	public enum ButtonAction {
+		JOIN = 2,		// kc_kb_alt_select
+		SHIELD = 3,
+		BOMB = 4,
+		FIRE = 6,		// kc_ms_fire (mouse only)
+		FIRE_UP = 7,
+		FIRE_DOWN = 8,
+		FIRE_LEFT = 9,
+		FIRE_RIGHT = 10,
+		MOVE_UP = 11,
+		MOVE_DOWN = 12,
+		MOVE_LEFT = 13,
+		MOVE_RIGHT = 14
+	}
 
-	public enum UpgradeType { REPULSOR, REFLEKTOR, COUNT }
-
-	public enum Achievement { STAT_KILL_BURST, STAT_KILL_BOSS, COUNT }
+	// the upgrade slots of GetUpgradeName / upgrade_unlocks (0 health .. 9 drones):
+	// 3 is the repulsor (electro) shield, 7 the homing (reflex) shots
+	public enum UpgradeType { REPULSOR = 3, REFLEKTOR = 7, COUNT = 10 }
 
 	// the render layers in UnityManager.render_layer, in render queue order: floor first, top last
 	public enum UNITY_RENDER_LAYER { URL_FLOOR, URL_BASE, URL_ADD, URL_RR, URL_TOP }
 
 	public class GlobalGame {
+		// RGame.sub_state in GameplayUpdate: 4 is LEVEL UPDATE, the wave running
 		public enum GameSubState { GAME_RUNNING = 4 }
 
-		public enum Cue { }
+		// slots of UnityAudioLayer.sound_effects (45); the numbered calls use 2-28 and 42-43:
+		// 2/3 drone lost/spawn, 4-16 enemy sounds, 17 back, 18 refuse, 19 move, 20 shop move, 21 select,
+		// 22-28 pickups, 42/43 upgrade on/refused. Player sounds take the free slots,
+		// the four shot sounds the four quiet ones (33-36, volume 0.18-0.19)
+		public enum Cue {
+			player_hit = 0,
+			player_shield_on = 1,
+			pause = 21,				// opens the pause menu: the menu select sound (RGame.2.cs)
+			menu_select = 21,		// PlayCue(21) on every menu select
+			player_shield_hit = 29,
+			player_shield_off = 30,
+			player_die = 31,
+			bomb_alarm = 32,
+			fire_normal = 33,
+			fire_strong = 34,
+			fire_laser = 35,
+			fire_blaster = 36,
+			exit = 40,
+			player_alive = 41,
+			player_dash = 44		// played pitched every frame of a dash: the quiet 0.20 slot
+		}
 	}
 
 	// a glyph of the font atlas, as InitCharInfo fills it
