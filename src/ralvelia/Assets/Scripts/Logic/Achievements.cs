@@ -79,8 +79,6 @@ namespace Ralvelia {
 		}
 
 		public void AchieveAddValue (int id, long v) {
-			if (game.bg_demo)
-				return;
 			if (achieve_value[id] < 0L)
 				achieve_value[id] = 0L;
 			achieve_value[id] += v;
@@ -89,8 +87,6 @@ namespace Ralvelia {
 		}
 
 		public void AchieveMax (int id, int v) {
-			if (game.bg_demo)
-				return;
 			if (v > achieve_value[id])
 				achieve_value[id] = v;
 			if (!achieve_complete[id] && achieve_value[id] >= achieve_target[id])
@@ -98,8 +94,6 @@ namespace Ralvelia {
 		}
 
 		public void AchieveMin (int id, int v) {
-			if (game.bg_demo)
-				return;
 			if (achieve_value[id] < 0L || v < achieve_value[id])
 				achieve_value[id] = v;
 			if (!achieve_complete[id] && achieve_value[id] <= achieve_target[id])
@@ -108,8 +102,6 @@ namespace Ralvelia {
 
 		// marks entry index of the id's variety array; the value is how many are marked
 		public void AchieveVariety (int id, int index) {
-			if (game.bg_demo)
-				return;
 			bool[] variety;
 			switch ((Achievement)id) {
 				case Achievement.VARIETY_SHIP_CONFIG:

@@ -3,8 +3,7 @@ using UnityEngine;
 namespace Ralvelia {
 
 	// The game's own view: follows the players inside the arena, shakes, zooms.
-	// world -> screen is pos * scale + center (RGame.PositionTransform);
-	// position and scale are what UnityCamera.UpdateCamera(position, zoom) and UnityAudioLayer.UpdateCamera(v) take
+	// world -> screen is pos * scale + center (RGame.PositionTransform)
 	public class Camera {
 		private const float FOLLOW = 0.08f;			// share of the way to the target per 60fps frame
 		private const float SHAKE_FADE = 0.12f;	// share of the shake lost per 60fps frame
@@ -18,10 +17,10 @@ namespace Ralvelia {
 
 		public Vector2 center;		// screen translation: SCREEN_CENTER - position * scale
 		public Vector2 focus;		// world point the camera looks at (smoothed follow)
-		public Vector2 position;	// focus plus the shake: what is handed to UnityCamera/UnityAudioLayer
 		public float scale;			// world -> screen scale (zoom)
 		public float scale_out;		// zoom-out factor of the zooming shakes, 1 = none
 
+		private Vector2 position;	// focus plus the shake
 		private Vector2 offset;			// half view kept inside the bounds: focus stays in [bounds_min + offset, bounds_max - offset]
 		private Vector2 bounds_min;
 		private Vector2 bounds_max;

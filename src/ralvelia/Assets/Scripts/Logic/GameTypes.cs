@@ -41,7 +41,8 @@ namespace Ralvelia {
 
 	public enum TeamType { PLAYER, ENEMY }
 
-	public enum EntityType { PLAYER, ENEMY, FRIENDLY, PROJECTILE }
+	// NONE first: Item never sets its entity_type, and must not pass for a player in CollideWithBlockers
+	public enum EntityType { NONE, PLAYER, ENEMY, FRIENDLY, PROJECTILE }
 
 	public enum BlockerType {
 		BOX, CIRCLE, CORNER, BREAKABLE, FAKE_BOX, INVIS_BOX, LASER_BOX, LASER_CIRCLE, TRIGGER
