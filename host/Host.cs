@@ -3,7 +3,7 @@
 //   keys N K1 K2 ...   hold those keys (KeyCode names) for N frames; no key names: N idle frames
 //   mouse X Y          move the mouse to screen point X, Y (pixels from the top left)
 //   click X Y          click there for one frame (the GUI's buttons and the left mouse button)
-//   axis NAME V        set an input axis
+//   axis NAME V        set an input axis (the name may hold spaces: Mouse X)
 //   print              write one line of what the game holds
 using System;
 using System.IO;
@@ -105,7 +105,7 @@ public class Host {
 			Input.held.Remove(KeyCode.Mouse0);
 			break;
 		case "axis":
-			Input.axes[w[1]] = float.Parse(w[2]);
+			Input.axes[string.Join(" ", w, 1, w.Length - 2)] = float.Parse(w[w.Length - 1]);
 			break;
 		case "print":
 			output.WriteLine(Print());

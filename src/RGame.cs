@@ -48,6 +48,7 @@ public partial class RGame
                     if (!can_new_game_plus)
                     {
                         can_new_game_plus = true;
+                        SaveToDevice();
                         ui_index = ui_manager[1].CreateUIElement(center + Vector2.up*0, 7000, UIElementType.JUST_TEXT, "NEW GAME+ UNLOCKED");
                         ui_manager[1].ui_element[ui_index].death_timer = 3.0f;
                         state_timer = 0;

@@ -202,6 +202,7 @@ public class UnityAudioLayer : MonoBehaviour {
 		if (music_source.isPlaying) {
 	    	music_source.Stop();
 		}
+		music_source.clip = music_clips[current_track];
 	}
 
 

@@ -183,6 +183,7 @@ namespace Ralvelia
 		
 			respawn_delay = 0.0f;
 			alive = true;
+			SpawnHeal();
 			damage_timer = game.d_player_flash[game.difficulty];
 			phased = false;
 		    phase_energy = 1.0f;

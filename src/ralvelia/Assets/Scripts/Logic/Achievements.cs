@@ -7,7 +7,7 @@ namespace Ralvelia {
 	// (my-game/Assets/Scripts/RGame.cs) keep ids 0..19 and the three variety arrays.
 	// An achievement completes once its value reaches achieve_target (AchieveMin: falls to it);
 	// it is then announced with RGame.NewAchievement, and each one adds starting gold (GetAchievementCount).
-	// The demo that plays behind the menus (bg_demo) earns nothing.
+	// The demo that plays behind the menus (bg_demo) kills enemies and loses drones: it adds nothing.
 	public class Achievements {
 		public RGame game;
 
@@ -79,6 +79,8 @@ namespace Ralvelia {
 		}
 
 		public void AchieveAddValue (int id, long v) {
+			if (game.bg_demo)
+				return;
 			if (achieve_value[id] < 0L)
 				achieve_value[id] = 0L;
 			achieve_value[id] += v;
