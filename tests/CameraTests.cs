@@ -5,8 +5,7 @@ public class CameraTests {
 
 	[Fact]
 	public void TheCameraFollowsThePlayerAndAKillLeavesParticles() {
-		Host host = TestGame.Start();
-		host.Run("keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 150");
+		Host host = TestGame.NewGame();
 		Ralvelia.RGame game = host.game;
 		Ralvelia.Player p = game.player_manager.player[0];
 		Assert.Equal(Ralvelia.GameState.GS_GAMEPLAY, game.game_state);

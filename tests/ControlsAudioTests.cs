@@ -11,20 +11,13 @@ public class ControlsAudioTests {
 		foreach (string k in keys) host.Run("keys 2 " + k, "keys 2");
 	}
 
-	// from the launcher's START GAME to the main menu
-	static Host MainMenu() {
-		Host host = TestGame.Start();
-		host.Run("keys 30", "keys 2 Return", "keys 30");
-		return host;
-	}
-
 	static string[] Ui(Host host, int manager) {
 		return host.game.ui_manager[manager].ui_element.Where(e => e.alive).Select(e => e.type + " " + e.display_string).ToArray();
 	}
 
 	[Fact]
 	public void KeyboardAndMouseRebindingIsKeptAcrossARestart() {
-		Host host = MainMenu();
+		Host host = TestGame.Start().ToMenu();
 		// options, MOUSE+KB CONTROLS
 		Press(host, "DownArrow", "DownArrow", "Return", "DownArrow", "DownArrow", "DownArrow", "DownArrow", "Return");
 		Assert.Equal(GameState.GS_CONTROLS, host.game.game_state);
@@ -43,7 +36,7 @@ public class ControlsAudioTests {
 
 	[Fact]
 	public void AGamepadButtonConflictKeepsTheMenuOpenAndTheAxesAreKept() {
-		Host host = MainMenu();
+		Host host = TestGame.Start().ToMenu();
 		// options, GAMEPAD CONTROLS
 		Press(host, "DownArrow", "DownArrow", "Return", "DownArrow", "DownArrow", "DownArrow", "Return");
 		Assert.Equal(GameState.GS_CONTROLS_GAMEPAD, host.game.game_state);
@@ -90,7 +83,7 @@ public class ControlsAudioTests {
 
 	[Fact]
 	public void TheAchievementsMenuShowsEachProgressAndTheDemoAddsNone() {
-		Host host = MainMenu();
+		Host host = TestGame.Start().ToMenu();
 		// the demo behind the menu kills enemies meanwhile
 		host.Run("keys 900");
 		Press(host, "DownArrow", "Return");
@@ -112,7 +105,7 @@ public class ControlsAudioTests {
 
 	[Fact]
 	public void AnAchievementUnlockedInPlayShowsAndIsKeptAcrossARestart() {
-		Host host = MainMenu();
+		Host host = TestGame.Start().ToMenu();
 		// new game, normal, slot 1, first ship
 		Press(host, "Return", "Return", "Return", "Return");
 		host.Run("keys 150");

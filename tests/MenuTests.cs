@@ -34,13 +34,6 @@ public class MenuTests : IDisposable {
 		h.Run("keys 2 " + key, "keys 5");
 	}
 
-	// PRESS START, into the main menu
-	static Host ToMenu(Host h) {
-		h.Run("keys 30", "keys 2 Return", "keys 30");
-		Assert.Equal(GameState.GS_MAIN_MENU, h.game.game_state);
-		return h;
-	}
-
 	[Fact]
 	public void LauncherStartsTheGameWithTheChosenResolutionScreenAndBloom() {
 		Host h = TestGame.Start(0);
@@ -61,7 +54,7 @@ public class MenuTests : IDisposable {
 		Assert.True(bloom.enabled);
 		Assert.False(bloom.lensflares);
 		Assert.True(GameObject.Find("Floor Camera").GetComponent<GlowEffect>().enabled);
-		ToMenu(h);
+		h.ToMenu();
 	}
 
 	[Fact]
@@ -107,8 +100,9 @@ public class MenuTests : IDisposable {
 
 	[Fact]
 	public void NewGameStartsInTheChosenSlotWithTheDifficultyAndShip() {
-		Host h = ToMenu(TestGame.Start(1));
+		Host h = TestGame.Start(1).ToMenu();
 		RGame g = h.game;
+		Assert.Equal(GameState.GS_MAIN_MENU, g.game_state);
 		Press(h, "Return");		// NEW GAME
 		Assert.Equal(1, g.menu_state);
 		Press(h, "DownArrow");	// HOT -> VOLCANIC
@@ -135,7 +129,7 @@ public class MenuTests : IDisposable {
 
 	[Fact]
 	public void ExitAsksAndQuitsTheGame() {
-		Host h = ToMenu(TestGame.Start(1));
+		Host h = TestGame.Start(1).ToMenu();
 		Press(h, "UpArrow");	// wraps to EXIT
 		Assert.Equal(5, h.game.menu_selection);
 		Press(h, "Return");
@@ -152,7 +146,7 @@ public class MenuTests : IDisposable {
 
 	[Fact]
 	public void MenuSkipsLockedEntriesAndLoadSkipsEmptySlots() {
-		Host h = ToMenu(TestGame.Start(1));
+		Host h = TestGame.Start(1).ToMenu();
 		RGame g = h.game;
 		// nothing saved: NEW GAME+ and CONTINUE are passed over
 		Press(h, "DownArrow");
@@ -181,7 +175,7 @@ public class MenuTests : IDisposable {
 
 	[Fact]
 	public void SavedWaveAndGoldSurviveARestartAndContinue() {
-		Host h = ToMenu(TestGame.Start(1));
+		Host h = TestGame.Start(1).ToMenu();
 		Press(h, "Return");		// NEW GAME, HOT
 		Press(h, "Return");
 		Press(h, "DownArrow");	// slot 1
@@ -195,7 +189,7 @@ public class MenuTests : IDisposable {
 		h.Run("keys 200");
 		Assert.Contains("wave 2 difficulty 1 gold 37", h.Print());
 
-		h = ToMenu(TestGame.Restart());
+		h = TestGame.Restart().ToMenu();
 		RGame g = h.game;
 		Assert.True(g.can_continue);
 		Assert.Equal(2, g.slot[1].level);
@@ -280,7 +274,7 @@ public class MenuTests : IDisposable {
 		Assert.True(g.player_manager.player[0].alive);
 		Assert.Contains("\"PRESS START\"", h.Print());
 
-		ToMenu(h);
+		h.ToMenu();
 		int kills = g.level_kills;
 		h.Run("keys 600");
 		Assert.Equal(49, g.wave_num);

@@ -5,13 +5,6 @@ using Xunit;
 // The shop and upgrade station, the pause menu, the died menu and the ending.
 public class ShopTests {
 
-	// a new game from the start screen, into wave 1
-	static Host NewGame() {
-		Host host = TestGame.Start();
-		host.Run("keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 150");
-		return host;
-	}
-
 	static void MoveOnto(Host host, ItemType type) {
 		foreach (Item it in host.game.item_manager.item)
 			if (it.alive && it.type == type) host.game.player_manager.player[0].position = it.position;
@@ -42,7 +35,7 @@ public class ShopTests {
 
 	[Fact]
 	public void TheShopUnlocksAndTogglesUpgradesBuysItemsChangesShipAndExitsBackToTheWave() {
-		Host host = NewGame();
+		Host host = TestGame.NewGame();
 		RGame g = host.game;
 		Player p = g.player_manager.player[0];
 		g.total_gold = 5000;
@@ -83,7 +76,7 @@ public class ShopTests {
 
 	[Fact]
 	public void EscapePausesTheWaveAndThePauseMenuResumesOrQuitsToTheMenu() {
-		Host host = NewGame();
+		Host host = TestGame.NewGame();
 		RGame g = host.game;
 		Player p = g.player_manager.player[0];
 		Press(host, "Escape");
@@ -109,7 +102,7 @@ public class ShopTests {
 
 	[Fact]
 	public void DyingOpensTheDiedMenuWhoseRetryReloadsTheSlotAndQuitReturnsToTheMenu() {
-		Host host = NewGame();
+		Host host = TestGame.NewGame();
 		RGame g = host.game;
 		Stats s = g.slot[g.save_slot];
 		s.level = 2;
@@ -136,7 +129,7 @@ public class ShopTests {
 
 	[Fact]
 	public void LeavingTheFinalWavePlaysTheEndingAndNewGamePlusStaysUnlockedAfterARestart() {
-		Host host = NewGame();
+		Host host = TestGame.NewGame();
 		RGame g = host.game;
 		Assert.False(g.can_new_game_plus);
 		g.wave_num = 40;
@@ -163,7 +156,7 @@ public class ShopTests {
 
 	[Fact]
 	public void ItemsAreBoughtOnlyWithTheGoldForThemAndBelowTheirCap() {
-		Host host = NewGame();
+		Host host = TestGame.NewGame();
 		RGame g = host.game;
 		Player p = g.player_manager.player[0];
 		EnterShop(host);
@@ -207,7 +200,7 @@ public class ShopTests {
 
 	[Fact]
 	public void UpgradesUnlockOnlyWithGoldAndToggleOnlyWithPointsRemaining() {
-		Host host = NewGame();
+		Host host = TestGame.NewGame();
 		RGame g = host.game;
 		Player p = g.player_manager.player[0];
 		EnterShop(host);

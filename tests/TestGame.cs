@@ -34,6 +34,22 @@ public static class TestGame {
 		return Start(1, PreviewLabs.PlayerPrefs.file_path);
 	}
 
+	// PRESS START, into the main menu
+	public static Host ToMenu(this Host host) {
+		host.Run("keys 30", "keys 2 Return", "keys 30");
+		return host;
+	}
+
+	// a new game from the menus (the first difficulty offered, slot and ship), on the given wave
+	// (set while the ship menu is up), played until the ship is in
+	public static Host NewGame(int wave = 1) {
+		Host host = Start().ToMenu();
+		host.Run("keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30");
+		host.game.wave_num = wave;
+		host.Run("keys 2 Return", "keys 140");
+		return host;
+	}
+
 	public static void Run(this Host host, params string[] commands) {
 		foreach (string c in commands) host.Command(c);
 	}

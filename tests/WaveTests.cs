@@ -4,18 +4,9 @@ using Xunit;
 
 public class WaveTests {
 
-	// a new game from the menus, on the given wave (set while the ship menu is up), played until the ship is in
-	static Host NewGame(int wave) {
-		Host host = TestGame.Start();
-		host.Run("keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30", "keys 2 Return", "keys 30");
-		host.game.wave_num = wave;
-		host.Run("keys 2 Return", "keys 140");
-		return host;
-	}
-
 	// wave 1 emptied: no enemies, shots, items or blockers, the player at the arena's centre, past its spawn flashing
 	static Host EmptyWave() {
-		Host host = NewGame(1);
+		Host host = TestGame.NewGame(1);
 		RGame g = host.game;
 		g.enemy_manager.DestroyAll();
 		g.projectile_manager.DestroyAll();
@@ -65,7 +56,7 @@ public class WaveTests {
 
 	[Fact]
 	public void BossWaveIsFoughtLootedAndLeftThroughTheExitIntoTheNextWave() {
-		Host host = NewGame(10);
+		Host host = TestGame.NewGame(10);
 		RGame g = host.game;
 		Player pl = g.player_manager.player[0];
 		Enemy boss = Boss(g);
@@ -249,7 +240,7 @@ public class WaveTests {
 
 	[Fact]
 	public void TheBonusExitLeadsToTheSecretWaveWhoseTimerLeadsOnToTheWaveAfter() {
-		Host host = NewGame(3);
+		Host host = TestGame.NewGame(3);
 		RGame g = host.game;
 		Player pl = g.player_manager.player[0];
 		pl.position = ItemAt(g, ItemType.BONUS_EXIT);
@@ -276,7 +267,7 @@ public class WaveTests {
 
 	[Fact]
 	public void EnteringTheShopOfWaveTwoOpensTheClosestDoorOnce() {
-		Host host = NewGame(2);
+		Host host = TestGame.NewGame(2);
 		RGame g = host.game;
 		Blocker near = g.blocker_manager.blocker[20], far = g.blocker_manager.blocker[21];
 		Assert.Equal(BlockerType.LASER_BOX, near.type);
