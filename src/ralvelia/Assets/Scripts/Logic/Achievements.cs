@@ -84,15 +84,13 @@ namespace Ralvelia {
 			if (achieve_value[id] < 0L)
 				achieve_value[id] = 0L;
 			achieve_value[id] += v;
-			if (!achieve_complete[id] && achieve_value[id] >= achieve_target[id])
-				Complete(id);
+			MaybeComplete(id);
 		}
 
 		public void AchieveMax (int id, int v) {
 			if (v > achieve_value[id])
 				achieve_value[id] = v;
-			if (!achieve_complete[id] && achieve_value[id] >= achieve_target[id])
-				Complete(id);
+			MaybeComplete(id);
 		}
 
 		public void AchieveMin (int id, int v) {
@@ -124,8 +122,7 @@ namespace Ralvelia {
 					n++;
 			}
 			achieve_value[id] = n;
-			if (!achieve_complete[id] && achieve_value[id] >= achieve_target[id])
-				Complete(id);
+			MaybeComplete(id);
 		}
 
 		public int GetAchievementCount () {
@@ -135,6 +132,12 @@ namespace Ralvelia {
 					n++;
 			}
 			return n;
+		}
+
+		// a count that reaches its target completes the achievement
+		void MaybeComplete (int id) {
+			if (!achieve_complete[id] && achieve_value[id] >= achieve_target[id])
+				Complete(id);
 		}
 
 		void Complete (int id) {

@@ -76,9 +76,7 @@ namespace Ralvelia {
 
 		// num still sprites at position, turned at random, growing (or shrinking) from scale while they fade
 		public void CreateSimpleExplosion (Vector2 position, int num, Color c1, Color c2, float scale, float scale_speed_min, float scale_speed_max, float fade_min, float fade_max, float alpha) {
-			for (int i = 0; i < num; i++) {
-				Add(position, Vector2.zero, Random.Range(0f, RGame.DEGREES_360), 0f, Vector2.one * scale, Vector2.one * Random.Range(scale_speed_min, scale_speed_max), c1, c2, alpha, Random.Range(fade_min, fade_max));
-			}
+			CreateSimpleExplosionRot(position, num, c1, c2, 0f, 0f, scale, scale_speed_min, scale_speed_max, fade_min, fade_max, alpha);
 		}
 
 		// the same, spinning
