@@ -199,9 +199,12 @@ public class WaveTests {
 		host.Run("keys 2");
 		Assert.Equal(1, pl.ammo_bombs);
 		Enemy swarm = g.enemy_manager.enemy[g.enemy_manager.CreateEnemy(pl.position + Vector2.up * 300, 0, EnemyType.SWARM)];
+		long bomb_kills = System.Math.Max(0L, g.achievements.achieve_value[(int)Achievement.STAT_KILL_BURST]);
 		host.Run("keys 2 Mouse2", "keys 60");
 		Assert.Equal(0, pl.ammo_bombs);
 		Assert.False(swarm.alive);
+		// the blast lasts many frames: the enemy it destroyed counts once toward the bomb achievement
+		Assert.Equal(bomb_kills + 1, g.achievements.achieve_value[(int)Achievement.STAT_KILL_BURST]);
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ namespace Ralvelia
 			
 			for (int i = 0; i < EnemyManager.MAX_ENEMIES; i++)
 			{
-				if (enemy_manager.enemy[i].alive)
+				if (enemy_manager.enemy[i].alive && !enemy_manager.enemy[i].dying)
 				{									
 					dp = enemy_manager.enemy[i].position - position;						
 					d = dp.SqrMagnitude();
