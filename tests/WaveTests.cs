@@ -37,6 +37,28 @@ public class WaveTests {
 		return n;
 	}
 
+	// a life lost while both UI layers are full: the player comes back where it was without its ring and stats,
+	// then the layers free up
+	static void RespawnWithTheUIFull(Host host) {
+		Player pl = host.game.player_manager.player[0];
+		Vector2 at = pl.position;
+		pl.lives = 2;
+		pl.damage_timer = 0f;
+		pl.health = 1;
+		Assert.True(pl.ApplyDamage(pl.position, Vector2.zero, false));
+		System.Collections.Generic.List<int> filler = new System.Collections.Generic.List<int>();
+		while (pl.respawn_delay > 0f) {
+			for (int m = 0; m < 2; m++)
+				for (int e; (e = host.game.ui_manager[m].CreateUIElement(pl.position, 1000, UIElementType.JUST_TEXT, "")) > -1; ) filler.Add(m * 1000 + e);
+			host.Run("keys 1");
+		}
+		Assert.True(pl.alive);
+		Assert.Equal(-1, pl.ui_ring);
+		Assert.Equal(-1, pl.ui_stats);
+		foreach (int f in filler) host.game.ui_manager[f / 1000].ui_element[f % 1000].FadeAndDie();
+		pl.position = at;
+	}
+
 	// one frame as a player would play it: WASD towards the target, the arrow key that fires nearest the closest enemy
 	static void Step(Host host, Vector2 target) {
 		Player pl = host.game.player_manager.player[0];
@@ -73,6 +95,7 @@ public class WaveTests {
 		// the drones lie just above the start: flying over them sends one out
 		for (int f = 0; f < 60; f++) Step(host, At(-1050, -280));
 		Assert.True(g.friendly_manager.friendly[0].active);
+		RespawnWithTheUIFull(host);
 
 		// a boss of 12000 would take minutes: a weak one dies to the shots, spews gold and opens the door
 		boss.hp = 60;
@@ -212,6 +235,9 @@ public class WaveTests {
 		Host host = EmptyWave();
 		RGame g = host.game;
 		Player pl = g.player_manager.player[0];
+		RespawnWithTheUIFull(host);
+		host.Run("keys 300");
+		g.spawn_manager.AddItem(0, 0, ItemType.AMMO_BOMB);
 		g.spawn_manager.AddItem(0, 0, ItemType.GOLD_MED);
 		host.Run("keys 2");
 		Assert.Equal(25, g.level_gold);

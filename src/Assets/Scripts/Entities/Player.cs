@@ -354,8 +354,8 @@ namespace Ralvelia
 			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, -0.2f, -0.3f, 0.125f, 0.015f, 0.02f, 0.5f, 0.7f, 0.8f);			
 			
 			
-			game.ui_manager[0].ui_element[ui_ring].FadeAndDie();
-			game.ui_manager[1].ui_element[ui_stats].FadeAndDie();
+			if(ui_ring > -1) game.ui_manager[0].ui_element[ui_ring].FadeAndDie();
+			if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].FadeAndDie();
 
 			int msg =  game.ui_manager[1].CreateUIElement(position, 1500, UIElementType.PLAYER_DONE, "EXITED");
 			if(msg > -1)
@@ -421,8 +421,8 @@ namespace Ralvelia
 			game.audio.PlayCue((int)GlobalGame.Cue.player_die);
 			alpha = 0.0f;
 			
-			game.ui_manager[0].ui_element[ui_ring].FadeAndDie();
-			game.ui_manager[1].ui_element[ui_stats].FadeAndDie();
+			if(ui_ring > -1) game.ui_manager[0].ui_element[ui_ring].FadeAndDie();
+			if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].FadeAndDie();
 			
 			int msg = game.ui_manager[1].CreateUIElement(position, 1500, UIElementType.PLAYER_DONE, "KILLED");
 			if(msg > -1)
@@ -823,7 +823,7 @@ namespace Ralvelia
 			if(ammo_drones > 0)
 			{
 				ammo_drones--;
-				game.ui_manager[1].ui_element[ui_stats].highlight[4] = 1.0f;
+				if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].highlight[4] = 1.0f;
 				return true;
 			}
 			return false;
@@ -834,7 +834,7 @@ namespace Ralvelia
 			if(ammo_drones < 99)
 			{
 				ammo_drones++;
-				game.ui_manager[1].ui_element[ui_stats].highlight[4] = 1.0f;
+				if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].highlight[4] = 1.0f;
 				game.achievements.AchieveMax((int)Achievement.STAT_DRONE_COUNT, ammo_drones);
 				return true;
 			}
@@ -846,7 +846,7 @@ namespace Ralvelia
 			if(ammo_bombs > 0)
 			{
 				ammo_bombs--;
-				game.ui_manager[1].ui_element[ui_stats].highlight[3] = 1.0f;
+				if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].highlight[3] = 1.0f;
 				return true;
 			}
 			return false;
@@ -857,7 +857,7 @@ namespace Ralvelia
 			if(ammo_bombs < 10)
 			{
 				ammo_bombs++;
-				game.ui_manager[1].ui_element[ui_stats].highlight[3] = 1.0f;
+				if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].highlight[3] = 1.0f;
 				return true;
 			}
 			return false;
@@ -868,7 +868,7 @@ namespace Ralvelia
 			if(ammo_keys > 0)
 			{
 				ammo_keys--;
-				game.ui_manager[1].ui_element[ui_stats].highlight[2] = 1.0f;
+				if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].highlight[2] = 1.0f;
 				return true;
 			}
 			return false;
@@ -879,7 +879,7 @@ namespace Ralvelia
 			if(ammo_keys < 10)
 			{
 				ammo_keys++;
-				game.ui_manager[1].ui_element[ui_stats].highlight[2] = 1.0f;
+				if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].highlight[2] = 1.0f;
 				return true;
 			}
 			return false;
@@ -887,7 +887,7 @@ namespace Ralvelia
 		
 		public void ShowConvertHint()
 		{
-			game.ui_manager[1].ui_element[ui_stats].anim_state4 = Mathf.Min(1.0f, game.ui_manager[1].ui_element[ui_stats].anim_state4 + RGame.FRAMETIME_ACTUAL * 6f);
+			if(ui_stats > -1) game.ui_manager[1].ui_element[ui_stats].anim_state4 = Mathf.Min(1.0f, game.ui_manager[1].ui_element[ui_stats].anim_state4 + RGame.FRAMETIME_ACTUAL * 6f);
 		}
 		
 		public void AvoidPlayers()

@@ -200,6 +200,7 @@ namespace Ralvelia
             {
                 alive = false;
                 game.ui_manager[ owner ].num_elements--;
+                game.ui_manager[ owner ].FindNextElement();
             }
 
             switch( type )
@@ -1520,7 +1521,7 @@ namespace Ralvelia
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
                     DrawStringSmall( "YOURS: " + game.ShipName( player.GetPlayerConfig() ), position - Vector2.up * 89f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "NEW: " + game.ShipName( game.old_selection ), position - Vector2.up * 64f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "NEW: " + game.ShipName( game.old_selection[ player.player_num ] ), position - Vector2.up * 64f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
 
                     DrawSmallMessage( "CHANGE CONFIG", position - Vector2.up * 32f );
 
