@@ -241,4 +241,44 @@ public class ShopTests {
 		Assert.Equal(1, p.upgrade_speed);
 		Assert.Equal(2, g.CalculatePointsRemaining(0));
 	}
+
+	// two players share the keys: each confirms with its own cursor, and each ship choice stays its own
+	[Fact]
+	public void EachPlayerInTheShopConfirmsWithItsOwnCursor() {
+		Host host = TestGame.NewGame();
+		RGame g = host.game;
+		Player p = g.player_manager.player[0], p2 = g.player_manager.player[1];
+		g.player_manager.num_players = 2;
+		p2.Create(p.position, 0, 1);
+		g.total_gold = 100000;
+		EnterShop(host);
+
+		int[] state = g.player_shop_state, row = g.player_shop_row;
+		state[0] = state[1] = 11;	// CONFIGURATION: ship 1 and ship 2, then CONFIRM for both
+		row[0] = 1;
+		row[1] = 2;
+		Press(host, "Return");
+		Assert.Equal(12, state[1]);
+		Press(host, "Return");
+		Assert.Equal(1, p.GetPlayerConfig());
+		Assert.Equal(2, p2.GetPlayerConfig());
+
+		state[0] = 5;	// the first player is done, its cursor on the second row
+		row[0] = 1;
+		state[1] = 2;	// CONFIRM unlocking HEALTH level 2
+		row[1] = 0;
+		g.player_shop_selection[1] = 0;
+		Press(host, "Return");
+		Assert.Equal(2, g.upgrade_unlocks[0]);
+		state[1] = 8;	// CONFIRM buying a bomb
+		row[1] = 0;
+		g.player_shop_selection[1] = 1;
+		Press(host, "Return");
+		Assert.Equal(1, p2.ammo_bombs);
+		Assert.Equal(0, p.ammo_bombs);
+		state[1] = 3;	// points left: the second row locks in, and with both done the shop closes
+		row[1] = 1;
+		Press(host, "Return");
+		Assert.False(g.show_shop);
+	}
 }

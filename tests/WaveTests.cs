@@ -205,6 +205,17 @@ public class WaveTests {
 		Host host = EmptyWave();
 		RGame g = host.game;
 		Player pl = g.player_manager.player[0];
+		// a bulk closes in on a player in its range, and not on one beyond it
+		Enemy bulk = g.enemy_manager.enemy[g.enemy_manager.CreateEnemy(At(-500, 0), 0, EnemyType.BULK)];
+		host.Run("keys 60");
+		Assert.True(bulk.position.x > At(-480, 0).x);
+		pl.position = At(900, 0);
+		bulk.position = At(-900, 0);
+		bulk.movement = Vector2.zero;
+		host.Run("keys 10");
+		Assert.Equal(At(-900, 0), bulk.position);
+		g.enemy_manager.DestroyAll();
+		pl.position = RGame.ARENA_CENTER;
 		Enemy tank = g.enemy_manager.enemy[g.enemy_manager.CreateEnemy(At(300, 0), 0, EnemyType.TANK)];
 		host.Run("keys 30 RightArrow");
 		Assert.True(tank.hp < tank.base_hp);

@@ -95,7 +95,7 @@ public void ShopMenu(){
 							}else if(upgrade_unlocks[player_shop_selection[i]] > player_shop_row[i]){
 								TogglePlayerUpgrade(player_shop_selection[i], player_shop_row[i], player_points_remaining[i], player_manager.player[i]);
 							}else{
-								old_selection = player_shop_row[i];
+								old_selection[i] = player_shop_row[i];
 								if(CanUnlock(player_shop_selection[i])){
 									player_shop_state[i] = 2;
 									player_shop_row[i] = 0;
@@ -126,9 +126,9 @@ public void ShopMenu(){
 							player_shop_row[i] = (player_shop_row[i] + 1) % 2;
 							audio.PlayCue(20);
 						}else if(input.PushedSelect()){
-							if(menu_selection == 0){
+							if(player_shop_row[i] == 0){
 								if(UnlockUpgrade(player_shop_selection[i])){
-									player_shop_row[i] = old_selection;
+									player_shop_row[i] = old_selection[i];
 									player_shop_state[i] = 1;
 									audio.PlayCue(21);
 								}else{
@@ -136,13 +136,13 @@ public void ShopMenu(){
 									audio.PlayCue(18);
 								}
 							}else{
-								player_shop_row[i] = old_selection;
+								player_shop_row[i] = old_selection[i];
 								player_shop_state[i] = 1;
 								ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 								audio.PlayCue(19);
 							}
 						}else if(input.PushedBack()){
-							player_shop_row[i] = old_selection;
+							player_shop_row[i] = old_selection[i];
 							player_shop_state[i] = 1;
 							ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							audio.PlayCue(19);
@@ -159,7 +159,7 @@ public void ShopMenu(){
 							player_shop_row[i] = (player_shop_row[i] + 1) % 2;
 							audio.PlayCue(20);
 						}else if(input.PushedSelect()){
-							if(menu_selection == 0){
+							if(player_shop_row[i] == 0){
 								player_shop_state[i] = 1;
 								player_shop_row[i] = 0;
 								player_shop_selection[i] = 0;
@@ -186,7 +186,7 @@ public void ShopMenu(){
 							menu_selection = player_shop_row[i];
 						}
 						if(input.PushedSelect() || input.PushedBack()){
-							player_shop_row[i] = old_selection;
+							player_shop_row[i] = old_selection[i];
 							player_shop_state[i] = 1;
 							ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							audio.PlayCue(19);
@@ -235,7 +235,7 @@ public void ShopMenu(){
 								audio.PlayCue(19);
 								ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							}else if(CanIncreaseItem(player_shop_selection[i], player_manager.player[i])){
-								old_selection = player_shop_row[i];
+								old_selection[i] = player_shop_row[i];
 								if(CanBuyItem(player_shop_selection[i])){
 									player_shop_state[i] = 8;
 									player_shop_row[i] = 0;
@@ -265,10 +265,10 @@ public void ShopMenu(){
 							player_shop_row[i] = (player_shop_row[i] + 1) % 2;
 							audio.PlayCue(20);
 						}else if(input.PushedSelect()){
-							if(menu_selection == 0){
+							if(player_shop_row[i] == 0){
 								if(AddItem(player_shop_selection[i], player_manager.player[i])){
 									player_shop_state[i] = 7;
-									player_shop_row[i] = old_selection;
+									player_shop_row[i] = old_selection[i];
 									audio.PlayCue(21);
 								}else{
 									player_shop_state[i] = 9;
@@ -277,13 +277,13 @@ public void ShopMenu(){
 								ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							}else{
 								player_shop_state[i] = 7;
-								player_shop_row[i] = old_selection;
+								player_shop_row[i] = old_selection[i];
 								ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 								audio.PlayCue(19);
 							}
 						}else if(input.PushedBack()){
 							player_shop_state[i] = 7;
-							player_shop_row[i] = old_selection;
+							player_shop_row[i] = old_selection[i];
 							ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							audio.PlayCue(19);
 						}
@@ -297,7 +297,7 @@ public void ShopMenu(){
 						}
 						if(input.PushedSelect() || input.PushedBack()){
 							player_shop_state[i] = 7;
-							player_shop_row[i] = old_selection;
+							player_shop_row[i] = old_selection[i];
 							ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							audio.PlayCue(19);
 						}
@@ -313,21 +313,21 @@ public void ShopMenu(){
 							player_shop_row[i] = (player_shop_row[i] + 1) % 4;
 							audio.PlayCue(20);
 						}else if(input.PushedSelect()){
-							if(menu_selection == 0){
+							if(player_shop_row[i] == 0){
 								player_shop_state[i] = 1;
 								player_shop_row[i] = 0;
 								player_shop_selection[i] = 0;
 								audio.PlayCue(19);
-							}else if(menu_selection == 1){
+							}else if(player_shop_row[i] == 1){
 								player_shop_state[i] = 7;
 								player_shop_row[i] = 0;
 								player_shop_selection[i] = 0;
 								audio.PlayCue(19);
-							}else if(menu_selection == 2){
+							}else if(player_shop_row[i] == 2){
 								player_shop_state[i] = 11;
 								player_shop_row[i] = player_manager.player[i].shape;
 								audio.PlayCue(19);
-							}else if(menu_selection == 3){
+							}else if(player_shop_row[i] == 3){
 								if(player_points_remaining[i] > 0){
 									player_shop_state[i] = 3;
 									audio.PlayCue(18);
@@ -362,9 +362,9 @@ public void ShopMenu(){
 							player_shop_row[i] = (player_shop_row[i] + 1) % 5;
 							audio.PlayCue(20);
 						}else if(input.PushedSelect()){
-							if(menu_selection == player_manager.player[i].GetPlayerConfig()){
-							}else if(menu_selection < 4){
-								old_selection = player_shop_row[i];
+							if(player_shop_row[i] == player_manager.player[i].GetPlayerConfig()){
+							}else if(player_shop_row[i] < 4){
+								old_selection[i] = player_shop_row[i];
 								if(CanChangeShip()){
 									player_shop_row[i] = 0;
 									player_shop_state[i] = 12;
@@ -401,24 +401,24 @@ public void ShopMenu(){
 							player_shop_row[i] = (player_shop_row[i] + 1) % 2;
 							audio.PlayCue(20);
 						}else if(input.PushedSelect()){
-							if(menu_selection == 0){
-								if(ChangeShip(old_selection, player_manager.player[i])){
+							if(player_shop_row[i] == 0){
+								if(ChangeShip(old_selection[i], player_manager.player[i])){
 									player_shop_state[i] = 11;
 									audio.PlayCue(21);
-									player_shop_row[i] = old_selection;
+									player_shop_row[i] = old_selection[i];
 								}else{
 									player_shop_state[i] = 13;
 									audio.PlayCue(18);
 								}
 								ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							}else{
-								player_shop_row[i] = old_selection;
+								player_shop_row[i] = old_selection[i];
 								player_shop_state[i] = 11;
 								ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 								audio.PlayCue(19);
 							}
 						}else if(input.PushedBack()){
-							player_shop_row[i] = old_selection;
+							player_shop_row[i] = old_selection[i];
 							player_shop_state[i] = 11;
 							ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							audio.PlayCue(19);
@@ -431,7 +431,7 @@ public void ShopMenu(){
 							menu_selection = player_shop_row[i];
 						}
 						if(input.PushedSelect() || input.PushedBack()){
-							player_shop_row[i] = old_selection;
+							player_shop_row[i] = old_selection[i];
 							player_shop_state[i] = 11;
 							ui_manager[2].ui_element[player_shop_ui[i]].anim_state3 = 1.0f;
 							audio.PlayCue(19);

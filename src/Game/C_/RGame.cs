@@ -450,7 +450,7 @@ public partial class RGame
 	public int shop_bg_ui = -1;
 	public int shop_help_ui = -1;
 
-	public int old_selection;
+	public int[] old_selection = new int[4];
 
 	public int pause_state;
 	public float pause_timer;

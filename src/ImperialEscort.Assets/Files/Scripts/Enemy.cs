@@ -2383,6 +2383,10 @@ namespace Ralvelia
 						target_dir = target_dir / dist;
 					}
 				}
+				else
+				{
+					target_mod = 0f;
+				}
 			}
 			
 			AddMotionSmooth(target_dir * strength * target_mod);
