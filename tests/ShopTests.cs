@@ -257,11 +257,20 @@ public class ShopTests {
 		state[0] = state[1] = 11;	// CONFIGURATION: ship 1 and ship 2, then CONFIRM for both
 		row[0] = 1;
 		row[1] = 2;
-		Press(host, "Return");
-		Assert.Equal(12, state[1]);
-		Press(host, "Return");
+		Press(host, "Return", "Return");
 		Assert.Equal(1, p.GetPlayerConfig());
 		Assert.Equal(2, p2.GetPlayerConfig());
+		row[0] = 3;	// the second player picks the ship it has: nothing to confirm; the first asks for ship 3
+		Press(host, "Return");
+		Assert.Equal(12, state[0]);
+		Assert.Equal(11, state[1]);
+		state[1] = 12;	// the first player cancels, the second confirms ship 3
+		g.old_selection[1] = 3;
+		row[0] = 1;
+		row[1] = 0;
+		Press(host, "Return");
+		Assert.Equal(1, p.GetPlayerConfig());
+		Assert.Equal(3, p2.GetPlayerConfig());
 
 		state[0] = 5;	// the first player is done, its cursor on the second row
 		row[0] = 1;
@@ -277,6 +286,7 @@ public class ShopTests {
 		Assert.Equal(1, p2.ammo_bombs);
 		Assert.Equal(0, p.ammo_bombs);
 		state[1] = 3;	// points left: the second row locks in, and with both done the shop closes
+		row[0] = 0;
 		row[1] = 1;
 		Press(host, "Return");
 		Assert.False(g.show_shop);
