@@ -200,7 +200,10 @@ namespace Ralvelia
             {
                 alive = false;
                 game.ui_manager[ owner ].num_elements--;
-                game.ui_manager[ owner ].FindNextElement();
+                if( game.ui_manager[ owner ].next_element == -1 )
+                {
+                    game.ui_manager[ owner ].FindNextElement();
+                }
             }
 
             switch( type )
