@@ -216,6 +216,18 @@ public class WaveTests {
 		Assert.Equal(At(-900, 0), bulk.position);
 		g.enemy_manager.DestroyAll();
 		pl.position = RGame.ARENA_CENTER;
+
+		// a rocket near the player runs at it, and rests when the run is over
+		Enemy rocket = g.enemy_manager.enemy[g.enemy_manager.CreateEnemy(At(-400, 0), 0, EnemyType.ROCKET)];
+		for (int f = 0; f < 300 && rocket.stage < 2; f++) host.Run("keys 1");
+		Assert.Equal(2, rocket.stage);
+		pl.position = At(900, 700);
+		rocket.position = At(-900, -700);
+		for (int f = 0; f < 300 && rocket.stage == 2; f++) host.Run("keys 1");
+		Assert.Equal(0, rocket.stage);
+		g.enemy_manager.DestroyAll();
+		pl.position = RGame.ARENA_CENTER;
+
 		Enemy tank = g.enemy_manager.enemy[g.enemy_manager.CreateEnemy(At(300, 0), 0, EnemyType.TANK)];
 		host.Run("keys 30 RightArrow");
 		Assert.True(tank.hp < tank.base_hp);

@@ -1335,6 +1335,9 @@ namespace Ralvelia
 					case EnemyType.BOSS4:
 						break;
 
+					case EnemyType.ROCKET:	// its refire times the attack run in MaybeMove
+						break;
+
 					default:
 						refire = 99999f;
 						break;
