@@ -46,16 +46,15 @@ public class WaveTests {
 		pl.damage_timer = 0f;
 		pl.health = 1;
 		Assert.True(pl.ApplyDamage(pl.position, Vector2.zero, false));
-		System.Collections.Generic.List<int> filler = new System.Collections.Generic.List<int>();
 		while (pl.respawn_delay > 0f) {
 			for (int m = 0; m < 2; m++)
-				for (int e; (e = host.game.ui_manager[m].CreateUIElement(pl.position, 1000, UIElementType.JUST_TEXT, "")) > -1; ) filler.Add(m * 1000 + e);
+				while (host.game.ui_manager[m].CreateUIElement(pl.position, 1000, UIElementType.JUST_TEXT, "") > -1) {}
 			host.Run("keys 1");
 		}
 		Assert.True(pl.alive);
 		Assert.Equal(-1, pl.ui_ring);
 		Assert.Equal(-1, pl.ui_stats);
-		foreach (int f in filler) host.game.ui_manager[f / 1000].ui_element[f % 1000].FadeAndDie();
+		for (int m = 0; m < 2; m++) host.game.ui_manager[m].DestroyType(UIElementType.JUST_TEXT);
 		pl.position = at;
 	}
 
