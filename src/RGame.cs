@@ -4,1070 +4,505 @@ namespace Ralvelia
 {
 public partial class RGame
 {
-    // GAME ENDING -----------------------------------------
-    
-    public void EndingUpdate()
-    {
-        Vector2 center = SCREEN_CENTER;
-        int ui_index;
-        
-        // Check for ending
-        
-        state_timer += FRAMETIME_ACTUAL;
-        
-        switch (sub_state)
-        {
-            case 0:
-                ui_index = ui_manager[1].CreateUIElement(center, 7000, UIElementType.ENDING, "THE END");
-                sub_state = 1;
-                state_timer = 0;
-                
-                PlayMusicTrack(7);
-                
-                ending_fade = 0;
-                
-                // Store game
-                wave_num = 1;
-                new_game_plus = true;
-                can_continue = true;
-                StoreToSlot(save_slot);
-                SaveToDevice();
-                
-                break;
+	public const float BORDERS_THICK = 1000;
 
-            case 1:
-                ending_fade = Mathf.Min(1.0f, state_timer/3.0f);
-        
-                // End
-                if (state_timer > 5.0f)
-                {
-                    ui_manager[1].DestroyAll();
-                    
-                    sub_state = 11;
-                    
-                    if (!can_new_game_plus)
-                    {
-                        can_new_game_plus = true;
-                        SaveToDevice();
-                        ui_index = ui_manager[1].CreateUIElement(center + Vector2.up*0, 7000, UIElementType.JUST_TEXT, "NEW GAME+ UNLOCKED");
-                        ui_manager[1].ui_element[ui_index].death_timer = 3.0f;
-                        state_timer = 0;
-                    }
-                    else
-                    {
-                        state_timer = 3.0f;
-                    }
-                }
-                break;
-                
-            case 11:
-                if (state_timer > 3.5f)
-                    sub_state = 2;
-                break;
+	public const float CONVERT = 0.003921569f;
+	public const int NUM_TEXT_CHARS = 256;
+	
+	private const float STRING_OFFSET = 0.41f;
+	
+	public static float EDGE = 0.02f;
+	public static float EDGE_2 = EDGE * 512;
 
-            case 2: // ADD CREDITS
-                
-                credit_timer = 0;
-                AddCreditTitle("INFERNO+", 1.0f);
-                
-                AddCreditTitle("DEVELOPER", 4.5f);
-                AddCredit("RALVELIA", 1.0f);
-                
-                AddCreditTitle("CREATED BY", 4.5f);
-                AddCredit("ALEX MORGAN", 1.0f);
-                
-                AddCreditTitle("SPECIAL THANKS", 4.5f);
-                AddCredit("ROSE, IVY, AND JUNE", 1.0f);
-                AddCredit("SAM PARKER", 1.0f);
+	// Assumption is that screen ratio is 16:9
+	public const int VIEWPORT_WIDTH = 1280;	// 512 + 256 + 512
+	public const int VIEWPORT_HEIGHT = 720;
+	public const float SCREEN_WIDTH = VIEWPORT_WIDTH;	// SCREEN_CENTER is half of these
+	public const float SCREEN_HEIGHT = VIEWPORT_HEIGHT;
+	
+	public static float FRAMETIME_IDEAL = 1 / 60.0f;
+	public static float FRAMETIME_MINIMUM = 1 / 20.0f;
+	public static float FRAMETIME_TOO_SLOW = 1 / 30.0f;
 
-                AddCreditTitle("INFERNO TESTERS", 4.5f);
-                AddCredit("PAT HOLLOWAY", 1.0f);
-                AddCredit("SAM PARKER", 1.0f);
-                AddCredit("KIT FENWICK", 1.0f);
-                AddCredit("LEE WARDEN", 1.0f);
-                AddCredit("MAX ELLERBY", 1.0f);
-                AddCredit("NOEL ASHFORD", 1.0f);
-                AddCredit("RAY DUNMORE", 1.0f);
-                AddCredit("JOEL PRESCOTT", 1.0f);
-                AddCredit("GLEN HARTWELL", 1.0f);
-                AddCredit("MAE CORWIN", 1.0f);
-                
-                AddCredit("THANKS FOR PLAYING!", 4.5f);
-                
-                sub_state = 3;
-                state_timer = 0.0f;
-                break;
+	public static float FRAMETIME_RATIO = 1;
+	public static float FRAMETIME_ACTUAL = 1f / 60.0f;
 
-            case 3: // IN CREDITS
-                if (state_timer > credit_timer + 13.0f)
-                {
-                    sub_state = 4;
-                    state_timer = 0;
-                    ui_manager[1].DestroyAll();
-                }
-                break;
-                
-            
-            case 4: // END CREDITS
-                ending_fade = Mathf.Max(0.0f, 1.0f - ending_fade);
-                fade_fill = state_timer;
-                
-                // Fade out
-                if (state_timer >= 1.0f)
-                {
-                    next_game_state = GameState.GS_MAIN_MENU;
-                    sub_state = 0;
-                    
-                    particle_manager[0].DestroyAll();
-                }
-                break;
-        }
-        
-        if (input.PushedSelect())
-        {
-            if (sub_state == 3)
-            {
-                state_timer = 0;
-                sub_state = 4;
-                ui_manager[1].DestroyAll();
-            }
-        }
-        
-        
-        // JUST LIKE THE MENU
-        MenuUpdate();
-        
-        if (next_game_state == GameState.GS_MAIN_MENU)
-        {
-            ResetGameplay(true);
-            bg_sub_state = 0;
-        }
-        
-        // NEW STATE: GS_MAIN_MENU - RESET ALL GAMEPLAY
-    }
-    
-    public void AddCreditTitle(string s, float delay)
-    {
-        credit_timer += delay;
-        int ui_index;
-        
-        ui_index = ui_manager[1].CreateUIElement(SCREEN_CENTER + Vector2.up*300, 7500, UIElementType.CREDIT_TITLE, s);
-        ui_manager[1].ui_element[ui_index].anim_state4 = credit_timer;
-        ui_manager[1].ui_element[ui_index].death_timer = credit_timer + 12.5f;
-    }
-    
-    
-    public void AddCredit(string s, float delay)
-    {
-        credit_timer += delay;
-        int ui_index;
-        
-        ui_index = ui_manager[1].CreateUIElement(SCREEN_CENTER + Vector2.up*300, 7500, UIElementType.CREDIT, s);
-        ui_manager[1].ui_element[ui_index].anim_state4 = credit_timer;
-        ui_manager[1].ui_element[ui_index].death_timer = credit_timer + 12.5f;
-    }
-    
-    
-    // MAIN MENU --------------------------------------------
-    
-    public void MenuUpdate()
-    {
-        int i;
-    
-        if (next_game_state != GameState.GS_GAMEPLAY)
-        {
-            switch (bg_sub_state)
-            {
-                case 0:
-                    audio.InitVolumeLevelsDemo();
-                    player_manager.InitializePlayerDemoData();
-                    
-                    // Unlock stuff
-                    for (i = 0; i < 10; i++)
-                    {
-                        upgrade_unlocks[i] = 2;
-                    }
-                    
-                    bg_sub_state = 1;
-                    demo_player_level = (game_state == GameState.GS_ENDING ? 8 : (int)Random.Range(0, 3));
-                    SetPlayerPower(player_manager.player[0]);
-                    demo_enemy_level = 0;
-                    
-                    difficulty = 1;
-                    
-                    break;
-                
-                case 1: // FLYING
+	public static Vector2 SCREEN_CENTER = new Vector2(VIEWPORT_WIDTH / 2, VIEWPORT_HEIGHT / 2);
 
-                    fade_fill = 1.1f;
-                    boss_active = false;
-                    opened_door = false;
-                    first_trigger = false;
-                    level_gold = 0;
-                    
-                    ResetWaveCounters();
-                    
-                    camera.ResetScale();
-                    cell_manager.ResetCells();
-                    
-                    if (game_state == GameState.GS_ENDING)
-                        wave_num = 50; // Milk Planet
-                    else
-                        wave_num = 49;
+	public const float TOP_BORDER = 50;
+	public const float SIDE_BORDER = 100;
 
-                    spawn_manager.SpawnLevel();
-                    
-                    UpdatePlayerHealth();
-                    ResetCameraData();
-                    
-                    bg_sub_state = 2;
-                    
-                    bonus_exit = false;
-                    
-                    wave_timer = 0;
-                    
-                    break;
-                
-                case 2: // END FLYING
-                    DemoGameplay();
-                    break;
-            }
-        }
-        
-        ResetSoundCounts();
-        
-        // Gameplay updates
-        player_manager.Update();
-        friendly_manager.Update();
-        enemy_manager.Update();
-        projectile_manager.Update();
-        item_manager.Update();
-        
-        BlockerUpdate();
-        
-        // UI updates
-        ui_manager[0].Update(true);
-        ui_manager[1].Update(true);
-        ui_manager[2].Update(true);
+	public const float ARENA_MAX_WIDTH = 6100;
+	public const float ARENA_MAX_HEIGHT = 4100;
+	public static Vector2 ARENA_CENTER = new Vector2(3050, 2050);
 
-        for (i = 0; i < particle_manager.Length; i++)
-        {
-            particle_manager[i].Update();
-        }
+	public const float DEGREES_360 = 6.2831855f;
+	public const float DEGREES_270 = 4.712389f;
+	public const float DEGREES_180 = 3.1415927f;
+	public const float DEGREES_120 = 2.0943952f;
+	public const float DEGREES_90 = 1.5707964f;
+	public const float DEGREES_60 = 1.0471976f;
+	public const float DEGREES_45 = 0.7853982f;
+	public const float DEGREES_30 = 0.5235988f;
+	public const float DEGREES_15 = 0.2617994f;
+	public const float DEGREES_1 = 0.017453292f;
+	public const float DEGREES_0 = 0;
+	public const float QUARTERPI = Mathf.PI / 4;	// SpawnManager.PlayerStart: start rotation in eighths of a turn
+		
+	// Atlas Setup
+	public int atlas_width;
+	public int atlas_height;
 
-        
+	public AtlasCoord[] atlas_coordinates;
+	
+	// Normalized Atlas
+	public int atlas_width_n = 1024;
+	public int atlas_height_n = 1024;
+	
+	public AtlasCoordN[] atlas_coordinates_n = new AtlasCoordN[25];
+	// Render Layers
+	public UnityRenderLayer url_floor;
+	public UnityRenderLayer url_base;
+	public UnityRenderLayer url_rr;
+	public UnityRenderLayer url_add;
+	public UnityRenderLayer url_top;
 
-        // Game updates
-        camera.Update();
-        BackgroundUpdate();
-        
-        projectile_manager.SortProjectiles();
-        enemy_manager.SortEnemies();
-        
-    }
-    public void DemoGameplay()
-    {
-        float r;
-        
-        // Spawn stuff
-        if (enemy_manager.NumSpawners() < 2 + demo_player_level/5)
-        {
-            if (demo_enemy_level < 5)
-            {
-                if (Random.Range(0.0f, 1.0f) < 0.5f)
-                    SpawnNextEnemy(EnemyType.SWARM);
-                else
-                    SpawnNextEnemy(EnemyType.LEAPER);
-            }
-            else if (demo_enemy_level < 10)
-            {
-                if (Random.Range(0.0f, 1.0f) < 0.3f)
-                    SpawnNextEnemy(EnemyType.ROCKET);
-                else
-                    SpawnNextEnemy(EnemyType.SWARM);
-            }
-            else if (demo_enemy_level < 15)
-            {
-                if (Random.Range(0.0f, 1.0f) < 0.3f)
-                    SpawnNextEnemy(EnemyType.ROCKET);
-                else
-                    SpawnNextEnemy(EnemyType.LEAPER);
-            }
-            else if (demo_enemy_level < 20)
-            {
-                if (Random.Range(0.0f, 1.0f) < 0.3f)
-                    SpawnNextEnemy(EnemyType.MINISPIN);
-                else
-                    SpawnNextEnemy(EnemyType.LEAPER);
-            }
-            else if (demo_enemy_level < 25)
-            {
-                if (Random.Range(0.0f, 1.0f) < 0.4f)
-                    SpawnNextEnemy(EnemyType.MINISPIN);
-                else
-                    SpawnNextEnemy(EnemyType.SWARM);
-            }
-            else if (demo_enemy_level < 30)
-            {
-                if (Random.Range(0.0f, 1.0f) < 0.5f)
-                    SpawnNextEnemy(EnemyType.MINISPIN);
-                else
-                    SpawnNextEnemy(EnemyType.ROCKET);
-            }
-            else
-            {
-                r = Random.Range(0.0f, 1.0f);
-                if (r < 0.25f)
-                    SpawnNextEnemy(EnemyType.ROCKET);
-                else if (r < 0.5f)
-                    SpawnNextEnemy(EnemyType.LEAPER);
-                else if (r < 0.75f)
-                    SpawnNextEnemy(EnemyType.SWARM);
-                else
-                    SpawnNextEnemy(EnemyType.MINISPIN);
-                
-            }
-            
-            enemy_manager.SortEnemies();
-            demo_enemy_level++;
+	public bool hide_ui;
 
-        }
-        
-        item_manager.DestroyType(ItemType.GOLD_SMALL, -1);
-        
-        wave_timer += FRAMETIME_ACTUAL;
-        
-        Player p = player_manager.player[0];
-        
-        p.ammo_drones = 10;
-        
-        
-        if (p.health < p.max_health)
-        {
-            p.health = p.max_health;
-            demo_player_level++;
-            SetPlayerPower(p);
-            if (Random.Range (0.0f, 1.0f) < 0.25f)
-            {
-                p.AddBomb();
-                p.DetonateBomb();
-            }
-            wave_timer = Random.Range(-15.0f, 0.0f);
-        }
-        else if (wave_timer > 30)
-        {
-            demo_player_level++;
-            SetPlayerPower(p);
-            wave_timer = Random.Range(-15.0f, 0.0f);
-            if (Random.Range (0.0f, 1.0f) < 0.125f)
-            {
-                p.AddBomb();
-                p.DetonateBomb();
-            }
-        }
-        
-    }
-    
-    public void SpawnNextEnemy(EnemyType et)
-    {
-        int r = (int)Random.Range(0, 10);
-        
-        if (!enemy_manager.SpawnerInRange(spawn_pos[r], RGame.SIDE_BORDER))
-            enemy_manager.CreateEnemySpawner(spawn_pos[r], 0, et);
-    }
-    
-    public void SetPlayerPower(Player p)
-    {
-        int i;
-        if (demo_player_level > 9)
-            demo_player_level = 10;
-        
-        for (i = 0; i < demo_player_level; i++)
-        {
-            switch (i)
-            {
-                case 1:
-                    p.upgrade_spread = 1;
-                    break;
-                case 2:
-                    p.upgrade_power = 1;
-                    break;
-                case 3:
-                    p.upgrade_stun = 1;
-                    break;
-                case 4:
-                    p.upgrade_drones = 1;
-                    p.UpdateMaxHealth();
-                    break;
-                case 5:
-                    p.upgrade_homing = 2;
-                    break;
-                case 6:
-                    p.upgrade_rapid = 2;
-                    break;
-                case 7:
-                    p.upgrade_spread = 2;
-                    break;
-                case 8:
-                    p.upgrade_stun = 2;
-                    break;
-                case 9:
-                    p.upgrade_drones = 2;
-                    p.UpdateMaxHealth();
-                    break;
-                case 10:
-                    p.upgrade_power = 2;
-                    break;
-            }
-            
-        }
-        
-    }
-    
-    public void FireLine()
-    {
-        Vector2 p1 = Vector2.up * 730;
-        Vector2 p2 = Vector2.up * 750 + Vector2.right*1280;
-        
-        particle_manager[0].CreateParticlesVerticalLine(p1, p2, 2, 0.5f, 1.0f, 0.4f, 0.7f, 0.03f, -0.0004f, C_ui_bg2, C_ui_bg1, 0.25f*ending_fade);
-        particle_manager[0].CreateParticlesVerticalLine(p1, p2, 2, 0.5f, 1.5f, 0.2f, 0.4f, 0.03f, -0.0004f, C_ui_fg1, C_ui_bg2, 0.25f*ending_fade);
-        
-    }
-    
-    
-    // GAMEPLAY ---------------------------------------------
+	public float bg_rot;
+	public float bg_rot2;
+	public float bg_pulse;
+	public float bg_pulse_out;
+	
+	public float fade_rot;
 
-    
-    public void ResetGameplay(bool all)
-    {
-        int i;
-        
-        // New system
-        
-        // Kill off everything, regardless
+	public bool border_fade_out = true;
+	public float border_fade;
+	
+	public float level_glow;
+	public Color C_level_borders;
+	
+	private float edge_offset;
+	private float edge_scale;
 
-        ui_manager[0].DestroyAll();
-        ui_manager[1].DestroyAll();
-        ui_manager[2].DestroyAll();
-            
-        player_manager.DestroyAll();
-        enemy_manager.DestroyAll();
-        projectile_manager.DestroyAll();
-        item_manager.DestroyAll();
-        friendly_manager.DestroyAll();
+	// Atlas UVS
+	public Vector2[] atlas_left_top_b;
+	public Vector2[] atlas_right_bottom_b;
+	public Vector2[] atlas_sprite_size_b;
+	
+	public Vector2[] atlas_left_top_n;
+	public Vector2[] atlas_right_bottom_n;
+	public Vector2[] atlas_sprite_size_n;
 
-        for (i = 0; i < particle_manager.Length; i++)
-        {
-            particle_manager[i].DestroyAll();
-        }
+	public Vector2[] atlas_left_top;
+	public Vector2[] atlas_right_bottom;
+	public Vector2[] atlas_sprite_size;
 
-        if (all)
-        {
-            
-            upgrade_slots_unlocked = 0;
-            
-            
-            for (i = 0; i < 10; i++)
-            {
-                upgrade_unlocks[i] = 0;
-            }
-            
-            upgrade_unlocks[0] = 1;
-            upgrade_unlocks[1] = 1;
-            upgrade_unlocks[2] = 1;
-            
-            total_gold = 0;
-        }
-    }
-    
-    public void ResetUI()
-    {
-        ui_gold = -1;
-        ui_timer = -1;
-    }
-    
-    public void GameplayUpdate()
-    {
-        Vector2 center = GetCenter();
+	public Vector2[] text_left_top;
+	public Vector2[] text_right_bottom;
+	public Vector2[] text_width_height;
+	public Vector2[] text_offset;
+	public float[] text_advance;
 
-        if (!paused)
-        {
-            state_timer += FRAMETIME_ACTUAL;
-            
-            switch (sub_state)
-            {
-            
-                case 0: // LOAD PLAYER POSITION, STATS, ETC.
-                
-                    audio.InitVolumeLevels();
-                    
-                    fade_fill = 1.1f;
-                    total_gold = 0;
-                    
-                    sub_state = 2;
-                    
-                    player_manager.InitializePlayerData();
-                
-                    if (new_game_plus)
-                    {
-                        int j;
-                        for (j = 0; j < 10; j++)
-                        {
-                            upgrade_unlocks[j] = 2;
-                        }
-                    }
-                
-                    if (load_data)
-                    {
-                        LoadFromSlot(save_slot);
-                    }
-                    else
-                    {
-                        total_gold = achievements.GetAchievementCount()*(!new_game_plus? new_game_gold : new_game_plus_gold);
-                    }
-                break;
-                
-                
-                case 1: // ON DEATH MESSAGE
-                    int d;
-                    
-                    ResetGameplay(true);
-                    d = difficulty;
-                    LoadFromSlot(save_slot);
-                    difficulty = d;
-                    sub_state = 2;
+	public Vector3[] vertices;
+	public Vector2[] UVs;
+	public Color[] colors;
+	
+	public int numTotalQuads;
+	public int quadIndex;
+	public float z_offset;	
 
-                break;
-                
-                case 2: // PREP FOR NEXT LEVEL
-                    pause_state = 0;
-                    sub_state = 3;
-                    fade_fill = 1.1f;
-                    
-                break;
-                
-                case 3: // LEVEL START
-                    int ui_index;
-                
-                    
-                    reduced_effects = (player_manager.num_players > 1);
-                    
-                    AdjustBGColor();
-                
-                    fade_fill = 1.1f;
-                    boss_active = false;
-                    opened_door = false;
-                    first_trigger = false;
-                    level_gold = 0;
-                    
-                    ResetWaveCounters();
-                    
-                    camera.ResetScale();
-                    cell_manager.ResetCells();
-                    
-                    spawn_manager.SpawnLevel();
-                    
-                    
-                    
-                    ui_index = ui_manager[1].CreateUIElement(center - Vector2.up*350, 7000, UIElementType.MEDIUM_TEXT, "LEVEL " + wave_num);
-                    
-                    if (ui_index > -1)
-                    {
-                        if (SecretWave())
-                        {
-                            ui_manager[1].ui_element[ui_index].display_string = "BONUS " + (wave_num - 40);
-                        }
+	private int start_index;
 
-                        ui_manager[1].ui_element[ui_index].death_timer = 4.0f;
-                    }
-                    if (SecretWave())
-                    {
-                        ui_timer = ui_manager[1].CreateUIElement(center - Vector2.up*270, 7500, UIElementType.BONUS_TIMER);
-                        
-                        if (difficulty >= 2)
-                            ui_manager[1].ui_element[ui_timer].anim_state = 25.0f - (!new_game_plus? 0 : 5.0f);
-                        else
-                            ui_manager[1].ui_element[ui_timer].anim_state = 30.0f - (!new_game_plus? 0 : 5.0f);
-                        
-                        ui_manager[1].ui_element[ui_timer].paused = true;
-                    }
+	public CharacterInfo[] char_infos = new CharacterInfo[NUM_TEXT_CHARS];
+	public int char_res_w = NUM_TEXT_CHARS;
+	public int char_res_h = NUM_TEXT_CHARS;
+	public int char_height = 41;
+	public int char_base = 41;
 
-                    ui_gold = ui_manager[1].CreateUIElement(center - Vector2.up*350 + Vector2.right*300*game_manager.ratio, 7000, UIElementType.GOLD_COUNT);
-                    
-                    if (UpgradeSlotUpdate() || UnusedPoints())
-                    {
-                        if (upgrade_slots_unlocked > 0)
-                        {
-                            ui_index = ui_manager[1].CreateUIElement(center + Vector2.up*120, 7000, UIElementType.UNLOCK_MESSAGE, "POWER UP!", upgrade_slots_unlocked + " UPGRADE POINT" + (upgrade_slots_unlocked > 1? "S" : ""));
-                            ui_manager[1].ui_element[ui_index].death_timer = 4.0f;
-                        }
-                    }
-                    
-                    UpdatePlayerHealth();
-                    ResetCameraData();
-                
-                    sub_state = 4;
-                    wave_timer = 0;
-                    
-                    bonus_exit = false;
-                    
-                    // Auto-store when we leave a secret level
-                    if (!SecretWave() && need_to_save)
-                    {
-                        can_continue = true;
-                        StoreToSlot(save_slot);
-                        SaveToDevice();
-                        need_to_save = false;
-                    }
-                    
-                break;
-                
-                
-                case 4: // LEVEL UPDATE
-                    wave_timer += FRAMETIME_ACTUAL;
+	public bool slow_frametime;
 
-                    
-                    // Short delay before countdown
-                    if (SecretWave() && wave_timer > 1.0f)
-                    {
-                        ui_manager[1].ui_element[ui_timer].paused = false;
-                    
-                        if (ui_manager[1].ui_element[ui_timer].anim_state <= 0)
-                        {
-                            ui_manager[1].ui_element[ui_timer].FadeAndDie();
-                            player_manager.ForceExit();
-                            bonus_exit = true;
-                        }
-                    }
-                    
-                    // Boss health bar
-                    if (BossWave() && wave_timer > 4.0f && boss_active)
-                    {
-                        if (!ui_manager[1].TypeExists(UIElementType.BOSS_HEALTH))
-                        {
-                            ui_manager[1].CreateUIElement(center - Vector2.up*350, 5000, UIElementType.BOSS_HEALTH);
-                        }
-                    }
-                
-                    // Check for exiting
-                
-                    if (player_manager.PlayersExited())
-                    {
-                        state_timer = 0;
-                        sub_state = 5;
-                    }
-                    
-                    // Check for death
-                    if (player_manager.Killed())
-                    {
-                        state_timer = 0;
-                        sub_state = 6;
-                    }
+	// What the level sets as bounds
+	public float arena_width = 1500;
+	public float arena_height = 1500;
+	public float arena_corner = 200;
 
-                    
-                break;
-                
-                case 5: // EXIT ANIM
+	public float arena_left = ARENA_CENTER.x - 750;
+	public float arena_right = ARENA_CENTER.x + 750;
+	public float arena_top = ARENA_CENTER.y - 750;
+	public float arena_bottom = ARENA_CENTER.y + 750;
+	
+	
+	
+	// Color Scheme
+	public Color C_ui_backdrop1 = new Color(30, 0, SIDE_BORDER);
+	public Color C_ui_backdrop2 = new Color(TOP_BORDER, 0, 150);
+	public Color C_ui_outline1 = new Color(80, 80, 225);
+	public Color C_ui_outline2 = new Color(160, 160, 240);
+	public Color C_ui_highlight1 = new Color(200, SIDE_BORDER, 250);
+	public Color C_ui_highlight2 = new Color(220, 200, 255);
+	
+	public Color C_stars1 = new Color(75, TOP_BORDER, 200);
+	public Color C_stars2 = new Color(SIDE_BORDER, SIDE_BORDER, 220);
 
-                    if (state_timer >= 1.0f)
-                        fade_fill = (state_timer - 1.0f)*2.0f;
-                
-                    if (state_timer >= 1.5f)
-                    {
-                        bool final_flag = false;
-                        
-                        // Achievements
-                        
-                        if (!SecretWave())
-                        {
-                            WaveDoneAchievements();
-                        }
-                        else
-                        {
-                            achievements.AchieveVariety(11, wave_num - 41);
-                        }
-                        
-                        
-                        if (FinalWave())
-                        {
-                            final_flag = true;                    
-                        }
-                        else
-                        {
-                            if (bonus_exit)
-                                wave_num = GetBonusExit(wave_num);
-                            else
-                                wave_num++;
-                        }
-                        
-                        need_to_save = true;
-                        state_timer = 0;
-                        
-                        projectile_manager.DestroyAll();
-                        enemy_manager.DestroyAll();
-                        item_manager.DestroyAll();
-                        
-                        ui_manager[1].DestroyAll();
-                        ui_manager[0].DestroyAll();
-                        
-                        if (final_flag)
-                            sub_state = 7;
-                        else
-                            sub_state = 3;
-                    }
-                
-                break;
-                
-                case 7: // END GAME
-                    
-                    ScreenFlash(0.6f, 0.6f, 0.5f);
-                    next_game_state = GameState.GS_ENDING;
-                    sub_state = 0;
-                    state_timer = 0;
-                    
-                    if (new_game_plus)
-                    {
-                        achievements.AchieveAdd(19);
-                    }
-                    else
-                    {
-                        achievements.AchieveAdd(18);
-                    }
-                    SaveToDevice();
-                    
-                    ResetGameplay(true);
-                    
-                    bg_demo = true;
-                    bg_sub_state = 0;
-                    
-                    break;
-                    
-                
-                case 6: // GAME OVER
-                    if (state_timer >= 2.0f)
-                    {
-                        ResetUI();
-                        
-                        ui_manager[1].DestroyAll();
-                        ui_manager[0].DestroyAll();
-                        
-                        center = SCREEN_CENTER;
-                
-                        pause_state = 0;
-                        
-                        sub_state = 8;
-                    }
-                    break;
-                case 8: // GAME OVER -- update options
-                    DeathMenu();
-                break;
-            }
+	public Color C_super_color1 = new Color(TOP_BORDER, 150, 20);
+	public Color C_super_color2 = new Color(120, 200, TOP_BORDER);
+	public Color C_super_color3 = new Color(200, 240, SIDE_BORDER);
 
-            ResetSoundCounts();
-            
-            // Gameplay updates
-            player_manager.Update();
-            friendly_manager.Update();
-            enemy_manager.Update();
-            projectile_manager.Update();
-            item_manager.Update();
-            
-            BlockerUpdate();
-            
-            // UI updates
-            ui_manager[0].Update(true);
-            ui_manager[1].Update(true);
-            ui_manager[2].Update(true);
+	public Color C_enemy_yellow1 = new Color(195, 115, 0);
+	public Color C_enemy_yellow2 = new Color(225, 205, 40);
+	public Color C_enemy_yellow3 = new Color(255, 235, 80);
+	
+	public Color C_enemy_red1 = new Color(195, 0, 0);
+	public Color C_enemy_red2 = new Color(225, 80, 80);
+	public Color C_enemy_red3 = new Color(255, 190, 190);
+	
+	public Color C_friendly0 = new Color(150, 40, 0);
+	public Color C_friendly1 = new Color(200, SIDE_BORDER, 20);
+	public Color C_friendly2 = new Color(220, 200, 60);
+	public Color C_friendly3 = new Color(240, 245, 80);
+	public Color C_friendly4 = new Color(250, 250, 120);
+	
+	public Color C_ui_bg0 = new Color(0, 0, 0);
+	public Color C_ui_bg1 = new Color(15, 10, 60);
+	public Color C_ui_bg2 = new Color(25, 15, 105);
+	public Color C_ui_fg1 = new Color(45, 25, 155);
+	public Color C_ui_fg2 = new Color(65, 35, 230);
+	public Color C_ff1 = new Color(0, 0, 255);
+	public Color C_ff2 = new Color(200, 250, 255);
+	
+	public Color C_ui1_bg1 = new Color(15, 10, 60);
+	public Color C_ui1_bg2 = new Color(25, 15, 105);
+	public Color C_ui1_fg1 = new Color(45, 25, 155);
+	public Color C_ui1_fg2 = new Color(65, 35, 230);
+	public Color C_ui1_ff1 = new Color(0, 0, 255);
+	public Color C_ui1_ff2 = new Color(200, 250, 255);
+	
+	public Color C_ui2_bg1 = new Color(TOP_BORDER, 10, 0);
+	public Color C_ui2_bg2 = new Color(85, 20, 0);
+	public Color C_ui2_fg1 = new Color(130, TOP_BORDER, 0);
+	public Color C_ui2_fg2 = new Color(180, 80, 5);
+	public Color C_ui2_ff1 = new Color(200, SIDE_BORDER, 0);
+	public Color C_ui2_ff2 = new Color(250, 240, 200);
+	
+	public Color C_ui3_bg1 = new Color(10, TOP_BORDER, 0);
+	public Color C_ui3_bg2 = new Color(20, 85, 0);
+	public Color C_ui3_fg1 = new Color(TOP_BORDER, 125, 5);
+	public Color C_ui3_fg2 = new Color(120, 180, 15);
+	public Color C_ui3_ff1 = new Color(210, 230, 0);
+	public Color C_ui3_ff2 = new Color(240, 255, 170);
+	
+	public Color C_ui4_bg1 = new Color(45, 0, TOP_BORDER);
+	public Color C_ui4_bg2 = new Color(80, 0, 85);
+	public Color C_ui4_fg1 = new Color(120, 5, 130);
+	public Color C_ui4_fg2 = new Color(190, 10, 205);
+	public Color C_ui4_ff1 = new Color(200, 0, 240);
+	public Color C_ui4_ff2 = new Color(240, 180, 250);
 
-            int i;
-            for (i = 0; i < particle_manager.Length; i++)
-            {
-                particle_manager[i].Update();
-            }
-            camera.Update();
-            
-            
-            BackgroundUpdate();
-        }
-        else
-        {
-            if (wave_num > 40)
-            {
-                if (ui_timer > -1)
-                    ui_manager[1].ui_element[ui_timer].paused = true;
-            }
-        
-            // Pause menu update
-            if (show_shop)
-            {
-                ShopMenu();
-            }
-            else
-            {
-                PauseMenu();
-            }
-        }
-        
-        // CHEAT CODES
-        
-        if (cheats)
-        {
-            
-        }
-        
-        
-        projectile_manager.SortProjectiles();
-        enemy_manager.SortEnemies();        
-    }
-    
-    public void ResetWaveCounters()
-    {
-        no_damage = true;
-        level_kills = 0;
-    }
-    
-    public void WaveDoneAchievements()
-    {
-        achievements.AchieveAdd(13);
-        
-        if (no_damage)
-        {
-            achievements.AchieveAdd(14);
-        }
-        if (ClearedLevel())
-        {
-            achievements.AchieveAdd(15);
-        }
-        
-        achievements.AchieveMax(16, level_kills);
-        achievements.AchieveMin(17, level_kills);
-        
-        achievements.AchieveVariety(10, player_config);
-        
-        if (difficulty == 2)
-        {
-            achievements.AchieveVariety(12, wave_num);
-        }
-        
-        
-    }
-    
-    public bool ClearedLevel()
-    {
-        bool cleared = true;
-        
-        if (!item_manager.Cleared())
-            cleared = false;
-        
-        if (!enemy_manager.Cleared())
-            cleared = false;
-    
-        return cleared;
-    }
-    
-    public bool UpgradeSlotUpdate()
-    {
-        int old_slots = upgrade_slots_unlocked;
-    
-        if (new_game_plus)
-        {
-            if (wave_num < 11)
-            {
-                upgrade_slots_unlocked = 16;
-            }
-            else if (wave_num < 21)
-            {
-                upgrade_slots_unlocked = 17;
-            }
-            else if (wave_num < 31)
-            {
-                upgrade_slots_unlocked = 18;
-            }
-            else if (wave_num < 41)
-            {
-                upgrade_slots_unlocked = 18;
-            }
-    
-        }
-        else
-        {
-            if (wave_num < 2)
-            {
-                upgrade_slots_unlocked = 0;
-            }
-            else if (wave_num < 3)
-            {
-                upgrade_slots_unlocked = 1;
-            }
-            else if (wave_num < 4)
-            {
-                upgrade_slots_unlocked = 2;
-            }
-            else if (wave_num < 5)
-            {
-                upgrade_slots_unlocked = 3;
-            }
-            else if (wave_num < 6)
-            {
-                upgrade_slots_unlocked = 4;
-            }
-            else if (wave_num < 7)
-            {
-                upgrade_slots_unlocked = 5;
-            }
-            else if (wave_num < 9)
-            {
-                upgrade_slots_unlocked = 6;
-            }
-            else if (wave_num < 11)
-            {
-                upgrade_slots_unlocked = 7;
-            }
-            else if (wave_num < 13)
-            {
-                upgrade_slots_unlocked = 8;
-            }
-            else if (wave_num < 15)
-            {
-                upgrade_slots_unlocked = 9;
-            }
-            else if (wave_num < 18)
-            {
-                upgrade_slots_unlocked = 10;
-            }
-            else if (wave_num < 21)
-            {
-                upgrade_slots_unlocked = 11;
-            }
-            else if (wave_num < 26)
-            {
-                upgrade_slots_unlocked = 12;
-            }
-            else if (wave_num < 31)
-            {
-                upgrade_slots_unlocked = 13;
-            }
-            else if (wave_num < 36)
-            {
-                upgrade_slots_unlocked = 14;
-            }
-            else if (wave_num < 41)
-            {
-                upgrade_slots_unlocked = 15;
-            }
-        }
-        
-        if (upgrade_slots_unlocked != old_slots)
-        {
-            return true;
-        }
-        
-        return false;
-    }
-    
-    public void ResetCameraData()
-    {
-        player_manager.ResetCenter();
-        
-        camera.focus = player_manager.GetCenter();
-    }
-    
-    public int GetBonusExit(int wave)
-    {
-        switch (wave)
-        {
-            case 27: return 46;
-            case 34: return 47;
-            case 37: return 48;
-            
-            case 41: return 4;
-            case 42: return 10;
-            case 43: return 14;
-            case 44: return 18;
-            case 45: return 23;
-            case 46: return 28;
-            case 47: return 35;
-            case 48: return 38;
-            
-            case 3: return 41;
-            case 9: return 42;
-            case 13: return 43;
-            case 17: return 44;
-            case 22: return 45;
-        }
-        
-        return wave + 1;
-    }
-    
-    public bool ZoomedOut()
-    {
-        if (BossWave() || wave_num == 49 || wave_num == 50)
-        {
-            return true;
-        }
-        
-        return false;
-    }
-    
-    public bool BossWave()
-    {
-        if (wave_num == 10 || wave_num == 20 || wave_num == 30 || wave_num == 40)
-        {
-            return true;
-        }
-        
-        return false;
-    }
+	public Color C_ui5_bg1 = new Color(30, 30, 30);
+	public Color C_ui5_bg2 = new Color(70, 70, 70);
+	public Color C_ui5_fg1 = new Color(110, 110, 110);
+	public Color C_ui5_fg2 = new Color(150, 150, 150);
+	public Color C_ui5_ff1 = new Color(220, 220, 0);
+	public Color C_ui5_ff2 = new Color(250, 250, 225);
 
-    public bool DogfightWave()
-    {
-        if (new_game_plus || (wave_num > 30 && (wave_num < 41 || wave_num > 46)))
-        {
-            return true;
-        }
-        
-        return false;
-    }
-    
-    public bool FinalWave()
-    {
-        if (wave_num == 40)
-        {
-            return true;
-        }
-        
-        return false;
-    }
-    
-    public bool SecretWave()
-    {
-        if (wave_num > 40)
-        {
-            return true;
-        }
-        
-        return false;
-    }
 
-    
-    // OTHER FAVORITE THINGS --------------------------------
-    
-    public void BlockerUpdate()
-    {
-        int i;
-        
-        for (i = 0; i < BlockerManager.MAX_BLOCKERS; i++)
-        {
-            if (blocker_manager.blocker[i].alive)
-            {
-                if (blocker_manager.blocker[i].type == BlockerType.LASER_BOX ||
-                        blocker_manager.blocker[i].type == BlockerType.LASER_CIRCLE)
-                {
-                    blocker_manager.blocker[i].MaybeDie();
-                }
-            }
-        }
-    }
 
+	public Color C_ui6_bg1 = new Color(45, 30, 0);
+	public Color C_ui6_bg2 = new Color(90, 60, 5);
+	public Color C_ui6_fg1 = new Color(135, 95, 15);
+	public Color C_ui6_fg2 = new Color(185, 135, 40);
+	public Color C_ui6_ff1 = new Color(225, 210, 0);
+	public Color C_ui6_ff2 = new Color(255, 245, 220);
+	
+	public Color C_upgrade1 = new Color(200, TOP_BORDER, 0);
+	public Color C_upgrade2 = new Color(220, 150, 0);
+	public Color C_upgrade3 = new Color(250, 250, 0);
+	
+	public Color C_ammo1 = new Color(150, 0, 70);
+	public Color C_ammo2 = new Color(200, TOP_BORDER, 150);
+	public Color C_ammo3 = new Color(240, SIDE_BORDER, 220);
+	
+	public Color C_exit1 = new Color(240, 0, SIDE_BORDER);
+	public Color C_exit2 = new Color(200, 0, 250);
+	public Color C_exit3 = new Color(TOP_BORDER, 0, 250);
+
+	public Color C_enemy_c0_1 = new Color(110, 0, 0);
+	public Color C_enemy_c0_2 = new Color(160, 10, 10);
+	public Color C_enemy_c0_3 = new Color(210, 90, 90);
+	public Color C_enemy_c0_4 = new Color(240, 140, 140);
+	
+	public Color C_enemy_c1_1 = new Color(90, 0, SIDE_BORDER);
+	public Color C_enemy_c1_2 = new Color(150, 0, 170);
+	public Color C_enemy_c1_3 = new Color(200, TOP_BORDER, 220);
+	public Color C_enemy_c1_4 = new Color(240, 130, 255);
+
+	public Color C_enemy_c2_1 = new Color(0, 0, 150);
+	public Color C_enemy_c2_2 = new Color(20, 20, 210);
+	public Color C_enemy_c2_3 = new Color(90, 90, 250);
+	public Color C_enemy_c2_4 = new Color(160, 160, 255);
+	
+	public Color C_enemy_c3_1 = new Color(0, 70, 80);
+	public Color C_enemy_c3_2 = new Color(10, 130, 140);
+	public Color C_enemy_c3_3 = new Color(70, 190, 200);
+	public Color C_enemy_c3_4 = new Color(140, 240, 250);
+	
+	public Color C_enemy_shield_1 = new Color(30, 30, 30);
+	public Color C_enemy_shield_2 = new Color(0, 0, 0);
+	public Color C_enemy_shield_3 = new Color(70, 70, 70);
+	public Color C_enemy_shield_4 = new Color(130, 130, 130);
+
+	public Color C_white = new Color(240, 240, 240);
+	public Color C_white2 = new Color(255, 255, 255);
+	public Color C_gray = new Color(140, 140, 140);
+	public Color C_black = new Color(0, 0, 0);
+
+	public float fade_fill;
+	
+	public bool mouse_locked;
+	public bool mouse_moved;
+	public Vector2 mouse_position;
+	public RaycastHit raycast_hit;
+
+	public float brightness_overload;
+
+	public float flare_overload;
+
+	public float pulse;
+	public float pulse_out;
+
+	public Vector2 aim_pos = Vector2.zero;
+	public float aim_sensitivity = 2;
+	public float aim_max = 500;
+	public bool aim_show_reticle;
+
+	public bool using_game_pad;
+
+	public Stats[] slot;
+
+	public Achievements achievements;
+
+	// Player Stats
+	public int wave_num;
+	public int level_gold;
+	public int total_gold;
+
+	public bool reduced_effects;
+	public bool boss_active;
+	public bool cheats;
+	public bool dbl_control;
+
+	public int difficulty;
+	public string[] difficulty_string = {"WARM", "HOT", "VOLCANIC"};
+	
+	public float[] d_player_flash = {4, 3, 2.5f};
+	
+	public float[] d_enemy_hp = {0.7f, 1, 1.275f};
+	public float[] d_enemy_ngp_hp = {1, 1.2f, 1.4f};
+	public float[] d_enemy_move = {0.75f, 1, 1.25f};
+	public float[] d_enemy_ngp_move = {1, 1.15f, 1.35f};
+	public float[] d_enemy_turn = {0.75f, 1.1f, 1.5f};
+	public float[] d_enemy_refire = {1.5f, 1, 0.8f};
+	public float[] d_enemy_respawn = {1.2f, 1, 0.85f};
+	public float[] d_enemy_shots = {0.8f, 1, 1.2f};
+	public float[] d_enemy_ngp_shots = {0.95f, 1.1f, 1.25f};
+	public float[] d_enemy_push = {1.75f, 1, 0.65f};
+	public float[] d_enemy_pulsar = {0.8f, 1, 1.25f};
+	public float[] d_enemy_homing = {0.6f, 1, 1.1f};
+	public int[] d_enemy_mine = {18, 12, 10};
+	
+	public int gold_small = 5;
+	public int gold_medium = 25;
+	public int gold_large = 200;
+	
+	public int[] d_upgrade_price = {1, 2, 3};
+	public int[] d_drone_price = {20, 50, 75};
+	public int[] d_bomb_price = {1000, 1500, 2000};
+	public int[] d_key_price = {2000, 3000, 4000};
+	public int[] d_ship_price = {50, 100, 200};
+
+	public int new_game_gold = 20;
+	public int new_game_plus_gold = 50;
+	public float[] damage_multiplier = {1, 1, 0.75f, 0.7f, 0.6f};
+	
+	public int[] upgrade_unlocks = {1,1,1,0,0,0,0,0,0,0};
+	public int[] upgrade1_prices = { -1, -1, -1, 100, 100, 150, 100, 200, 100, 150 };
+	public int[] upgrade2_prices = { 500, 400, 400, 500, 750, 1000, 750, 1000, 500, 600 };
+	
+	public int upgrade_slots_unlocked;
+	
+	public bool show_shop;
+	public bool paused;
+	public bool half_speed;
+	
+	public bool option_sfx = true;
+	public bool option_music = true;
+	public bool option_vsync = true;
+	public bool pause_hide;
+
+	public float timer1;
+	public float timer2;
+
+	public bool running_slow;
+	public int frame_counter_2;
+	public int frame_counter_3;
+
+	public bool trial_mode;
+	public bool hard_mode;
+	public bool[] alternating;
+
+	public int sound_spawn;
+	public int sound_hit;
+	public int sound_shield;
+	public int sound_small_die;
+	public int sound_large_die;
+
+	public int sound_drone_spawn;
+	public int sound_player_shield;
+	public int sound_electro;
+	
+	public float music_fade;
+	public float music_volume;
+	public int music_track_playing = -1;
+	public int music_track_next;
+
+	public float achieve_timer;
+	public bool opened_door;
+
+	// Manager Declarations
+	public ParticleManager[] particle_manager;
+	public PlayerManager player_manager;
+	public EnemyManager enemy_manager;
+	public FriendlyManager friendly_manager;
+	public ProjectileManager projectile_manager;
+	public ItemManager item_manager;
+	public SpawnManager spawn_manager;
+	public BlockerManager blocker_manager;
+	public CellManager cell_manager;
+	public UIManager[] ui_manager;
+	public Camera camera;
+	public InputManager input;
+	
+	public UnityAudioLayer audio;
+	
+	public UnityManager game_manager;
+
+	// Flow
+	public GameState game_state;
+	public GameState next_game_state;
+	public int sub_state;
+	public float state_timer;
+
+	public int start_ui = -1;
+	public int menu_ui = -1;
+	public int menu_selection;
+	public int mouse_menu_selection = -1;
+	public int menu_state;
+
+	public int save_slot = -1;
+	public bool new_game;
+	public bool new_game_plus;
+	public int player_config = -1;
+
+	public bool can_new_game_plus;
+	public bool can_continue;
+
+	public bool load_data;
+	
+	public int[] player_controller = { -1, -1, -1, -1 };
+
+	public KeyCode captured_input;
+
+	public float ending_fade;
+	public float credit_timer;
+
+	public int bg_sub_state;
+
+	public bool bg_demo = true;
+	public int demo_player_level;
+	public int demo_enemy_level;
+
+	public Vector2[] spawn_pos = new Vector2[10];
+	
+	public int death_tip;
+	
+	public float dead_acc = -1;
+
+	public float wave_timer;
+
+	public int ui_gold = -1;
+	public int ui_timer = -1;
+	public bool need_to_save;
+
+	public bool bonus_exit;
+	public bool first_trigger;
+	public bool no_damage = true;
+
+	public int level_kills;
+
+	public int[] player_shop_state = new int[4];
+	public int[] player_shop_ui = { -1, -1, -1, -1 };
+	public int[] player_shop_selection = new int[4];
+	public int[] player_shop_row = new int[4];
+
+	public int[] player_points_remaining = new int[4];
+
+	public int shop_bg_ui = -1;
+	public int shop_help_ui = -1;
+
+	public int[] old_selection = new int[4];
+
+	public int pause_state;
+	public float pause_timer;
+	public int pause_ui = -1;
+
+	public int bg_color;
+
+	public RGame(UnityManager gm) // Constructor
+	{
+		game_manager = gm;
+
+		// Setup Audio Manager
+		audio = game_manager.audio_layer_script;
+
+		// Memory Allocation
+		
+		particle_manager = new ParticleManager[(int)ParticleType.num];
+		for (int i = 0; i < (int)ParticleType.num; i++)
+		{
+			particle_manager[i] = new ParticleManager((ParticleType)i, this, ParticleManager.max_pt[i]);
+		}
+
+		player_manager = new PlayerManager(this);
+		enemy_manager = new EnemyManager(this);
+		friendly_manager = new FriendlyManager(this);
+		projectile_manager = new ProjectileManager(this);
+		item_manager = new ItemManager(this);
+		spawn_manager = new SpawnManager(this);
+		blocker_manager = new BlockerManager(this);
+		cell_manager = new CellManager(this);
+		camera = new Camera(this);
+		input = new InputManager(this);
+		
+		atlas_width = 2048;
+		atlas_height = 2048;
+		atlas_coordinates = new AtlasCoord[129];
+
+		ui_manager = new UIManager[3];
+		for (int i = 0; i < 3; i++)
+		{
+			ui_manager[i] = new UIManager(this);
+		}
+
+		for (int i = 0; i < 3; i++)
+		{
+			ui_manager[i].Initialize(i);
+		}
+
+		InitializeGlobals();
+
+		paused = false;
+	}
 }
+
 }

@@ -1,333 +1,455 @@
-namespace Ralvelia 
-{
-    public partial class SpawnManager
-    {
-        public void Level26() 
-        {
-            SetLevelSize(1400f, 1000f, 100f);
-            AddBlockerBreakable(750f, -450f, 50f);
-            AddBlockerBreakable(-600f, 100f, 100f);
-            AddBlockerBreakable(-675f, -400f, 100f);
-            AddBlockerBreakable(-250f, -650f, 50f);
-            AddBlockerBreakable(-250f, -750f, 50f);
-            AddBlockerBreakable(100f, -400f, 100f);
-            AddBlockerBreakable(-400f, 600f, 100f);
-            AddBlockerBreakable(-800f, 200f, 100f);
-            AddBlockerBreakable(-650f, 250f, 50f);
-            AddBlockerBreakable(-1000f, 200f, 100f);
-            AddBlockerBreakable(-950f, 350f, 50f);
-            AddBlockerBreakable(-650f, 650f, 50f);
-            AddBlockerBreakable(50f, 750f, 50f);
-            AddBlockerBreakable(250f, 750f, 50f);
-            AddBlockerBreakable(300f, 900f, 100f);
-            AddBlockerBreakable(50f, 450f, 50f);
-            AddBlockerBreakable(50f, 550f, 50f);
-            AddBlockerBreakable(200f, 600f, 100f);
-            AddBlockerBreakable(800f, 600f, 100f);
-            AddBlockerBreakable(1050f, 350f, 50f);
-            AddBlockerBreakable(1150f, 950f, 50f);
-            AddBlockerBreakable(1050f, 950f, 50f);
-            AddBlockerBreakable(1350f, 750f, 50f);
-            AddBlockerBreakable(1150f, -850f, 50f);
-            AddBlockerBreakable(1150f, -550f, 50f);
-            AddBlockerBreakable(1000f, -500f, 100f);
-            AddBlockerBreakable(800f, -100f, 100f);
-            AddBlockerBreakable(950f, -150f, 50f);
-            AddBlockerBreakable(950f, -50f, 50f);
-            AddBlockerBreakable(750f, -350f, 50f);
-            AddBlockerBreakable(-1050f, -150f, 50f);
-            AddBlockerBreakable(-850f, -150f, 50f);
-            AddBlockerBreakable(-650f, -150f, 50f);
-            AddBlockerBreakable(-950f, -450f, 50f);
-            AddBlockerBreakable(-1100f, -800f, 100f);
-            AddBlockerBreakable(-450f, 850f, 50f);
-            AddBlockerBreakable(-800f, 0f, 100f);
-            AddBlockerBreakable(550f, 750f, 50f);
-            AddBlockerBreakable(1150f, 850f, 50f);
-            AddBlockerBreakable(-350f, -250f, 50f);
-            AddBlockerBreakable(-250f, -350f, 50f);
-            AddBlockerTall(-400f, -825f, 100f, 225f, false);
-            AddBlockerCircle(-400f, -600f, 100f, false);
-            AddBlockerCircle(-1100f, -600f, 100f, false);
-            AddBlockerCircle(-700f, -600f, 100f, false);
-            AddBlockerCircle(200f, 100f, 100f, false);
-            AddBlockerCircle(-1100f, -300f, 100f, false);
-            AddBlockerWide(-1275f, -600f, 175f, 100f, false);
-            AddBlockerCornerUL(-1300f, -400f, 100f, false);
-            AddBlockerWide(-1275f, 400f, 175f, 100f, false);
-            AddBlockerTall(-1100f, 500f, 100f, 100f, false);
-            AddBlockerCircle(-400f, 100f, 100f, false);
-            AddBlockerCircle(900f, -300f, 100f, false);
-            AddBlockerWide(1175f, -300f, 275f, 100f, false);
-            AddBlockerCircle(-100f, -600f, 100f, false);
-            AddBlockerCircle(200f, -600f, 100f, false);
-            AddBlockerCircle(500f, -600f, 100f, false);
-            AddBlockerCircle(700f, -600f, 100f, false);
-            AddBlockerTall(700f, -825f, 100f, 225f, false);
-            AddBlockerWide(600f, -600f, 100f, 100f, false);
-            AddBlockerCornerUL(-200f, -900f, 100f, false);
-            AddBlockerCornerUL(900f, -900f, 100f, false);
-            AddBlockerCornerUR(500f, -900f, 100f, false);
-            AddBlockerCornerLR(500f, -800f, 100f, false);
-            AddBlockerCornerUR(-600f, -900f, 100f, false);
-            AddBlockerCornerUR(-1300f, 600f, 100f, false);
-            AddBlockerCornerLL(-1300f, -800f, 100f, false);
-            AddBlockerCornerUL(700f, -400f, 100f, false);
-            AddBlockerCornerLL(-1300f, 200f, 100f, false);
-            AddBlockerCornerUL(-1300f, 600f, 100f, false);
-            AddBlockerCircle(-100f, 100f, 100f, false);
-            AddBlockerCircle(1000f, 100f, 100f, false);
-            AddBlockerWide(-250f, 100f, 150f, 100f, false);
-            AddBlockerTall(-100f, 575f, 100f, 475f, false);
-            AddBlockerCornerUR(-300f, 300f, 100f, false);
-            AddBlockerCircle(-1100f, 900f, 100f, false);
-            AddBlockerTall(-1100f, 975f, 100f, 75f, false);
-            AddBlockerCornerLR(-1300f, 900f, 100f, false);
-            AddBlockerCornerLL(-900f, 900f, 100f, false);
-            AddBlockerCircle(-1100f, 600f, 100f, false);
-            AddBlockerCircle(-1100f, 400f, 100f, false);
-            AddBlockerWide(1225f, 100f, 225f, 100f, false);
-            AddBlockerCornerLR(1300f, -100f, 100f, false);
-            AddBlockerCornerLR(-300f, 900f, 100f, false);
-            AddBlockerCornerLL(100f, 900f, 100f, false);
-            AddBlockerCircle(500f, 600f, 100f, false);
-            AddBlockerTall(500f, 0f, 100f, 600f, false);
-            AddBlockerCornerUR(1300f, 300f, 100f, false);
-            AddBlockerCornerUR(1300f, -100f, 100f, false);
-            AddBlockerCornerLR(1300f, -500f, 100f, false);
-            AddBlockerCircle(-1100f, 0f, 100f, false);
-            AddBlockerLaserCircle(1300f, -900f, 100f);
-            AddBlockerLaserCircle(-1300f, 200f, 100f);
-            AddEnemy(1100f, -700f, 0, EnemyType.JAMMER);
-            AddEnemy(200f, 300f, 0, EnemyType.JAMMER);
-            AddEnemy(-300f, 300f, 6, EnemyType.CIRCLER);
-            AddEnemy(800f, 850f, 6, EnemyType.CIRCLER);
-            AddEnemy(-300f, 900f, 6, EnemyType.CIRCLER);
-            AddEnemy(1250f, -650f, 2, EnemyType.SPINNER);
-            AddEnemy(750f, 100f, 6, EnemyType.CIRCLER);
-            AddEnemy(300f, -200f, 6, EnemyType.FIGHTER, true);
-            AddEnemy(-100f, -200f, 2, EnemyType.SPINNER);
-            AddEnemy(900f, -900f, 0, EnemyType.JAMMER);
-            AddEnemy(300f, -800f, 4, EnemyType.SPINNER);
-            AddEnemy(800f, 400f, 4, EnemyType.SPINNER);
-            AddEnemy(1200f, 400f, 2, EnemyType.SPINNER);
-            AddEnemy(-900f, -600f, 0, EnemyType.JAMMER);
-            AddEnemy(-650f, -850f, 4, EnemyType.CIRCLER);
-            AddEnemy(-750f, -850f, 4, EnemyType.CIRCLER);
-            AddEnemy(1300f, -500f, 0, EnemyType.JAMMER);
-            AddEnemy(1050f, -850f, 4, EnemyType.SPINNER);
-            AddEnemy(300f, 500f, 6, EnemyType.FIGHTER, true);
-            AddEnemy(750f, -250f, 6, EnemyType.FIGHTER, true);
-            AddEnemy(950f, -750f, 6, EnemyType.FIGHTER, true);
-            AddEnemy(1150f, 250f, 6, EnemyType.FIGHTER, true);
-            AddEnemy(-950f, -950f, 4, EnemyType.FIGHTER, true);
-            PlayerStart(-1350f, 550f, 4);
-            AddItem(1300f, -900f, ItemType.EXIT);
-            AddItem(500f, -800f, ItemType.HEALTH, true);
-            AddItem(-1300f, 900f, ItemType.UPGRADE_STATION);
-            AddItem(100f, 900f, ItemType.GOLD_LARGE);
-            AddItem(-950f, 900f, ItemType.AMMO_DRONE, true);
-            AddItem(-1300f, -900f, ItemType.AMMO_KEY);
-            AddItem(-1300f, -800f, ItemType.AMMO_KEY);
-            AddItem(-1300f, 200f, ItemType.AMMO_BOMB);
-            AddItem(-900f, 950f, ItemType.AMMO_DRONE, true);
-            AddItem(1300f, 900f, ItemType.HEALTH);
-            AddItem(500f, -900f, ItemType.HEALTH);
-            AddItem(1300f, -100f, ItemType.GOLD_LARGE);
-            AddItem(-1300f, -400f, ItemType.GOLD_LARGE);
-            AddItem(1200f, -100f, ItemType.GOLD_LARGE);
-            AddItem(-200f, -900f, ItemType.GOLD_LARGE);
-            AddItem(1300f, 300f, ItemType.HEALTH, true);
-            AddItem(-850f, 900f, ItemType.AMMO_DRONE, true);
-            AddItem(-800f, 950f, ItemType.AMMO_DRONE, true);
-        }
+using UnityEngine;
 
-        //======================================================== Level 27
+namespace Ralvelia {
+public partial class SpawnManager {
+	public RGame game;
 
-        public void Level27() 
-        {
-            SetLevelSize(1200f, 1600f, 100f);
-            AddTrigger(0f, 1450f, 200f,275f);
-            AddBlockerBreakable(900f, 0f, 100f);
-            AddBlockerBreakable(750f, 150f, 50f);
-            AddBlockerBreakable(750f, -50f, 50f);
-            AddBlockerBreakable(600f, 0f, 100f);
-            AddBlockerBreakable(550f, 150f, 50f);
-            AddBlockerBreakable(750f, 350f, 50f);
-            AddBlockerBreakable(0f, -400f, 100f);
-            AddBlockerBreakable(150f, -350f, 50f);
-            AddBlockerBreakable(150f, -550f, 50f);
-            AddBlockerBreakable(250f, -650f, 50f);
-            AddBlockerBreakable(450f, -450f, 50f);
-            AddBlockerBreakable(0f, 0f, 100f);
-            AddBlockerBreakable(-300f, -400f, 100f);
-            AddBlockerBreakable(100f, 400f, 100f);
-            AddBlockerBreakable(600f, 800f, 100f);
-            AddBlockerBreakable(550f, 650f, 50f);
-            AddBlockerBreakable(250f, 450f, 50f);
-            AddBlockerBreakable(150f, 750f, 50f);
-            AddBlockerBreakable(750f, 950f, 50f);
-            AddBlockerBreakable(850f, 750f, 50f);
-            AddBlockerBreakable(950f, 750f, 50f);
-            AddBlockerBreakable(950f, 550f, 50f);
-            AddBlockerBreakable(1100f, 1100f, 100f);
-            AddBlockerBreakable(250f, 1150f, 50f);
-            AddBlockerBreakable(150f, 1050f, 50f);
-            AddBlockerBreakable(200f, 900f, 100f);
-            AddBlockerBreakable(50f, 850f, 50f);
-            AddBlockerBreakable(0f, 1000f, 100f);
-            AddBlockerBreakable(150f, 1150f, 50f);
-            AddBlockerBreakable(500f, -800f, 100f);
-            AddBlockerBreakable(500f, -1000f, 100f);
-            AddBlockerBreakable(450f, -1250f, 50f);
-            AddBlockerBreakable(900f, -1000f, 100f);
-            AddBlockerBreakable(950f, -550f, 50f);
-            AddBlockerBreakable(950f, -650f, 50f);
-            AddBlockerBreakable(1050f, -750f, 50f);
-            AddBlockerBreakable(950f, -850f, 50f);
-            AddBlockerBreakable(850f, -550f, 50f);
-            AddBlockerBreakable(-500f, -1200f, 100f);
-            AddBlockerBreakable(-100f, -1100f, 100f);
-            AddBlockerBreakable(50f, -1150f, 50f);
-            AddBlockerBreakable(-150f, -1450f, 50f);
-            AddBlockerBreakable(-50f, 750f, 50f);
-            AddBlockerBreakable(-550f, 550f, 50f);
-            AddBlockerBreakable(-550f, 650f, 50f);
-            AddBlockerBreakable(-850f, 250f, 50f);
-            AddBlockerBreakable(-1100f, -200f, 100f);
-            AddBlockerBreakable(-1050f, -50f, 50f);
-            AddBlockerBreakable(-750f, -50f, 50f);
-            AddBlockerBreakable(-750f, -850f, 50f);
-            AddBlockerBreakable(-1100f, -1100f, 100f);
-            AddBlockerBreakable(-1150f, 850f, 50f);
-            AddBlockerBreakable(-200f, 200f, 100f);
-            AddBlockerBreakable(-350f, 50f, 50f);
-            AddBlockerBreakable(-450f, -50f, 50f);
-            AddBlockerBreakable(-350f, -250f, 50f);
-            AddBlockerLaserCircle(0f, 1500f, 100f);
-            AddBlockerCircle(-600f, 900f, 100f, false);
-            AddBlockerCircle(-1000f, 1300f, 100f, false);
-            AddBlockerCircle(900f, -200f, 100f, false);
-            AddBlockerCircle(900f, 200f, 100f, false);
-            AddBlockerCircle(900f, 400f, 100f, false);
-            AddBlockerCircle(900f, -400f, 100f, false);
-            AddBlockerTall(900f, -300f, 100f, 100f, false);
-            AddBlockerWide(1075f, -400f, 175f, 100f, false);
-            AddBlockerWide(1075f, 400f, 175f, 100f, false);
-            AddBlockerTall(900f, 300f, 100f, 100f, false);
-            AddBlockerCornerLR(1100f, -600f, 100f, false);
-            AddBlockerCornerUR(1100f, -200f, 100f, false);
-            AddBlockerCornerUL(1100f, -200f, 100f, false);
-            AddBlockerCornerLL(1100f, 200f, 100f, false);
-            AddBlockerCornerLR(1100f, 200f, 100f, false);
-            AddBlockerCornerUR(1100f, 600f, 100f, false);
-            AddBlockerCircle(-600f, 1300f, 100f, false);
-            AddBlockerTall(-200f, 1275f, 100f, 375f, true);
-            AddBlockerLaserCircle(-400f, 1100f, 100f);
-            AddBlockerTall(-600f, 1100f, 100f, 200f, true);
-            AddBlockerWide(-400f, 1300f, 200f, 100f, true);
-            AddBlockerCornerUR(-400f, 1500f, 100f, true);
-            AddBlockerWide(-400f, 900f, 200f, 100f, true);
-            AddBlockerCircle(-200f, 900f, 100f, false);
-            AddBlockerCornerUL(-400f, 1100f, 100f, true);
-            AddBlockerCornerUR(-400f, 1100f, 100f, true);
-            AddBlockerCornerLR(-400f, 1100f, 100f, true);
-            AddBlockerCornerLL(-400f, 1100f, 100f, true);
-            AddBlockerCircle(-200f, 400f, 100f, false);
-            AddBlockerCircle(-600f, 400f, 100f, false);
-            AddBlockerWide(-400f, 400f, 200f, 100f, false);
-            AddBlockerTall(-600f, -200f, 100f, 600f, false);
-            AddBlockerCircle(-600f, -800f, 100f, false);
-            AddBlockerCircle(300f, -800f, 100f, false);
-            AddBlockerWide(-150f, -800f, 450f, 100f, false);
-            AddBlockerCornerLL(-400f, 200f, 100f, false);
-            AddBlockerCornerUR(-400f, 600f, 100f, false);
-            AddBlockerCornerUL(-400f, -600f, 100f, false);
-            AddBlockerCornerLR(-400f, 1500f, 100f, true);
-            AddBlockerCornerLL(0f, 1500f, 100f, true);
-            AddBlockerCircle(200f, 1300f, 100f, false);
-            AddBlockerCircle(900f, -1300f, 100f, false);
-            AddBlockerWide(1075f, -1300f, 175f, 100f, false);
-            AddBlockerTall(200f, 1475f, 100f, 175f, false);
-            AddBlockerCornerLR(0f, 1500f, 100f, false);
-            AddBlockerCornerLL(400f, 1500f, 100f, false);
-            AddBlockerCornerUR(1100f, -1100f, 100f, false);
-            AddBlockerCornerLR(1100f, -1500f, 100f, false);
-            AddBlockerTall(-200f, 650f, 100f, 250f, false);
-            AddBlockerLaserCircle(1100f, -1500f, 100f);
-            AddBlockerCircle(-900f, -1500f, 100f, false);
-            AddBlockerTall(-900f, -1575f, 100f, 75f, false);
-            AddBlockerCornerUR(-1100f, -1500f, 100f, false);
-            AddBlockerCornerUL(-700f, -1500f, 100f, false);
-            AddBlockerCircle(-900f, 400f, 100f, false);
-            AddBlockerCircle(-900f, -200f, 100f, false);
-            AddBlockerCircle(300f, -1300f, 100f, false);
-            AddBlockerTall(300f, -1050f, 100f, 250f, false);
-            AddBlockerCornerLR(100f, -1000f, 100f, false);
-            AddBlockerCircle(-900f, -800f, 100f, false);
-            AddBlockerCircle(300f, -200f, 100f, false);
-            AddBlockerWide(600f, -200f, 300f, 100f, false);
-            AddBlockerCornerLR(700f, -400f, 100f, false);
-            AddBlockerCornerLR(-400f, 700f, 100f, true);
-            AddEnemy(500f, 1400f, 0, EnemyType.ROCKET);
-            AddEnemy(1000f, 1400f, 0, EnemyType.ROCKET);
-            AddEnemy(-300f, -1400f, 0, EnemyType.ROCKET);
-            AddEnemy(-600f, -1400f, 0, EnemyType.CIRCLER);
-            AddEnemy(0f, -1400f, 0, EnemyType.CIRCLER);
-            AddEnemy(600f, -1300f, 0, EnemyType.JAMMER);
-            AddEnemy(300f, -500f, 0, EnemyType.JAMMER);
-            AddEnemy(0f, 1200f, 0, EnemyType.JAMMER);
-            AddEnemy(-1000f, -500f, 0, EnemyType.JAMMER);
-            AddEnemy(-1000f, 100f, 0, EnemyType.JAMMER);
-            AddEnemy(-900f, -1300f, 2, EnemyType.BULK);
-            AddEnemy(-900f, -1000f, 2, EnemyType.BULK);
-            AddEnemy(700f, -1150f, 4, EnemyType.BULK);
-            AddEnemy(500f, -1150f, 4, EnemyType.BULK);
-            AddEnemy(600f, 1200f, 0, EnemyType.BULK);
-            AddEnemy(900f, 1200f, 0, EnemyType.BULK);
-            AddEnemy(750f, 1050f, 0, EnemyType.BULK);
-            AddEnemy(600f, -600f, 6, EnemyType.BULK);
-            AddEnemy(600f, -400f, 6, EnemyType.BULK);
-            AddEnemy(-300f, -1000f, 0, EnemyType.TANK, true);
-            AddEnemy(-900f, 600f, 4, EnemyType.TANK, true);
-            AddEnemy(750f, 1400f, 0, EnemyType.TANK, true);
-            AddEnemy(1100f, 0f, 6, EnemyType.TANK, true);
-            AddEnemy(-1100f, 600f, 4, EnemyType.BULK);
-            AddEnemy(-700f, 600f, 4, EnemyType.BULK);
-            AddEnemy(300f, 100f, 0, EnemyType.JAMMER);
-            AddEnemy(-200f, -200f, 0, EnemyType.JAMMER);
-            AddEnemy(1050f, -850f, 0, EnemyType.JAMMER);
-            AddEnemy(-450f, -250f, 0, EnemyType.BULK);
-            AddEnemy(-50f, -650f, 0, EnemyType.BULK);
-            AddEnemy(0f, 600f, 0, EnemyType.BULK);
-            AddEnemy(-300f, -1100f, 0, EnemyType.JAMMER);
-            PlayerStart(-450f, 1450f, 6);
-            AddItem(-400f, 1100f, ItemType.BONUS_EXIT);
-            AddItem(0f, 1500f, ItemType.EXIT);
-            AddItem(-975f, 1500f, ItemType.UPGRADE_STATION);
-            AddItem(1100f, 200f, ItemType.AMMO_KEY);
-            AddItem(1100f, -1500f, ItemType.AMMO_BOMB);
-            AddItem(1100f, -200f, ItemType.AMMO_KEY);
-            AddItem(-1100f, -1500f, ItemType.GOLD_LARGE);
-            AddItem(400f, 1500f, ItemType.GOLD_LARGE);
-            AddItem(1100f, 1500f, ItemType.GOLD_LARGE);
-            AddItem(1100f, -1100f, ItemType.GOLD_LARGE);
-            AddItem(1100f, -600f, ItemType.GOLD_LARGE);
-            AddItem(-400f, -600f, ItemType.GOLD_LARGE);
-            AddItem(-400f, 200f, ItemType.GOLD_LARGE);
-            AddItem(-900f, 100f, ItemType.GOLD_LARGE);
-            AddItem(-900f, -500f, ItemType.GOLD_LARGE);
-            AddItem(-400f, 600f, ItemType.HEALTH, true);
-            AddItem(-700f, -1500f, ItemType.HEALTH);
-            AddItem(100f, -1000f, ItemType.HEALTH);
-            AddItem(750f, 1500f, ItemType.HEALTH, true);
-            AddItem(-1000f, 1150f, ItemType.AMMO_DRONE);
-            AddItem(-1050f, 1100f, ItemType.AMMO_DRONE);
-            AddItem(-950f, 1100f, ItemType.AMMO_DRONE);
-            AddItem(-1000f, 1050f, ItemType.AMMO_DRONE);
-        }
+	public SpawnManager (RGame g) {
+		game = g;
+	}
 
-  
-    }
-   
+	////////////////////////////////////////////////////////////////////////////////////////////////////
+	//================================================================================================//
+	// LEVELS
+	//================================================================================================//
+	////////////////////////////////////////////////////////////////////////////////////////////////////
+
+	public static float PILL_OFFSET = 75;
+
+	private int spawn_counter;
+
+	////////////////////////////////////////////////////////////////////////////////////////////////////
+	// Level 1
+	public void Level01() {
+		SetLevelSize(1000,800,50);
+
+		// Map info //
+		AddBlockerLaserTall(-450, -175, 15,125);
+		AddBlockerWide(-600, 0, 425, 50, false);
+		AddBlockerCornerLL(350, 450, 50, false);
+		AddBlockerCircle(850, 150, 50, false);
+		AddBlockerCircle(650, 150, 50, false);
+		AddBlockerWide(450, 150, 200, 50, false);
+		AddBlockerCornerUL(350, 250, 50, false);
+		AddBlockerTall(250, -300, 50, 150, false);
+		AddBlockerCircle(650, -150, 50, false);
+		AddBlockerCircle(250, 150, 50, false);
+		AddBlockerCircle(250, -450, 50, false);
+		AddBlockerTall(-750, -750, 50, 100, false);
+		AddBlockerCircle(-750, -650, 50, false);
+		AddBlockerWide(400, 550, 150, 50, false);
+		AddBlockerCircle(550, 550, 50, false);
+
+		AddBlockerCornerLL(-950, -100, 50, false);
+		AddBlockerCornerLL(350, 750, 50, false);
+		AddBlockerCornerLR(150, 750, 50, false);
+		AddBlockerCornerUL(-350, -750, 50, false);
+		AddBlockerCornerUL(-950, 100, 50, false);
+		AddBlockerCircle(-150, -300, 50, false);
+		AddBlockerLaserTall(250, 0, 15,100);
+		AddBlockerWide(650, -450, 400, 50, false);
+		AddBlockerCornerLR(950, -550, 50, false);
+		AddBlockerCornerUR(950, -350, 50, false);
+		AddBlockerCircle(250, -650, 50, false);
+		AddBlockerCornerUL(350, 650, 50, false);
+		AddBlockerCornerUR(-550, -750, 50, false);
+		AddBlockerCircle(-450, -350, 50, false);
+		AddBlockerCircle(-150, 300, 50, false);
+		AddBlockerTall(-450, -600, 50, 250, false);
+		AddBlockerTall(-150, 0, 50, 300, false);
+		AddBlockerCornerUR(-850, -750, 50, false);
+		AddBlockerCornerUL(-650, -750, 50, false);
+		AddBlockerCornerLR(-250, -100, 50, false);
+		AddBlockerCornerUR(-250, 100, 50, false);
+		AddBlockerCornerUL(350, -350, 50, false);
+		AddBlockerCircle(250, -150, 50, false);
+		AddBlockerTall(250, 500, 50, 350, false);
+		AddBlockerCircle(-150, -650, 50, false);
+
+		// Entities //
+		AddEnemy(-700, 300, 4, EnemyType.TANK, false);
+		AddEnemy(900, 700, 0, EnemyType.TANK, false);
+		AddEnemy(50, -650, 4, EnemyType.SWARM, true);
+		AddEnemy(-700, 700, 4, EnemyType.SWARM, true);
+		AddEnemy(-500, 700, 4, EnemyType.SWARM, true);
+		AddEnemy(700, 700, 0, EnemyType.TANK, true);
+		AddEnemy(900, 0, 4, EnemyType.SWARM, true);
+		AddEnemy(50, 0, 0, EnemyType.TANK, false);
+		AddEnemy(800, -650, 6, EnemyType.TANK, false);
+		AddEnemy(-500, 300, 4, EnemyType.TANK, false);
+		AddEnemy(400, -300, 4, EnemyType.TANK, false);
+		AddEnemy(900, -300, 4, EnemyType.TANK, false);
+
+		// Items //
+		AddItem(-900, 150, ItemType.GOLD_MED, false);
+		PlayerStart(-950, -200, 2);
+
+		AddItem(-300, -150, ItemType.HINT, false);
+		AddItem(400, 700, ItemType.EXIT, false);
+		AddItem(650, -300, ItemType.GOLD_MED, false);
+		AddItem(-600, 150, ItemType.AMMO_KEY, false );
+		AddItem(900, -650, ItemType.GOLD_LARGE, false );
+		AddItem(-600, -700, ItemType.GOLD_MED, false );
+		AddItem(-400, 150, ItemType.GOLD_MED, false );
+		AddItem(-800, 150, ItemType.GOLD_MED, false );
+		AddItem(-300, 150, ItemType.GOLD_MED, false );
+		AddItem(400, 300, ItemType.GOLD_MED, false );
+		AddItem(-900, -700, ItemType.AMMO_KEY, false );
+		AddItem(400, 400, ItemType.GOLD_MED, false );
+		AddItem(-600, -400, ItemType.UPGRADE_STATION, true );
+	}
+
+	////////////////////////////////////////////////////////////////////////////////////////////////////
+	// Level 2
+	public void Level02() {
+		SetLevelSize(1200,800,50);
+
+		AddBlockerWide(-100, 450, 850, 50, false);
+		AddBlockerTall(-950, 400, 50, 450, false);
+		AddBlockerCircle(750, 450, 50, false);
+		AddBlockerCornerUL(-850, 50, 50, false);
+		AddBlockerCircle(-950, -50, 50, false);
+		AddBlockerTall(-650, -300, 50, 250, false);
+		AddBlockerCircle(-350, -550, 50, false);
+		AddBlockerWide(-800, -50, 150, 50, false);
+		AddBlockerWide(-650, -550, 300, 50, false);
+		AddBlockerCircle(-950, -550, 50, false);
+		AddBlockerCornerUR(-750, -450, 50, false);
+		AddBlockerCornerUL(-550, -450, 50, false);
+		AddBlockerCornerLR(-150, -150, 50, false);
+		AddBlockerCornerUR(-150, 50, 50, false);
+		AddBlockerCircle(-650, 150, 50, false);
+		AddBlockerCircle(-350, 150, 50, false);
+		AddBlockerCircle(-350, -50, 50, false);
+		AddBlockerCircle(-650, -50, 50, false);
+		AddBlockerCircle(1050, 450, 50, false);
+		AddBlockerWide(1150, 450, 100, 50, false);
+		AddBlockerLaserTall(-950, -700, 15,100);
+		AddBlockerLaserWide(900, 450, 100, 15);
+
+		AddBlockerCircle(-50, -550, 50, false);
+		AddBlockerCircle(-50, 150, 50, false);
+		AddBlockerWide(350, 150, 400, 50, false);
+		AddBlockerCircle(750, 150, 50, false);
+		AddBlockerCircle(750, -550, 50, false);
+		AddBlockerCircle(750, -250, 50, false);
+		AddBlockerTall(-50, -200, 50, 350, false);
+		AddBlockerTall(750, -50, 50, 200, false);
+		AddBlockerWide(350, -550, 400, 50, false);
+		AddBlockerCircle(350, -50, 50, false);
+		AddBlockerCircle(350, -350, 50, false);
+		AddBlockerCircle(1050, -550, 50, false);
+		AddBlockerCircle(1050, 150, 50, false);
+		AddBlockerWide(1150, -550, 100, 50, false);
+		AddBlockerWide(1150, 150, 100, 50, false);
+		AddBlockerCircle(-250, 650, 50, false);
+		AddBlockerCircle(250, 650, 50, false);
+		AddBlockerCircle(750, 650, 50, false);
+		AddBlockerCornerLR(-750, -150, 50, false);
+		AddBlockerWide(-200, -50, 150, 50, false);
+		AddBlockerCornerUL(-850, 550, 50, false);
+		AddBlockerCornerLR(-1050, 750, 50, false);
+		AddBlockerCornerLL(-850, 750, 50, false);
+		AddBlockerCornerLL(50, 50, 50, false);
+		AddBlockerCornerUL(50, -450, 50, false);
+		AddBlockerCornerLR(650, 50, 50, false);
+		AddBlockerCornerUR(1150, -450, 50, false);
+		AddBlockerCornerUR(1150, 250, 50, false);
+		AddBlockerCornerUR(1150, 550, 50, false);
+		AddBlockerCornerLR(1150, 350, 50, false);
+		AddBlockerCornerLR(1150, 50, 50, false);
+		AddBlockerCornerLR(1150, -650, 50, false);
+		AddBlockerCornerLL(-850, 350, 50, false);
+
+		// Entities
+		AddEnemy(0, 650, 2, EnemyType.SWARM, true);
+		AddEnemy(500, 650, 2, EnemyType.SWARM, true);
+		AddEnemy(1100, -100, 6, EnemyType.TANK, true);
+		AddEnemy(1100, -300, 6, EnemyType.TANK, true);
+		AddEnemy(-200, -550, 0, EnemyType.MINE, true);
+		AddEnemy(-500, -50, 0, EnemyType.MINE, true);
+		AddEnemy(-500, 150, 0, EnemyType.SWARM, false);
+		AddEnemy(900, 150, 0, EnemyType.MINE, true);
+		AddEnemy(350, -200, 2, EnemyType.SWARM, false);
+		AddEnemy(1100, -700, 6, EnemyType.TANK, false);
+		AddEnemy(1100, 300, 6, EnemyType.TANK, false);
+		AddEnemy(900, -550, 0, EnemyType.MINE, true);
+		AddEnemy(-500, 650, 2, EnemyType.SWARM, false);
+
+		PlayerStart(-1150, 650, 0);
+		AddItem(-1100,-700, ItemType.AMMO_KEY, true);
+		AddItem(-800,300, ItemType.GOLD_LARGE, false);
+		AddItem(100,0, ItemType.GOLD_MED, false);
+		AddItem(600,0, ItemType.HEALTH, true);
+		AddItem(-800,-200, ItemType.HINT, false);
+		AddItem(-800,650, ItemType.EXIT, false);
+		AddItem(100,-400, ItemType.GOLD_MED, false);
+		AddItem(100,-200, ItemType.AMMO_KEY, false);
+		AddItem(-200,-200, ItemType.HEALTH, false);
+		AddItem(-800,-400, ItemType.UPGRADE_STATION, false);
+		AddItem(1100,650, ItemType.GOLD_LARGE, false);
+		AddItem(1100,-200, ItemType.HEALTH, false);
+		AddItem(1100,-400, ItemType.GOLD_MED, false);
+		AddItem(1100,0, ItemType.GOLD_MED, false);
+	}
+
+	////////////////////////////////////////////////////////////////////////////////////////////////////
+	// Level 3
+	public void Level03() {
+		SetLevelSize(800,1200,50);
+
+		// Map info //
+		AddBlockerCircle(150, 950, 50, false);
+		AddBlockerTall(150, 1100, 50, 150, false);
+		AddBlockerWide(250, 650, 600, 50, false);
+		AddBlockerCornerUR(750, 750, 50, false);
+		AddBlockerCornerLR(750, 550, 50, false);
+
+		AddBlockerCornerLL(250, 1150, 50, false);
+		AddBlockerCornerLR(50, 1150, 50, false);
+		AddBlockerCircle(-350, 350, 50, false);
+		AddBlockerCircle(-150, -650, 50, false);
+		AddBlockerCircle(150, -650, 50, false);
+		AddBlockerTall(-450, -800, 50, 150, false);
+		AddBlockerCircle(-450, -1150, 50, false);
+		AddBlockerWide(-500, -650, 350, 50, false);
+		AddBlockerCornerLR(250, -250, 50, false);
+		AddBlockerCircle(-550, -350, 50, false);
+		AddBlockerTall(-450, -1200, 50, 50, false);
+		AddBlockerCircle(-450, -950, 50, false);
+		AddBlockerWide(500, -650, 350, 50, false);
+		AddBlockerCircle(150, -150, 50, false);
+		AddBlockerCircle(350, 150, 50, false);
+		AddBlockerWide(-600, -150, 250, 50, false);
+		AddBlockerCircle(150, 350, 50, false);
+		AddBlockerCircle(-350, 150, 50, false);
+		AddBlockerCircle(-350, -150, 50, false);
+		AddBlockerCircle(350, -350, 50, false);
+		AddBlockerCircle(-350, -350, 50, false);
+		AddBlockerWide(500, -150, 350, 50, false);
+		AddBlockerTall(350, -250, 50, 100, false);
+		AddBlockerWide(0, 150, 350, 50, false);
+		AddBlockerCircle(150, 450, 50, false);
+		AddBlockerTall(-350, 650, 50, 300, false);
+		AddBlockerTall(150, 400, 50, 50, false);
+		AddBlockerTall(150, -800, 50, 150, false);
+		AddBlockerCircle(150, -950, 50, false);
+		AddBlockerCircle(550, -1050, 50, false);
+		AddBlockerCircle(550, -850, 50, false);
+		AddBlockerLaserWide(0, -650, 100, 15);
+		AddBlockerCircle(-350, 950, 50, false);
+
+		AddBlockerCornerUL(-750, -550, 50, false);
+		AddBlockerCircle(-650, 650, 50, false);
+		AddBlockerCircle(150, -350, 50, false);
+		AddBlockerTall(-350, 0, 50, 150, false);
+		AddBlockerTall(-550, -250, 50, 100, false);
+		AddBlockerCornerLR(750, -250, 50, false);
+		AddBlockerCornerLR(750, -750, 50, false);
+		AddBlockerCornerUR(750, -550, 50, false);
+		AddBlockerCornerUR(750, -50, 50, false);
+		AddBlockerCornerUL(-250, 750, 50, false);
+		AddBlockerCornerLL(-250, 550, 50, false);
+		AddBlockerCornerLL(-250, 50, 50, false);
+		AddBlockerCornerUR(-450, -50, 50, false);
+		AddBlockerCornerLL(-450, -250, 50, false);
+		AddBlockerCornerLR(-650, -250, 50, false);
+		AddBlockerCornerLL(-750, -750, 50, false);
+		AddBlockerCornerLL(-350, -750, 50, false);
+		AddBlockerCornerLL(250, -750, 50, false);
+		AddBlockerCornerLL(450, -250, 50, false);
+		AddBlockerCornerUL(-350, -1150, 50, false);
+		AddBlockerCornerUR(-550, -1150, 50, false);
+		AddBlockerCornerLR(-550, -750, 50, false);
+		AddBlockerCornerUL(-750, -50, 50, false);
+		AddBlockerCornerLL(-750, -250, 50, false);
+		AddBlockerCircle(-550, 650, 50, false);
+		AddBlockerWide(-600, 650, 50, 50, false);
+		AddBlockerCircle(-150, -950, 50, false);
+		AddBlockerTall(-150, -800, 50, 150, false);
+		AddBlockerCornerLR(-250, -750, 50, false);
+		AddBlockerFakeTall(-450, -1050);
+
+		// Entities //
+		AddEnemy(700, 200, 6, EnemyType.TANK, true);
+		AddEnemy(700, 300, 6, EnemyType.TANK, true);
+		AddEnemy(0, -1100, 2, EnemyType.SWARM, true);
+		AddEnemy(-600, 500, 4, EnemyType.SWARM, false);
+		AddEnemy(300, 400, 2, EnemyType.SWARM, false);
+		AddEnemy(-600, 0, 4, EnemyType.SWARM, true);
+		AddEnemy(-600, 800, 4, EnemyType.BULK, true);
+		AddEnemy(700, -800, 0, EnemyType.SWARM, false);
+		AddEnemy(700, -1100, 0, EnemyType.SWARM, false);
+		AddEnemy(0, -800, 4, EnemyType.BULK, true);
+		AddEnemy(-200, 0, 2, EnemyType.SWARM, false);
+		AddEnemy(-550, -500, 2, EnemyType.TANK, false);
+		AddEnemy(350, -500, 6, EnemyType.TANK, false);
+
+		// Items //
+		AddItem(700, -1000, ItemType.GOLD_LARGE, false);
+		AddItem(300, 1100, ItemType.UPGRADE_STATION, false);
+		AddItem(500, 800, ItemType.HINT, false);
+		PlayerStart(650, 1050, 6);
+
+		AddItem(750, 800, ItemType.AMMO_DRONE, false);
+		AddItem(700, 750, ItemType.AMMO_DRONE, false);
+		AddItem(650, 800, ItemType.AMMO_DRONE, false);
+		AddItem(600, 750, ItemType.AMMO_DRONE, false);
+		AddItem(250, 800, ItemType.AMMO_DRONE, false);
+		AddItem(-300, -800, ItemType.EXIT, false);
+		AddItem(-650, -800, ItemType.BONUS_EXIT, false );
+		AddItem(-700, -500, ItemType.HEALTH, true );
+		AddItem(-700, -300, ItemType.HEALTH, false );
+		AddItem(-700, 0, ItemType.GOLD_MED, false );
+		AddItem(400, 750, ItemType.AMMO_DRONE, false );
+		AddItem(700, -400, ItemType.AMMO_KEY, false );
+		AddItem(700, 0, ItemType.HEALTH, false );
+		AddItem(700, 500, ItemType.GOLD_MED, false );
+		AddItem(700, -900, ItemType.GOLD_LARGE, false );
+		AddItem(700, -500, ItemType.GOLD_MED, false );
+		AddItem(700, -300, ItemType.GOLD_MED, false );
+		AddItem(-500, 0, ItemType.GOLD_MED, false );
+		AddItem(0, 400, ItemType.GOLD_MED, false );
+		AddItem(-650, -950, ItemType.HINT, true );
+		AddItem(350, 800, ItemType.AMMO_DRONE, false );
+		AddItem(300, 750, ItemType.AMMO_DRONE, false );
+	}
+
+	////////////////////////////////////////////////////////////////////////////////////////////////////
+	// Level 4
+	public void Level04() {
+		SetLevelSize(1000,1000,50);
+
+
+		// Map info //
+		AddBlockerBreakable(-850, -150);
+		AddBlockerBreakable(-550,-50);
+		AddBlockerBreakable(-750, -450);
+		AddBlockerBreakable(-150, -150);
+		AddBlockerBreakable(-250,650);
+		AddBlockerBreakable(-150, 550);
+		AddBlockerBreakable(-50,450);
+		AddBlockerBreakable(-50, 550);
+		AddBlockerBreakable(-350,350);
+		AddBlockerBreakable(-50, -750);
+		AddBlockerBreakable(-50,750);
+		AddBlockerBreakable(-650, -550);
+		AddBlockerBreakable(-850, 50);
+		AddBlockerBreakable(-350, -150);
+		AddBlockerBreakable(-750, 150);
+		AddBlockerBreakable(-850, -250);
+		AddBlockerBreakable(-650, -150);
+		AddBlockerBreakable(-50, -250);
+		AddBlockerBreakable(-350, -50);
+		AddBlockerBreakable(-50, -50);
+		AddBlockerBreakable(-450, 850);
+
+		AddBlockerCircle(750, -350);
+		AddBlockerTall(550, -700, 50, 350, false);
+		AddBlockerWide(400, -350, 350, 50, false);
+		AddBlockerWide(-900, 550, 150, 50, false);
+		AddBlockerCircle(-750, -650, 50, false);
+		AddBlockerCircle(-250, -650, 50, false);
+		AddBlockerWide(-500, -650, 250, 50, false);
+		AddBlockerCornerLL(650, -450, 50, false);
+		AddBlockerCircle(50, -650, 50, false);
+		AddBlockerCircle(750, -50, 50, false);
+		AddBlockerWide(400, -50, 350, 50, false);
+		AddBlockerCircle(50, -50, 50, false);
+		AddBlockerTall(50, -200, 50, 150, false);
+		AddBlockerCircle(50, -350, 50, false);
+		AddBlockerCircle(-250, 250, 50, false);
+		AddBlockerTall(-250, -200, 50, 450, false);
+		AddBlockerWide(-500,250,250,50,false);
+		AddBlockerCircle(-750, 250, 50, false);
+		AddBlockerCornerUL(-950, 650, 50, false);
+		AddBlockerWide(-900, -350, 150, 50, false);
+		AddBlockerCircle(-750, -350, 50, false);
+		AddBlockerCornerLL(-950, 450, 50, false);
+		AddBlockerTall(50, 800, 50, 250, false);
+		AddBlockerCircle(50, 550, 50, false);
+		AddBlockerWide(800, 550, 250, 50, false);
+		AddBlockerCircle(550, 550, 50, false);
+		AddBlockerCircle(250, 550, 50, false);
+		AddBlockerWide(150, 550, 100, 50, false);
+		AddBlockerLaserWide(400, 550, 100, 15);
+		AddBlockerLaserWide(-900, -650, 100, 15);
+		AddBlockerCornerUR(-350, -550, 50, false);
+		AddBlockerCircle(250, 250, 50, false);
+		AddBlockerCircle(550, 250, 50, false);
+		AddBlockerWide(400, 250, 150, 50, false);
+		AddBlockerCircle(-250, 550, 50, false);
+		AddBlockerCornerLL(150, 950, 50, false);
+		AddBlockerTall(-750, 400, 50, 150, false);
+		AddBlockerCircle(-750, 550, 50, false);
+		AddBlockerCircle(-450, 550, 50, false);
+		AddBlockerCornerUL(-650, 350, 50, false);
+		AddBlockerCornerLR(-50, 950, 50, false);
+		AddBlockerCornerLR(-850, 450, 50, false);
+		AddBlockerCornerUR(450, -950, 50, false);
+		AddBlockerCornerUL(650, -950, 50, false);
+		AddBlockerCornerUL(150, -250, 50, false);
+		AddBlockerCornerLR(950, 450, 50, false);
+		AddBlockerCornerUR(950, 650, 50, false);
+		AddBlockerCornerUL(150, 650, 50, false);
+		AddBlockerCircle(-250, -850, 50, false);
+		AddBlockerCornerLR(-350, 150, 50, false);
+		AddBlockerCornerLL(150, -150, 50, false);
+		AddBlockerCornerLR(450, -450, 50, false);
+		AddBlockerCornerLL(-950, -450, 50, false);
+		AddBlockerCornerUL(-950, -250, 50, false);
+
+		// Entities //
+		AddEnemy(300, -200, 0, EnemyType.MINE, false);
+		AddEnemy(-600, -350,4, EnemyType.MINE, false);
+		AddEnemy(500, 900,0, EnemyType.MINE, false);
+		AddEnemy(300, 900,0, EnemyType.MINE, false);
+		AddEnemy(400, 800,0, EnemyType.MINE, false);
+		AddEnemy(100, 400,6, EnemyType.SWARM, false);
+		AddEnemy(700, 400, 2, EnemyType.SWARM, false);
+		AddEnemy(-700, 700, 2, EnemyType.TANK, false);
+		AddEnemy(-700, -850, 2, EnemyType.SWARM, false);
+		AddEnemy(300, -500, 6, EnemyType.TANK, false);
+		AddEnemy(300, -900, 6, EnemyType.TANK, false);
+		AddEnemy(-800, 800, 2, EnemyType.SWARM, false);
+		AddEnemy(900, 800, 2, EnemyType.SWARM, true);
+		AddEnemy(-400, -350, 4, EnemyType.MINE, false);
+		AddEnemy(-900, 250, 0, EnemyType.TANK, false);
+		AddEnemy(-500, -450, 4, EnemyType.MINE, true);
+		AddEnemy(-700, 900, 2, EnemyType.TANK, false);
+		AddEnemy(-500, -350, 4, EnemyType.MINE, false);
+		AddEnemy(-500, -250, 4, EnemyType.MINE, true);
+		AddEnemy(-900, -850, 2, EnemyType.CHASER, true);
+		AddEnemy(400, -700, 2, EnemyType.CHASER, true);
+		AddEnemy(-750, -50, 2, EnemyType.CHASER, true);
+
+		// Items //
+		PlayerStart(850,-950,4);
+		AddItem(700,-500, ItemType.UPGRADE_STATION, false);
+
+		AddItem(-900, 400, ItemType.EXIT, false);
+		AddItem(-900, 800, ItemType.AMMO_KEY, false );
+		AddItem(400, 900, ItemType.AMMO_KEY, false );
+		AddItem(200, -200, ItemType.GOLD_MED, false );
+
+		AddItem(900, 400, ItemType.HEALTH, false );
+		AddItem(400, -900, ItemType.GOLD_MED, false );
+		AddItem(-500, 100, ItemType.GOLD_MED, false );
+		AddItem(900, 900, ItemType.GOLD_LARGE, false );
+		AddItem(-600, 400, ItemType.HEALTH, false );
+		AddItem(700, -950, ItemType.AMMO_DRONE, false );
+		AddItem(650, -900, ItemType.AMMO_DRONE, false );
+		AddItem(700, -850, ItemType.AMMO_DRONE, false );
+		AddItem(650, -800, ItemType.AMMO_DRONE, false );
+		AddItem(700, -750, ItemType.AMMO_DRONE, true );
+		AddItem(650, -700, ItemType.AMMO_DRONE, true );
+		AddItem(-400, 100, ItemType.GOLD_MED, false );
+		AddItem(-100, 900, ItemType.HEALTH, true );
+		AddItem(200, -650, ItemType.HEALTH, true);
+		AddItem(400, -500, ItemType.GOLD_MED, false );
+		AddItem(-900, -500, ItemType.HINT, false );
+		AddItem(900, 700, ItemType.GOLD_LARGE, false );
+
+	}
+}
 }

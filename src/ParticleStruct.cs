@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Ralvelia {
 
-	// One particle of a ParticleManager pool. RGame_Drawing draws position, scale, rotation and color
+	// One particle of a ParticleManager pool. RGame.Drawing draws position, scale, rotation and color
 	// with the manager's texture_index; ParticleManager.Update advances the rest.
 	public struct ParticleStruct {
 		public bool alive;

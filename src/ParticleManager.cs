@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Ralvelia {
 
 	// A pool of particles of one ParticleType. RGame makes one per type with max_pt[type] slots, calls
-	// Update every frame, and RGame_Drawing draws the live ones with texture_index.
+	// Update every frame, and RGame.Drawing draws the live ones with texture_index.
 	// The Create* calls in the scripts give speeds and scale speeds per frame (times FRAMETIME_RATIO),
 	// fades per second (times FRAMETIME_ACTUAL), angles in radians with AngleToVector's convention.
 	public class ParticleManager {
@@ -169,7 +169,7 @@ namespace Ralvelia {
 	}
 
 	// one ParticleManager each; the index is what the scripts write in particle_manager[k], named after
-	// what its calls make and how RGame_Drawing draws it
+	// what its calls make and how RGame.Drawing draws it
 	public enum ParticleType {
 		DOT,		// 0: dot explosions, glow puffs, FireLine (DrawParticlesBack)
 		TRAIL,		// 1: projectile trails, some streaks (DrawParticlesBack, below the rest)

@@ -4,7 +4,7 @@ namespace Ralvelia {
 
 	// The lifetime counters behind the achievements menu (UIElement.DrawAchievementsMenu shows
 	// achieve_names and achieve_value, and lights achieve_complete). SaveToDevice/LoadFromDevice
-	// (my-game/Assets/Scripts/RGame.cs) keep ids 0..19 and the three variety arrays.
+	// (RGame.Utility.cs) keep ids 0..19 and the three variety arrays.
 	// An achievement completes once its value reaches achieve_target (AchieveMin: falls to it);
 	// it is then announced with RGame.NewAchievement, and each one adds starting gold (GetAchievementCount).
 	// The demo that plays behind the menus (bg_demo) kills enemies and loses drones: it adds nothing.

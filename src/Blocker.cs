@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Ralvelia {
 
 	// a piece of the arena: a wall, a pillar, a rounded corner, a breakable rock, a laser door or a trigger.
-	// EntityBase.CollideWithBlockers decides what the fields mean; RGame_Drawing draws them.
+	// EntityBase.CollideWithBlockers decides what the fields mean; RGame.Drawing draws them.
 	public class Blocker {
 		public BlockerType type;
 		public Vector2 position;	// centre; for a corner, the centre of its arc
