@@ -83,7 +83,7 @@ namespace Ralvelia {
 		public enum Cue {
 			player_hit = 0,
 			player_shield_on = 1,
-			pause = 21,				// opens the pause menu: the menu select sound (RGame.2.cs)
+			pause = 21,				// opens the pause menu: the menu select sound (Player.cs)
 			menu_select = 21,		// PlayCue(21) on every menu select
 			player_shield_hit = 29,
 			player_shield_off = 30,
