@@ -939,7 +939,7 @@ namespace Ralvelia
 
 					scale *= 1.3f;
 
-					game.achievements.AchieveAdd(1);
+					game.achievements.AchieveAdd((int)Achievement.STAT_KILL);
 
 					game.level_kills++;
 
