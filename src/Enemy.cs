@@ -2553,13 +2553,13 @@ namespace Ralvelia
 
 								if (dist < max_dist)
 								{
-									float push = 0.1f + ((max_dist - dist) / max_dist);
+									float strength = 0.1f + ((max_dist - dist) / max_dist);
 
 									ofs.Normalize();
 
-									AddMotionSmooth(ofs * (-avoidance * push));
+									AddMotionSmooth(ofs * (-avoidance * strength));
 
-									game.enemy_manager.enemy[num].AddMotionSmooth(ofs * (game.enemy_manager.enemy[num].avoidance * push));
+									game.enemy_manager.enemy[num].AddMotionSmooth(ofs * (game.enemy_manager.enemy[num].avoidance * strength));
 								}
 							}
 						}
@@ -2601,11 +2601,11 @@ namespace Ralvelia
 
 						if (dist < max_dist)
 						{
-							float push = 0.5f + ((max_dist - dist) / max_dist);
+							float strength = 0.5f + ((max_dist - dist) / max_dist);
 							
 							ofs.Normalize();
 
-							game.enemy_manager.enemy[num].AddMotionSmooth(ofs * ((1f + game.enemy_manager.enemy[num].avoidance) * push));
+							game.enemy_manager.enemy[num].AddMotionSmooth(ofs * ((1f + game.enemy_manager.enemy[num].avoidance) * strength));
 						}
 					}
 				}
@@ -2638,13 +2638,13 @@ namespace Ralvelia
 			if (alpha > 0.99f)
 			{
 				Vector2 ofs, ofs2;
-				float rotation;
-				float s_max;
+				float arc_range;
+				float other_size;
 
 				// Check player collisions
 				for (int i = 0; i < PlayerManager.MAX_PLAYERS; i++)
 				{
-					s_max = game.player_manager.player[i].size * ((!game.player_manager.player[i].phased) ? 0.25f : 1f);
+					other_size = game.player_manager.player[i].size * ((!game.player_manager.player[i].phased) ? 0.25f : 1f);
 					if ((game.player_manager.player[i].alive) && (game.player_manager.player[i].alpha > 0.99f))
 					{
 						ofs = game.player_manager.player[i].position - position;
@@ -2653,12 +2653,12 @@ namespace Ralvelia
 						// ELECTRO ARC
 						if ((game.player_manager.player[i].dash_active) && (game.player_manager.player[i].lightning_count < 5) && (!shield))
 						{
-							rotation = size + 70f + (20f * game.player_manager.player[i].upgrade_push);
-							if (s_dist < rotation * rotation)
+							arc_range = size + 70f + (20f * game.player_manager.player[i].upgrade_push);
+							if (s_dist < arc_range * arc_range)
 							{
 								ofs2 = ofs;
 								ofs.Normalize();
-								if (s_dist < (size + s_max) * (size + s_max))
+								if (s_dist < (size + other_size) * (size + other_size))
 								{
 									// Do an actual hit... push... cap this...no damage though...
 									if (large)
@@ -2684,7 +2684,7 @@ namespace Ralvelia
 							}
 						}
 						// NORMAL BUMPS OR SHIELD
-						else if (s_dist < (size + s_max) * (size + s_max))
+						else if (s_dist < (size + other_size) * (size + other_size))
 						{
 							// Bigger enemies "push" us...
 							if (large)
@@ -2713,11 +2713,11 @@ namespace Ralvelia
 				// And with friendlies (reverse...)
 				for (int i = 0; i < FriendlyManager.MAX_FRIENDLIES; i++)
 				{
-					s_max = game.friendly_manager.friendly[i].size;
+					other_size = game.friendly_manager.friendly[i].size;
 					if ((game.friendly_manager.friendly[i].alive) && (game.friendly_manager.friendly[i].active))
 					{
 						ofs = game.friendly_manager.friendly[i].position - position;
-						if (ofs.SqrMagnitude() < (size + s_max) * (size + s_max))
+						if (ofs.SqrMagnitude() < (size + other_size) * (size + other_size))
 						{
 							// Bigger enemies "push" us...
 							if (large)
