@@ -82,7 +82,7 @@ namespace Ralvelia
 		public bool shield;
 		public int gold;	// Amount of random gold to drop when killed, based on level
 
-		public float randomizer;	// Used by leapers
+		public float heading;	// Angle leapers circle along and skaters turn towards
 		public bool alternate = true;		// Used by fighters and teleporters
 		// For spawners with their own ships
 		public bool	spawner;
@@ -699,7 +699,7 @@ namespace Ralvelia
 
 					hp = 20f;
 					exp_modifier = 1f;
-					randomizer = Random.Range(0f, Mathf.PI * 2f);
+					heading = Random.Range(0f, Mathf.PI * 2f);
 					break;
 
 				case EnemyType.JAMMER:
@@ -1576,7 +1576,7 @@ namespace Ralvelia
 				case EnemyType.SKATER:
 					// Turn, keep momentum to create orbiting motion...
 					AddMotionSmooth(game.AngleToVector(rotation + (Mathf.PI * 2f / 3f)) * 0.4f);
-					SmoothTurnTowardsRotation(0.8f, 0.2f, randomizer);
+					SmoothTurnTowardsRotation(0.8f, 0.2f, heading);
 					break;
 
 				case EnemyType.BOSS1:
@@ -2082,7 +2082,7 @@ namespace Ralvelia
 				case EnemyType.SKATER:
 					// Reorient...
 					if (collide_normal.SqrMagnitude() > 0.1f)
-						randomizer = game.VectorToAngle(collide_normal) + (Mathf.PI); // On collision, head away from the collision
+						heading = game.VectorToAngle(collide_normal) + (Mathf.PI); // On collision, head away from the collision
 					break;
 
 				default:
@@ -2140,8 +2140,8 @@ namespace Ralvelia
 
 		public void MoveCircular(float speed, float rot)
 		{
-			randomizer = (randomizer + (rot * RGame.FRAMETIME_RATIO)) % (Mathf.PI * 2f);
-			Vector2 dir = game.AngleToVector(randomizer);
+			heading = (heading + (rot * RGame.FRAMETIME_RATIO)) % (Mathf.PI * 2f);
+			Vector2 dir = game.AngleToVector(heading);
 			AddMotionSmooth(dir * speed);
 		}
 
