@@ -909,8 +909,8 @@ namespace Ralvelia
 			// Spawn fx
 			if (spawn_effects)
 			{
-				game.particle_manager[3].CreateSimpleExplosion(position, 2, color3, color2, exp_modifier, exp_modifier * -0.05f, exp_modifier * -0.03f, -2.5f, -2f, 0f);
-				game.particle_manager[3].CreateSimpleExplosion(position, 2, color3, color2, exp_modifier * 0.8f, exp_modifier * -0.04f, exp_modifier * -0.03f, -1.5f, -1f, 0f);
+				game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color3, color2, exp_modifier, exp_modifier * -0.05f, exp_modifier * -0.03f, -2.5f, -2f, 0f);
+				game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color3, color2, exp_modifier * 0.8f, exp_modifier * -0.04f, exp_modifier * -0.03f, -1.5f, -1f, 0f);
 
 				// Sound effect... small only, stack limit to one per frame
 				if ((!large) && (game.sound_spawn < 1))
@@ -950,15 +950,15 @@ namespace Ralvelia
 						// Do massive effects...
 						game.camera.PlayShake(CameraShakeType.BOSS_DIE, 1f, false);
 						game.audio.PlayCuePos(4, position);
-						game.particle_manager[0].CreateDotExplosionOffset(position, 60, 2f, 5f, color, color2, 0.3f, 0.5f, 0.03f, 0.6f, 0.8f, 1f, 100f);
-						game.particle_manager[0].CreateDotExplosionOffset(position, 40, 2f, 5f, color, color2, 0.5f, 0.7f, 0.03f, 0.6f, 0.8f, 1f, 10f);
-						game.particle_manager[3].CreateSimpleExplosion(position, 3, color, color2, 2f, 0.02f, 0.035f, 1f, 1.2f, 1.25f);
-						game.particle_manager[3].CreateSimpleExplosion(position, 3, color3, color2, 1.5f, 0.008f, 0.015f, 0.8f, 1f, 1.5f);
-						game.particle_manager[2].CreateStreakExplosion(position, 60, 4f, 8f, color3, color2, -0.008f, -0.006f, (Vector2.right * 0.4f) + (Vector2.up * 0.8f));
-						game.particle_manager[2].CreateStreakExplosion(position, 110, 6f, 8f, color3, color2, -0.01f, -0.008f, (Vector2.right * 0.4f) + (Vector2.up * 0.9f));
-						game.particle_manager[2].CreateStreakExplosion(position, 150, 11f, 15f, color, color2, -0.01f, -0.008f, (Vector2.right * 0.4f) + (Vector2.up * 1.0f));
-						game.particle_manager[10].CreateDotExplosionOffset(position, 70, 2f, 5f, Color.white, Color.white, 0.3f, 0.6f, -0.006f, 0.05f, 0.07f, 0.2f, 70f);
-						game.particle_manager[10].CreateDotExplosion2(position, 30, 1f, 3f, Color.white, Color.white, 0.6f, 1f, -0.008f, 0.05f, 0.07f, 0.2f);
+						game.particle_manager[(int)ParticleType.DOT].CreateDotExplosionOffset(position, 60, 2f, 5f, color, color2, 0.3f, 0.5f, 0.03f, 0.6f, 0.8f, 1f, 100f);
+						game.particle_manager[(int)ParticleType.DOT].CreateDotExplosionOffset(position, 40, 2f, 5f, color, color2, 0.5f, 0.7f, 0.03f, 0.6f, 0.8f, 1f, 10f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 3, color, color2, 2f, 0.02f, 0.035f, 1f, 1.2f, 1.25f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 3, color3, color2, 1.5f, 0.008f, 0.015f, 0.8f, 1f, 1.5f);
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, 60, 4f, 8f, color3, color2, -0.008f, -0.006f, (Vector2.right * 0.4f) + (Vector2.up * 0.8f));
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, 110, 6f, 8f, color3, color2, -0.01f, -0.008f, (Vector2.right * 0.4f) + (Vector2.up * 0.9f));
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, 150, 11f, 15f, color, color2, -0.01f, -0.008f, (Vector2.right * 0.4f) + (Vector2.up * 1.0f));
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosionOffset(position, 70, 2f, 5f, Color.white, Color.white, 0.3f, 0.6f, -0.006f, 0.05f, 0.07f, 0.2f, 70f);
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 30, 1f, 3f, Color.white, Color.white, 0.6f, 1f, -0.008f, 0.05f, 0.07f, 0.2f);
 						SpewGold();
 						game.ScreenFlash(0.2f, 0.7f, 0f);
 						// Clear health meter
@@ -968,19 +968,19 @@ namespace Ralvelia
 					{
 						// Do camera shake...
 						game.camera.PlayShake(CameraShakeType.ENEMY_DIE, 1f, false);
-						game.particle_manager[0].CreateSimpleExplosion(position, 1, color, color2, 0.8f, 0.1f, 0.125f, 1.8f, 2.2f, 1.25f);
-						game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 0.25f, 0.04f, 0.055f, 1f, 1.5f, 1.25f);
-						game.particle_manager[3].CreateSimpleExplosion(position, 1, color3, color2, 0.2f, 0.02f, 0.03f, 1.2f, 1.8f, 1.5f);
-						game.particle_manager[2].CreateStreakExplosion(position, game.reduced_effects ? 25 : 40, 4f, 7f, color3, color2, -0.012f, -0.01f, (Vector2.right * 0.35f) + (Vector2.up * 0.7f));
-						game.particle_manager[2].CreateStreakExplosion(position, game.reduced_effects ? 30 : 50, 9f, 12f, color, color2, -0.015f, -0.012f, (Vector2.right * 0.4f) + (Vector2.up * 0.8f));
-						game.particle_manager[10].CreateDotExplosion2(position, 20, 2f, 4f, Color.white, Color.white, 0.2f, 0.3f, -0.004f, 0.2f, 0.25f, 0.3f);
-						game.particle_manager[10].CreateDotExplosion2(position, 10, 0.2f, 1.8f, Color.white, Color.white, 0.3f, 0.4f, -0.0045f, 0.4f, 0.6f, 0.7f);
-						game.particle_manager[6].CreateSimpleExplosion(position, 1, color3, color2, 0.8f, 0.01f, 0.03f, 1f, 1.2f, 1.25f);
-						game.particle_manager[7].CreateSimpleExplosion(position, 1, color3, color2, 0.2f, 0.1f, 0.15f, 1.9f, 2.5f, 1f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, 0.08f, 0.17f, 0.5f, 0.1f, 0.15f, 1.9f, 2.5f, 1f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, -0.17f, -0.08f, 0.55f, 0.15f, 0.2f, 1.9f, 2.5f, 1f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color2, color, 0.06f, 0.09f, 0.3f, 0.125f, 0.15f, 1.2f, 1.5f, 1f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color2, color, -0.09f, -0.06f, 0.2f, 0.1f, 0.125f, 1.2f, 1.5f, 1f);
+						game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, color, color2, 0.8f, 0.1f, 0.125f, 1.8f, 2.2f, 1.25f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 0.25f, 0.04f, 0.055f, 1f, 1.5f, 1.25f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color3, color2, 0.2f, 0.02f, 0.03f, 1.2f, 1.8f, 1.5f);
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, game.reduced_effects ? 25 : 40, 4f, 7f, color3, color2, -0.012f, -0.01f, (Vector2.right * 0.35f) + (Vector2.up * 0.7f));
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, game.reduced_effects ? 30 : 50, 9f, 12f, color, color2, -0.015f, -0.012f, (Vector2.right * 0.4f) + (Vector2.up * 0.8f));
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 20, 2f, 4f, Color.white, Color.white, 0.2f, 0.3f, -0.004f, 0.2f, 0.25f, 0.3f);
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 10, 0.2f, 1.8f, Color.white, Color.white, 0.3f, 0.4f, -0.0045f, 0.4f, 0.6f, 0.7f);
+						game.particle_manager[(int)ParticleType.FLARE].CreateSimpleExplosion(position, 1, color3, color2, 0.8f, 0.01f, 0.03f, 1f, 1.2f, 1.25f);
+						game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position, 1, color3, color2, 0.2f, 0.1f, 0.15f, 1.9f, 2.5f, 1f);
+						game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, 0.08f, 0.17f, 0.5f, 0.1f, 0.15f, 1.9f, 2.5f, 1f);
+						game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, -0.17f, -0.08f, 0.55f, 0.15f, 0.2f, 1.9f, 2.5f, 1f);
+						game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color2, color, 0.06f, 0.09f, 0.3f, 0.125f, 0.15f, 1.2f, 1.5f, 1f);
+						game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color2, color, -0.09f, -0.06f, 0.2f, 0.1f, 0.125f, 1.2f, 1.5f, 1f);
 						// Mines explode outward...
 						if (type == EnemyType.MINE)
 						{
@@ -1007,7 +1007,7 @@ namespace Ralvelia
 						}
 						else
 						{
-							game.particle_manager[0].CreateSimpleExplosion(position, 1, color, color2, 0.9f, 0.05f, 0.06f, 0.3f, 0.35f, 0.6f);
+							game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, color, color2, 0.9f, 0.05f, 0.06f, 0.3f, 0.35f, 0.6f);
 							// Sound effect... large only, stack limit to one per frame
 							if (game.sound_large_die < 1)
 							{
@@ -1027,12 +1027,12 @@ namespace Ralvelia
 							game.audio.PlayCuePos(10, position);
 							game.sound_small_die++;
 						}
-						game.particle_manager[0].CreateSimpleExplosion(position, 1, color, color2, 0.6f, 0.07f, 0.09f, 0.9f, 1.1f, 0.8f);
-						game.particle_manager[3].CreateSimpleExplosion(position, 1, color3, color2, 0.05f, 0.02f, 0.03f, 1.3f, 1.7f, 1.5f);
-						game.particle_manager[2].CreateStreakExplosion(position, game.reduced_effects ? 25 : 35, 8f, 11f, color, color2, -0.018f, -0.012f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f));
-						game.particle_manager[10].CreateDotExplosion2(position, 10, 1.5f, 3.5f, Color.white, Color.white, 0.2f, 0.25f, -0.005f, 0.2f, 0.25f, 0.3f);
-						game.particle_manager[6].CreateSimpleExplosion(position, 1, color3, color2, 0.5f, 0.01f, 0.02f, 1f, 1.2f, 1f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, -0.05f, 0.05f, 0.3f, 0.1f, 0.12f, 2.1f, 2.5f, 1f);
+						game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, color, color2, 0.6f, 0.07f, 0.09f, 0.9f, 1.1f, 0.8f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color3, color2, 0.05f, 0.02f, 0.03f, 1.3f, 1.7f, 1.5f);
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, game.reduced_effects ? 25 : 35, 8f, 11f, color, color2, -0.018f, -0.012f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f));
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 10, 1.5f, 3.5f, Color.white, Color.white, 0.2f, 0.25f, -0.005f, 0.2f, 0.25f, 0.3f);
+						game.particle_manager[(int)ParticleType.FLARE].CreateSimpleExplosion(position, 1, color3, color2, 0.5f, 0.01f, 0.02f, 1f, 1.2f, 1f);
+						game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, -0.05f, 0.05f, 0.3f, 0.1f, 0.12f, 2.1f, 2.5f, 1f);
 						// Check if we're dying as a minispin, make the three for warpers...
 						if (type == EnemyType.MINISPIN)
 						{
@@ -1179,7 +1179,7 @@ namespace Ralvelia
 				{
 					case EnemyType.GENERATOR:
 						// Flash yellow, reset
-						game.particle_manager[10].CreateDotExplosionOffset(position, 1, 0.45f, 0.5f, Color.white, Color.white, 0.08f, 0.1f, -0.001f, 0.2f, 0.225f, 0.25f, 3f);
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosionOffset(position, 1, 0.45f, 0.5f, Color.white, Color.white, 0.08f, 0.1f, -0.001f, 0.2f, 0.225f, 0.25f, 3f);
 						refire = 1.1f;
 						break;
 
@@ -1187,8 +1187,8 @@ namespace Ralvelia
 						// Spin
 						AddRotation(0.08f);
 						// This slows down players that are close...
-						game.particle_manager[2].CreateStreakWell(position, 1, 300f, 4f, 6f, game.C_ui_bg2, game.C_ui_fg1, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f), -0.7f);
-						game.particle_manager[2].CreateStreakWell(position, 2, 250f, 5f, 7f, game.C_ui_bg2, game.C_ui_fg1, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f), -0.8f);
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakWell(position, 1, 300f, 4f, 6f, game.C_ui_bg2, game.C_ui_fg1, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f), -0.7f);
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakWell(position, 2, 250f, 5f, 7f, game.C_ui_bg2, game.C_ui_fg1, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f), -0.8f);
 						Player p;
 						for (int i = 0; i < game.player_manager.num_players; i++)
 						{
@@ -1318,7 +1318,7 @@ namespace Ralvelia
 						{
 							// Damage itself, more the closer the player is...
 							ApplyDamageBypass((2f + ((200f - p_dist) / 200f * 60f)) / game.d_enemy_hp[game.difficulty], position, Vector2.zero);
-							game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 0.4f, 0.03f, 0.035f, 1.6f, 1.8f, 0.6f + (0.8f * ((200f - p_dist) / 200f)));
+							game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 0.4f, 0.03f, 0.035f, 1.6f, 1.8f, 0.6f + (0.8f * ((200f - p_dist) / 200f)));
 						}
 						refire = 3f;
 						break;
@@ -1352,7 +1352,7 @@ namespace Ralvelia
 					if ((stage == 3) && (refire < 45f))
 					{
 						// Particles to show leader...
-						game.particle_manager[2].CreateStreakWell(position, 1 + (int)((45f - refire) * 0.1f), refire + 45f, 3f, 5f, color2, color3, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.3f), -0.9f);
+						game.particle_manager[(int)ParticleType.STREAK].CreateStreakWell(position, 1 + (int)((45f - refire) * 0.1f), refire + 45f, 3f, 5f, color2, color3, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.3f), -0.9f);
 					}
 				}
 			}
@@ -1431,8 +1431,8 @@ namespace Ralvelia
 						if (game.ClosestPlayerDistance(position) < 250f)
 						{
 							// Epic rings!
-							game.particle_manager[3].CreateSimpleExplosion(position, 2, color, color2, 0.4f, 0.03f, 0.05f, 1f, 1.3f, 0.8f);
-							game.particle_manager[3].CreateSimpleExplosion(position, 3, color2, color3, 0.5f, 0.09f, 0.12f, 1f, 1.3f, 0.5f);
+							game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color, color2, 0.4f, 0.03f, 0.05f, 1f, 1.3f, 0.8f);
+							game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 3, color2, color3, 0.5f, 0.09f, 0.12f, 1f, 1.3f, 0.5f);
 							// Then... apply strong push to nearby players
 							game.PushNearbyPlayers(position, 250f, 1100f, 15f * game.d_enemy_pulsar[game.difficulty]);
 
@@ -1474,7 +1474,7 @@ namespace Ralvelia
 						if (fire_time <= 0f)
 						{
 							stage = 1;
-							game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 0.75f, -0.025f, -0.02f, -1.5f, -1.2f, 0f);
+							game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 0.75f, -0.025f, -0.02f, -1.5f, -1.2f, 0f);
 						}
 					}
 					// Fade out...
@@ -1486,7 +1486,7 @@ namespace Ralvelia
 						{
 							stage = 2;
 							WarpToNewLocation(10000f, 1f);
-							game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 0.25f, 0.02f, 0.025f, 1f, 1.5f, 1f);
+							game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 0.25f, 0.02f, 0.025f, 1f, 1.5f, 1f);
 							// Sound effect...
 							game.audio.PlayCuePos(16, position);
 						}
@@ -1546,7 +1546,7 @@ namespace Ralvelia
 								refire = Random.Range(180f, 240f);
 								AddMotionSmooth(game.AngleToVector(rotation) * 0.35f * game.d_enemy_move[game.difficulty]);
 								// Emit a trail
-								game.particle_manager[3].CreateSimpleExplosion(position, 3, color, color2, 0.25f, 0.02f, 0.025f, 1f, 1.5f, 0.4f);
+								game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 3, color, color2, 0.25f, 0.02f, 0.025f, 1f, 1.5f, 0.4f);
 							}
 							else
 							{
@@ -1560,7 +1560,7 @@ namespace Ralvelia
 					{
 						AddMotionSmooth(game.AngleToVector(rotation) * 0.22f * game.d_enemy_move[game.difficulty]);
 						// Emit a trail
-						game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 0.2f, 0.0125f, 0.015f, 2.25f, 2.5f, 0.4f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 0.2f, 0.0125f, 0.015f, 2.25f, 2.5f, 0.4f);
 						// Relax if we've waited long enough
 						if (refire <= 0f)
 						{
@@ -1591,7 +1591,7 @@ namespace Ralvelia
 							color3 = game.C_enemy_shield_3;
 							color4 = game.C_enemy_shield_4;
 							game.ScreenFlash(0.5f, 0.4f, 0f);
-							game.particle_manager[3].CreateSimpleExplosion(position, 5, color, color2, 2f, -0.03f, 0.03f, 1.5f, 1.8f, 1.5f);
+							game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 5, color, color2, 2f, -0.03f, 0.03f, 1.5f, 1.8f, 1.5f);
 							shield = true;
 							// Start slow charge...
 							game.audio.PlayCuePos(6, position);
@@ -1607,7 +1607,7 @@ namespace Ralvelia
 							// Slowly accelerate towards player...
 							SmoothTurnTowardsDirection(0.02f * game.d_enemy_move[game.difficulty], 0.01f * game.d_enemy_move[game.difficulty], (game.ClosestPlayerPosition(position) - position));
 							AddMotionSmooth(game.AngleToVector(rotation) * 0.2f * game.d_enemy_move[game.difficulty]);
-							game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 2f, -0.05f, -0.04f, 2f, 2.25f, 0.8f);
+							game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 2f, -0.05f, -0.04f, 2f, 2.25f, 0.8f);
 							// Stop after a time...
 							if (fire_time > 3f)
 							{
@@ -1635,7 +1635,7 @@ namespace Ralvelia
 							shield = false;
 							// FX: Blue
 							game.audio.PlayCuePos(5, position);
-							game.particle_manager[3].CreateSimpleExplosion(position, 3, color, color2, 2f, 0.01f, 0.05f, 1.5f, 1.8f, 1f);
+							game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 3, color, color2, 2f, 0.01f, 0.05f, 1.5f, 1.8f, 1f);
 							// Spawn...
 							for (int i = 0; i < 16; i++)
 							{
@@ -1825,8 +1825,8 @@ namespace Ralvelia
 					// Like a pulsar, emits attracting waves...
 					AddRotation(0.05f);
 					// Emit streaks...
-					game.particle_manager[1].CreateStreakWell(position, 2, 650f, 6f, 8f, game.C_ui_bg2, game.C_ui_fg1, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f), -0.7f);
-					game.particle_manager[1].CreateStreakWell(position, 3, 500f, 7f, 10f, game.C_ui_bg2, game.C_ui_fg1, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f), -0.8f);
+					game.particle_manager[(int)ParticleType.TRAIL].CreateStreakWell(position, 2, 650f, 6f, 8f, game.C_ui_bg2, game.C_ui_fg1, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f), -0.7f);
+					game.particle_manager[(int)ParticleType.TRAIL].CreateStreakWell(position, 3, 500f, 7f, 10f, game.C_ui_bg2, game.C_ui_fg1, -0.02f, -0.015f, (Vector2.right * 0.4f) + (Vector2.up * 0.5f), -0.8f);
 					for (int i = 0; i < game.player_manager.num_players; i++)
 					{
 						if (game.player_manager.player[i].alive)
@@ -1982,8 +1982,8 @@ namespace Ralvelia
 							{
 								stage = 2;
 								fire_time = 0f;
-								game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 3f, -0.04f, -0.035f, -1.5f, -1.2f, 0f);
-								game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 3.5f, -0.05f, -0.045f, -1.5f, -1.2f, 0f);
+								game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 3f, -0.04f, -0.035f, -1.5f, -1.2f, 0f);
+								game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 3.5f, -0.05f, -0.045f, -1.5f, -1.2f, 0f);
 							}
 							break;
 						case 2:
@@ -2004,8 +2004,8 @@ namespace Ralvelia
 								}
 								stage = 3;
 								WarpToNewLocation(90000f, 3f);
-								game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 2f, 0.035f, 0.04f, 0.8f, 1f, 1f);
-								game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 1.8f, 0.03f, 0.035f, 0.8f, 1f, 1f);
+								game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 2f, 0.035f, 0.04f, 0.8f, 1f, 1f);
+								game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 1.8f, 0.03f, 0.035f, 0.8f, 1f, 1f);
 								// Sound effect...
 								game.audio.PlayCuePos(7, position);
 
@@ -2480,9 +2480,9 @@ namespace Ralvelia
 			else
 			{
 				// Split into attacker's colors...
-				game.particle_manager[3].CreateDotExplosion2(pos, (game.reduced_effects) ? 1 : 2, 1f, 2f, color, color2, 0.1f, 0.15f, 0.03f, 2.5f, 3f, 1f);
+				game.particle_manager[(int)ParticleType.RING].CreateDotExplosion2(pos, (game.reduced_effects) ? 1 : 2, 1f, 2f, color, color2, 0.1f, 0.15f, 0.03f, 2.5f, 3f, 1f);
 				// Streaks
-				game.particle_manager[2].CreateStreakExplosion(pos, (game.reduced_effects) ? 5 : 10, 5f, 7f, color2, color, -0.02f, -0.03f, (Vector2.right * 0.35f) + (Vector2.up * 0.5f));
+				game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(pos, (game.reduced_effects) ? 5 : 10, 5f, 7f, color2, color, -0.02f, -0.03f, (Vector2.right * 0.35f) + (Vector2.up * 0.5f));
 
 				// Sound effect...
 				if (game.sound_shield < 1)
@@ -2680,7 +2680,7 @@ namespace Ralvelia
 								game.player_manager.player[i].lightning_count++;
 								ApplyDamage(RGame.FRAMETIME_RATIO * electro_damage[game.player_manager.player[i].upgrade_push], position, Vector2.zero, 0);
 								// VISUAL EFFECT: Lightning connection to the player
-								game.particle_manager[5].CreateLinkLightning(position, ofs2, 0.5f, 0.7f, game.player_manager.player[i].color3, game.player_manager.player[i].color2, 2.5f, 3.5f);
+								game.particle_manager[(int)ParticleType.LIGHTNING].CreateLinkLightning(position, ofs2, 0.5f, 0.7f, game.player_manager.player[i].color3, game.player_manager.player[i].color2, 2.5f, 3.5f);
 							}
 						}
 						// NORMAL BUMPS OR SHIELD
