@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.IO;
 
 namespace Ralvelia
 {
@@ -52,8 +51,8 @@ namespace Ralvelia
         
         public void SortUIElements()
         {
-            int temp = -1;
-            int temp2 = 10000;
+            int lowest = -1;
+            int lowest_sort = 10000;
         
             for(int i=0;i<MAX_ELEMENTS;i++)
             {
@@ -62,27 +61,27 @@ namespace Ralvelia
         
             for(int i=0;i<num_elements;i++)
             {
-                temp = -1;
-                temp2 = 10000;
+                lowest = -1;
+                lowest_sort = 10000;
                 for(int j=0;j<MAX_ELEMENTS;j++)
                 {
                     if(ui_element[j].alive)
                     {
-                        if(temp2 > ui_element[j].sort)
+                        if(lowest_sort > ui_element[j].sort)
                         {
                             if(sort_used[j] == false)
                             {
-                                temp2 = ui_element[j].sort;
-                                temp = j;
+                                lowest_sort = ui_element[j].sort;
+                                lowest = j;
                             }
                         }
                     }
                 }
                 
-                if(temp != -1)
+                if(lowest != -1)
                 {
-                    sorter[i] = temp;
-                    sort_used[temp] = true;
+                    sorter[i] = lowest;
+                    sort_used[lowest] = true;
                 }
             }
         }
@@ -93,9 +92,9 @@ namespace Ralvelia
             {
                 ui_element[next_element].Create(pos,next_element,sort,ut,index);
                 num_elements++;
-                int temp = next_element;
+                int created = next_element;
                 FindNextElement();
-                return temp;
+                return created;
             }
             else
             {
@@ -109,9 +108,9 @@ namespace Ralvelia
             {
                 ui_element[next_element].Create(pos,next_element,sort,ut,index,s1);
                 num_elements++;
-                int temp = next_element;
+                int created = next_element;
                 FindNextElement();
-                return temp;
+                return created;
             }
             else
             {
@@ -125,9 +124,9 @@ namespace Ralvelia
             {
                 ui_element[next_element].Create(pos,next_element,sort,ut,index,s1,s2);
                 num_elements++;
-                int temp = next_element;
+                int created = next_element;
                 FindNextElement();
-                return temp;
+                return created;
             }
             else
             {
@@ -142,9 +141,9 @@ namespace Ralvelia
             {
                 ui_element[next_element].Create(pos,next_element,sort,ut,index,s1,s2,s3);
                 num_elements++;
-                int temp = next_element;
+                int created = next_element;
                 FindNextElement();
-                return temp;
+                return created;
             }
             else
             {
