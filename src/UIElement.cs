@@ -1624,30 +1624,30 @@ namespace Ralvelia
         {
             Color c = !highlight ? game.C_ui_bg1 : game.C_ui_bg2;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( pos, Vector2.one * 0.375f, 0.5f * Mathf.PI * 0f, c, 107 );
+            game.DrawSpriteRotated( pos, Vector2.one * 0.375f, 0f, c, 107 );
                 TestMouseInSprite( pos, Vector2.one * 0.375f, false, slot, 107 );
 
             c = !highlight ? game.C_ui_fg2 : Color.Lerp( game.C_ui_fg2, game.C_ff2, 1f - anim_state2 * 0.6f );
             c.a = alpha * 255f;
-            game.DrawSpriteRotated( pos, Vector2.one * 0.75f, 0.5f * Mathf.PI * 0f, c, tex_index );
+            game.DrawSpriteRotated( pos, Vector2.one * 0.75f, 0f, c, tex_index );
         }
         public void DrawPlayerUpgrade( Vector2 pos, int highlight, int unlock, int active, int slot, int tex_index )
         {
             Color c = highlight <= 0 ? game.C_ui_bg1 : game.C_ui_bg2;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( pos, Vector2.one * 0.6f, 0.5f * Mathf.PI * 0f, c, 2 );
+            game.DrawSpriteRotated( pos, Vector2.one * 0.6f, 0f, c, 2 );
 
             c = game.C_ui_bg2;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.25f, 0.5f * Mathf.PI * 0f, c, 107 );
-            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.25f, 0.5f * Mathf.PI * 0f, c, 107 );
+            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.25f, 0f, c, 107 );
+            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.25f, 0f, c, 107 );
 
             Color c2 = Color.Lerp( game.C_ui_fg2, game.C_ff2, 1f - anim_state2 * 0.6f );
             c = game.C_ui_fg1;
             c.a = c2.a = alpha * 255f;
-            game.DrawSpriteRotated( pos, Vector2.one * 0.6f, 0.5f * Mathf.PI * 0f, highlight <= 0 ? c : c2, tex_index );
-            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.26f, 0.5f * Mathf.PI * 0f, highlight != 1 ? c : c2, 55 );
-            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.26f, 0.5f * Mathf.PI * 0f, highlight != 2 ? c : c2, 55 );
+            game.DrawSpriteRotated( pos, Vector2.one * 0.6f, 0f, highlight <= 0 ? c : c2, tex_index );
+            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.26f, 0f, highlight != 1 ? c : c2, 55 );
+            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.26f, 0f, highlight != 2 ? c : c2, 55 );
 
             TestMouseInSprite( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.26f, false, slot, 55 );
             TestMouseInSprite( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.26f, false, slot + (int)UpgradeType.COUNT, 55 );
@@ -1656,28 +1656,28 @@ namespace Ralvelia
             {
                 if( active > 0 )
                 {
-                    game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.32f, 0.5f * Mathf.PI * 0f, c2, 65 );
+                    game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.32f, 0f, c2, 65 );
                 }
             }
             else
             {
                 c = game.C_ui_fg2;
                 c.a = alpha * 255f;
-                game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.5f, 0.5f * Mathf.PI * 0f, c, 58 );
+                game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.5f, 0f, c, 58 );
             }
 
             if( unlock > 1 )
             {
                 if( active > 1 )
                 {
-                    game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.32f, 0.5f * Mathf.PI * 0f, c2, 65 );
+                    game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.32f, 0f, c2, 65 );
                 }
             }
             else
             {
                 c = game.C_ui_fg2;
                 c.a = alpha * 255f;
-                game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.5f, 0.5f * Mathf.PI * 0f, c, 58 );
+                game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.5f, 0f, c, 58 );
             }
         }
         public void DrawSmallMessageHighlight( string s, Vector2 pos )
@@ -1765,7 +1765,7 @@ namespace Ralvelia
         {
             c.a = alpha * 255f;
 
-            game.DrawSpriteRotated( pos - Vector2.right * 70f, Vector2.one * 0.35f, 0f * Mathf.PI, c, button_texture );
+            game.DrawSpriteRotated( pos - Vector2.right * 70f, Vector2.one * 0.35f, 0f, c, button_texture );
             DrawStringSmall( s, pos - Vector2.right * 55f + Vector2.up * 3f, 1f, StringOffset.LEFT, c, 255f );
         }
         public void DrawButtonMessage( Vector2 pos, string s, int action, float fade )
