@@ -211,14 +211,14 @@ namespace Ralvelia
                 case UIElementType.PLAYER_RING:
 
                     anim_state = ( anim_state + 0.1f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     break;
 
                 case UIElementType.PLAYER_STATS:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     for( int i = 0; i < 5; i++ )
                     {
@@ -233,21 +233,21 @@ namespace Ralvelia
                 case UIElementType.PLAYER_DONE:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
  
                     break;
 
                 case UIElementType.BOSS_HEALTH:
 
                     anim_state = ( anim_state + 0.1f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
  
                     break;
 
                 case UIElementType.JUST_TEXT:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 3f );
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 3f );
@@ -279,7 +279,7 @@ namespace Ralvelia
                         }
 
                         anim_state = ( anim_state + 0.08f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                        anim_state2 = 0.5f + 0.5f * (float)Mathf.Sin( anim_state );
+                        anim_state2 = 0.5f + 0.5f * Mathf.Sin( anim_state );
 
                         if( death_timer > 0f )
                         {
@@ -303,7 +303,7 @@ namespace Ralvelia
                 case UIElementType.ENDING:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     if( death_timer > -1f )
                     {
@@ -328,7 +328,7 @@ namespace Ralvelia
                 case UIElementType.GOLD_COUNT:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 2f );
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 1f );
@@ -338,7 +338,7 @@ namespace Ralvelia
                 case UIElementType.SHOP_BACKDROP:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 1f );
   
@@ -347,7 +347,7 @@ namespace Ralvelia
                 case UIElementType.SHOP_PLAYER:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 3f );
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 2f );
@@ -363,7 +363,7 @@ namespace Ralvelia
                 case UIElementType.ACHIEVEMENT_MENU:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 3f );
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 3f );
@@ -374,7 +374,7 @@ namespace Ralvelia
                 case UIElementType.CREDIT_TITLE:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL );
 
                     if( anim_state4 <= 0f )
@@ -1969,7 +1969,7 @@ namespace Ralvelia
 
             for( int i = 0; i < player.max_health; i++ )
             {
-                game.DrawSpriteRotated( pos + start - (float)i * offset, Vector2.one * 0.32f, 0f, i < player.health ? c_status : c_current, 128 );
+                game.DrawSpriteRotated( pos + start - i * offset, Vector2.one * 0.32f, 0f, i < player.health ? c_status : c_current, 128 );
             }
 
             c_current = Color.Lerp( game.C_ui_fg1, game.C_ui_fg2, pulse );
@@ -1977,7 +1977,7 @@ namespace Ralvelia
 
             for( int i = 0; i < player.health; i++ )
             {
-                game.DrawSpriteRotated( pos + start - (float)i * offset, Vector2.one * 0.1f, 0f, c_current, 57 );
+                game.DrawSpriteRotated( pos + start - i * offset, Vector2.one * 0.1f, 0f, c_current, 57 );
             }
         }
         public void DrawConvertHint( Vector2 pos, float flash, float pulse, float button_fade )
