@@ -222,7 +222,7 @@ namespace Ralvelia
 
                     for( int i = 0; i < 5; i++ )
                     {
-                        highlight[ i ] = Mathf.Max( 0f, highlight[ i ] - RGame.FRAMETIME_ACTUAL * CONTROL_BACKDROP );
+                        highlight[ i ] = Mathf.Max( 0f, highlight[ i ] - RGame.FRAMETIME_ACTUAL * 1.5f );
                     }
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 3f );
@@ -1899,7 +1899,7 @@ namespace Ralvelia
 
             float s = shield * 4.512389f;
             float e = 2f * Mathf.PI - 0.1f;
-            DrawArcScale( position, UPGRADE_OFFSET, e - s + rot, e + rot, c, 5f );
+            DrawArcScale( position, 42f, e - s + rot, e + rot, c, 5f );
         }
         public void DrawPlayerStats()
         {
@@ -1939,7 +1939,7 @@ namespace Ralvelia
         }
         public void DrawShieldBar( Vector2 pos, float pulse )
         {
-            float h = player.phase_energy * OFFSET * CONTROL_BACKDROP;
+            float h = player.phase_energy * OFFSET * 1.5f;
 
             Color c;
             if( player.phased )
@@ -1982,7 +1982,7 @@ namespace Ralvelia
         }
         public void DrawConvertHint( Vector2 pos, float flash, float pulse, float button_fade )
         {
-            Vector2 offset = Vector2.up * ( OFFSET * ( player.quad <= 1 ? CONTROL_BACKDROP : -1.5f ) );
+            Vector2 offset = Vector2.up * ( OFFSET * ( player.quad <= 1 ? 1.5f : -1.5f ) );
             offset.x -= player.quad % 2 <= 0 ? 10f : -10f;
             Color c = Color.Lerp( game.C_ui_bg2, player.color3, flash );
             c.a = button_fade * 192f * alpha;
@@ -2022,10 +2022,10 @@ namespace Ralvelia
             {
                 c = player.color3;
                 c.a = alpha * button_fade * flash * 192f;
-                game.DrawSpriteRotated( pos + Vector2.up * ( OFFSET * ( player.quad <= 1 ? CONTROL_BACKDROP : -1.5f ) ), Vector2.one * 0.3f, 0f, c, 107 );
+                game.DrawSpriteRotated( pos + Vector2.up * ( OFFSET * ( player.quad <= 1 ? 1.5f : -1.5f ) ), Vector2.one * 0.3f, 0f, c, 107 );
                 c = game.C_white;
                 c.a = alpha * button_fade * 255f;
-                game.DrawSpriteRotated( pos + Vector2.up * ( OFFSET * ( player.quad <= 1 ? CONTROL_BACKDROP : -1.5f ) ), Vector2.one * 0.6f, 0f, c, tex_index );
+                game.DrawSpriteRotated( pos + Vector2.up * ( OFFSET * ( player.quad <= 1 ? 1.5f : -1.5f ) ), Vector2.one * 0.6f, 0f, c, tex_index );
             }
         }
         public Vector2 PlayerBase( int i, float x_mod, float y_mod )
