@@ -837,7 +837,7 @@ namespace Ralvelia
         public void DrawControlsFrame( Vector2 pos, string s )
         {
             Color c = game.C_ui_bg0;
-            game.DrawSpriteUI( position, SMALL_STRING, 10f, c, 240f * alpha, 51 );
+            game.DrawSpriteUI( position, 12f, 10f, c, 240f * alpha, 51 );
 
             c = Color.Lerp( game.C_ui_bg1, game.C_ui_bg2, 0.5f );
             c.a = alpha * 192f;
@@ -898,7 +898,7 @@ namespace Ralvelia
         public void DrawPauseMenu()
         {
             Color c = game.C_ui_bg0;
-            game.DrawSpriteUI( position, SMALL_STRING, 10f, c, 240f * alpha, 51 );
+            game.DrawSpriteUI( position, 12f, 10f, c, 240f * alpha, 51 );
 
             c = Color.Lerp( game.C_ui_bg1, game.C_ui_bg2, 0.5f );
             c.a = alpha * 192f;
@@ -921,7 +921,7 @@ namespace Ralvelia
                 DrawStringLarge( "PAUSE", position - Vector2.up * 80f + Vector2.up * 6f, 1f, StringOffset.CENTER, c, 255f );
                 
                 SelectAndDrawSmallMessageHighlightFade( "RESUME", position + Vector2.up * 0f, 0, false );
-                SelectAndDrawSmallMessageHighlightFade( "DIFFICULTY", position + Vector2.up * CONTROL_SPACING, 1, false );
+                SelectAndDrawSmallMessageHighlightFade( "DIFFICULTY", position + Vector2.up * 40f, 1, false );
                 SelectAndDrawSmallMessageHighlightFade( "QUIT", position + Vector2.up * 80f, 2, false );
             }
             else if( game.pause_state == 7 )
@@ -929,9 +929,9 @@ namespace Ralvelia
                 c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
                 DrawStringSmall( "CHANGE DIFFICULTY", position - Vector2.up * 80f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
 
-                SelectAndDrawSmallMessageHighlightFade( "WARM", position - Vector2.up * CONTROL_SPACING, 0, false );
+                SelectAndDrawSmallMessageHighlightFade( "WARM", position - Vector2.up * 40f, 0, false );
                 SelectAndDrawSmallMessageHighlightFade( "HOT", position + Vector2.up * 0f, 1, false );
-                SelectAndDrawSmallMessageHighlightFade( "VOLCANIC", position + Vector2.up * CONTROL_SPACING, 2, false );
+                SelectAndDrawSmallMessageHighlightFade( "VOLCANIC", position + Vector2.up * 40f, 2, false );
 
                 DrawStringSmall( "RESTARTS LEVEL", position + Vector2.up * 80f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
             }
@@ -948,7 +948,7 @@ namespace Ralvelia
         public void DrawDiedMenu()
         {
             Color c = game.C_ui_bg0;
-            game.DrawSpriteUI( position, SMALL_STRING, 10f, c, 240f * alpha, 51 );
+            game.DrawSpriteUI( position, 12f, 10f, c, 240f * alpha, 51 );
 
             c = Color.Lerp( game.C_ui_bg1, game.C_ui_bg2, 0.5f );
             c.a = alpha * 192f;
@@ -986,11 +986,11 @@ namespace Ralvelia
 
             c = game.C_ui_bg1;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( position + Vector2.up * ( skip + SMALL_STRING ), Vector2.one * CONTROL_BACKDROP, 0.5f * Mathf.PI, c, 6 );
+            game.DrawSpriteRotated( position + Vector2.up * ( skip + 12f ), Vector2.one * 1.5f, 0.5f * Mathf.PI, c, 6 );
 
             c = game.C_ui_bg2;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( position + Vector2.up * ( skip + SMALL_STRING ), Vector2.one * CONTROL_BACKDROP, 0.5f * Mathf.PI, c, 7 );
+            game.DrawSpriteRotated( position + Vector2.up * ( skip + 12f ), Vector2.one * 1.5f, 0.5f * Mathf.PI, c, 7 );
             game.DrawSpriteRotated( position + Vector2.up * top + Vector2.right * 290f, Vector2.one * 0.55f, 0.5f * Mathf.PI, c, 6 );
             
             DrawButtonMessage( position + Vector2.up * top + Vector2.right * 280f, "NEXT TIP", 2, 1f );
@@ -1074,7 +1074,7 @@ namespace Ralvelia
         public void DrawMainMenu()
         {
             Color c = game.C_ui_bg0;
-            game.DrawSpriteUI( position, SMALL_STRING, 10f, c, 240f * alpha, 51 );
+            game.DrawSpriteUI( position, 12f, 10f, c, 240f * alpha, 51 );
 
             c = Color.Lerp( game.C_ui_bg1, game.C_ui_bg2, 0.5f );
             c.a = alpha * 192f;
@@ -1114,9 +1114,9 @@ namespace Ralvelia
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
                     DrawStringSmall( "DIFFICULTY", position - Vector2.up * 80f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
 
-                    SelectAndDrawSmallMessageHighlightFade( "WARM", position - Vector2.up * CONTROL_SPACING, 0, false );
+                    SelectAndDrawSmallMessageHighlightFade( "WARM", position - Vector2.up * 40f, 0, false );
                     SelectAndDrawSmallMessageHighlightFade( "HOT", position + Vector2.up * 0f, 1, false );
-                    SelectAndDrawSmallMessageHighlightFade( "VOLCANIC", position + Vector2.up * CONTROL_SPACING, 2, false );
+                    SelectAndDrawSmallMessageHighlightFade( "VOLCANIC", position + Vector2.up * 40f, 2, false );
 
                     if( game.cheats )
                     {
@@ -1150,7 +1150,7 @@ namespace Ralvelia
                             s = "EMPTY";
                         }
 
-                        SelectAndDrawSmallMessageHighlightFade( s, position + Vector2.up * ( i * CONTROL_SPACING - 80f ), i, false );
+                        SelectAndDrawSmallMessageHighlightFade( s, position + Vector2.up * ( i * 40f - 80f ), i, false );
                     }
 
                     break;
@@ -1195,13 +1195,13 @@ namespace Ralvelia
                                 s2 += ( game.slot[ i ].total_gold / 100 ).ToString() + "K)";
                             }
                             
-                            SelectAndDrawSmallMessageHighlightFade( s2, position + Vector2.up * ( i * CONTROL_SPACING - 80f ), i, false );
+                            SelectAndDrawSmallMessageHighlightFade( s2, position + Vector2.up * ( i * 40f - 80f ), i, false );
                         }
                         else
                         {
                             s2 = "EMPTY";
 
-                            SelectAndDrawSmallMessageHighlightFade( s2, position + Vector2.up * ( i * CONTROL_SPACING - 80f ), i, true );
+                            SelectAndDrawSmallMessageHighlightFade( s2, position + Vector2.up * ( i * 40f - 80f ), i, true );
                         }
                     }
 
@@ -1239,9 +1239,9 @@ namespace Ralvelia
                     DrawStringSmall( "OPTIONS", position - Vector2.up * 120f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
                     
                     SelectAndDrawSmallMessageHighlightFade( "V-SYNC - " + ( !game.option_vsync ? "OFF" : "ON" ), position - Vector2.up * 80f, 0, false );
-                    SelectAndDrawSmallMessageHighlightFade( "SOUND FX - " + ( !game.option_sfx ? "OFF" : "ON" ), position - Vector2.up * CONTROL_SPACING, 1, false );
+                    SelectAndDrawSmallMessageHighlightFade( "SOUND FX - " + ( !game.option_sfx ? "OFF" : "ON" ), position - Vector2.up * 40f, 1, false );
                     SelectAndDrawSmallMessageHighlightFade( "MUSIC - " + ( !game.option_music ? "OFF" : "ON" ), position - Vector2.up * 0f, 2, false );
-                    SelectAndDrawSmallMessageHighlightFade( "GAMEPAD...", position + Vector2.up * CONTROL_SPACING, 3, false );
+                    SelectAndDrawSmallMessageHighlightFade( "GAMEPAD...", position + Vector2.up * 40f, 3, false );
                     SelectAndDrawSmallMessageHighlightFade( "MOUSE+KB...", position + Vector2.up * 80f, 4, false );
                     SelectAndDrawSmallMessageHighlightFade( "DONE", position + Vector2.up * 120f, 5, false );
 
@@ -1304,7 +1304,7 @@ namespace Ralvelia
                     int highlight, unlock, active;
                     for( int i = 0; i < (int)UpgradeType.COUNT; i++ )
                     {
-                        pos = UPGRADE_OFFSET * ( i - 4.5f ) * Vector2.right - Vector2.up * CONTROL_SPACING;
+                        pos = UPGRADE_OFFSET * ( i - 4.5f ) * Vector2.right - Vector2.up * 40f;
                         highlight = game.player_shop_selection[ player.player_num ] == i ? ( game.player_shop_row[ player.player_num ] + 1 ) % 3 : 0;
                         unlock = game.upgrade_unlocks[ i ];
                         active = game.GetUpgrade( i, player );
@@ -1485,9 +1485,9 @@ namespace Ralvelia
                     DrawSmallMessageHighlight( "SHOP MENU", position - Vector2.up * 100f );
 
                     int points = game.player_points_remaining[ player.player_num ];
-                    SelectAndDrawSmallMessageHighlightFade( "UPGRADES" + ( points > 0 ? " (" + points.ToString() + ")" : string.Empty ), position - Vector2.up * CONTROL_SPACING, 0, false );
+                    SelectAndDrawSmallMessageHighlightFade( "UPGRADES" + ( points > 0 ? " (" + points.ToString() + ")" : string.Empty ), position - Vector2.up * 40f, 0, false );
                     SelectAndDrawSmallMessageHighlightFade( "ITEMS", position - Vector2.up * 0f, 1, false );
-                    SelectAndDrawSmallMessageHighlightFade( "CONFIGURATION", position + Vector2.up * CONTROL_SPACING, 2, false );
+                    SelectAndDrawSmallMessageHighlightFade( "CONFIGURATION", position + Vector2.up * 40f, 2, false );
                     SelectAndDrawSmallMessageHighlightFade( "EXIT SHOP", position + Vector2.up * 80f, 3, false );
 
                     break;
