@@ -939,7 +939,7 @@ namespace Ralvelia
             {
                 DrawStringLarge( "QUIT", position - Vector2.up * 80f + Vector2.up * 6f, 1f, StringOffset.CENTER, c, 255f );
 
-                DrawStringSmall( "ARE YOU SURE?", position - Vector2.right * 0f - Vector2.up * 17f, 1f, StringOffset.CENTER, c, 255f );
+                DrawStringSmall( "ARE YOU SURE?", position - Vector2.up * 17f, 1f, StringOffset.CENTER, c, 255f );
 
                 SelectAndDrawSmallMessageHighlightFade( "YES", position + Vector2.up * 20f, 0, false );
                 SelectAndDrawSmallMessageHighlightFade( "NO", position + Vector2.up * 60f, 1, false );
@@ -974,7 +974,7 @@ namespace Ralvelia
             {
                 DrawStringLarge( "QUIT", position - Vector2.up * 80f + Vector2.up * 6f, 1f, StringOffset.CENTER, c, 255f );
 
-                DrawStringSmall( "ARE YOU SURE?", position - Vector2.right * 0f - Vector2.up * 17f, 1f, StringOffset.CENTER, c, 255f );
+                DrawStringSmall( "ARE YOU SURE?", position - Vector2.up * 17f, 1f, StringOffset.CENTER, c, 255f );
 
                 SelectAndDrawSmallMessageHighlightFade( "YES", position + Vector2.up * 20f, 0, false );
                 SelectAndDrawSmallMessageHighlightFade( "NO", position + Vector2.up * 60f, 1, false );
@@ -1002,8 +1002,8 @@ namespace Ralvelia
                     DrawSmallMessage( "SHIELDS", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "USE SHIELDS TO AVOID DAMAGE", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "SHIELDS ALSO PROTECT YOUR DRONES", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "USE SHIELDS TO AVOID DAMAGE", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "SHIELDS ALSO PROTECT YOUR DRONES", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
 
@@ -1013,8 +1013,8 @@ namespace Ralvelia
                     DrawSmallMessage( "UPGRADES", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "ALWAYS USE ALL UPGRADE POINTS IN THE SHOP", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "TRY VARIOUS COMBOS TO FIND THE BEST FOR YOU", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "ALWAYS USE ALL UPGRADE POINTS IN THE SHOP", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "TRY VARIOUS COMBOS TO FIND THE BEST FOR YOU", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
                 
@@ -1023,8 +1023,8 @@ namespace Ralvelia
                     DrawSmallMessage( "DRONES", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "DRONES USE SHIELDS WHEN YOU DO", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "IF YOU'RE RUNNING LOW, BUY EXTRAS IN THE SHOP", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "DRONES USE SHIELDS WHEN YOU DO", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "IF YOU'RE RUNNING LOW, BUY EXTRAS IN THE SHOP", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
                 
@@ -1033,8 +1033,8 @@ namespace Ralvelia
                     DrawSmallMessage( "BOMBS", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "BOMBS CAN BE USED EVEN WHILE SHIELDED", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "USE BOMBS WHEN OVERWHELMED BY ENEMIES", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "BOMBS CAN BE USED EVEN WHILE SHIELDED", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "USE BOMBS WHEN OVERWHELMED BY ENEMIES", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
                 
@@ -1043,8 +1043,8 @@ namespace Ralvelia
                     DrawSmallMessage( "REPULSOR", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "ESPECIALLY USEFUL AGAINST RAMMING ENEMIES", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "FOR BEST RESULTS, COMBINE WITH SHIELD ENERGY", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "ESPECIALLY USEFUL AGAINST RAMMING ENEMIES", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "FOR BEST RESULTS, COMBINE WITH SHIELD ENERGY", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
             
@@ -1053,8 +1053,8 @@ namespace Ralvelia
                     DrawSmallMessage( "MINES", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "MINES DETONATE WHEN YOU GET CLOSE TO THEM", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "SHIELD AND DASH THROUGH CLUSTERS OF THEM", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "MINES DETONATE WHEN YOU GET CLOSE TO THEM", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "SHIELD AND DASH THROUGH CLUSTERS OF THEM", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
             }
