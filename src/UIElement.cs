@@ -272,7 +272,7 @@ namespace Ralvelia
                     }
                     else
                     {
-                        if( flash && alpha > 0.5f && type == UIElementType.ACHIEVEMENT_ADD )
+                        if( flash && alpha > 0.5f )
                         {
                             flash = false;
                            game.audio.PlayCue( (int)GlobalGame.Cue.menu_select );
