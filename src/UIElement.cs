@@ -858,15 +858,15 @@ namespace Ralvelia
             game.DrawSpriteRotated( position, Vector2.one * 0.58f, 0.5f * Mathf.PI, c, 6 );
             c = game.C_ui_bg2;
             c.a = alpha * 255f;
-            Vector2 pos = 0.25f * Vector2.up + 2f * Vector2.right;
-            game.DrawSpriteRotated( position, pos, 0f, c, 50 );
+            Vector2 scl = 0.25f * Vector2.up + 2f * Vector2.right;
+            game.DrawSpriteRotated( position, scl, 0f, c, 50 );
             game.DrawSpriteRotated( position - Vector2.right * 130, Vector2.one * 0.25f, 0f, c, 107 );
             game.DrawSpriteRotated( position + Vector2.right * 130, Vector2.one * 0.25f, 0f, c, 107 );
 
             c = Color.Lerp( game.C_ui_fg2, game.C_ff2, 0.4f * anim_state2 );
             c.a = alpha * 255f;
-            pos = 0.2f * Vector2.up + 2f * anim_state3 * Vector2.right;
-            game.DrawSpriteRotated( position - ( 1f - anim_state3 ) * 130f * Vector2.right, pos, 0f, c, 50 );
+            scl = 0.2f * Vector2.up + 2f * anim_state3 * Vector2.right;
+            game.DrawSpriteRotated( position - ( 1f - anim_state3 ) * 130f * Vector2.right, scl, 0f, c, 50 );
             game.DrawSpriteRotated( position - Vector2.right * 130, Vector2.one * 0.2f, 0f, c, 107 );
             game.DrawSpriteRotated( position + Vector2.right * 130 - ( 1f - anim_state3 ) * 260f * Vector2.right, Vector2.one * 0.2f, 0f, c, 107 );
         }
