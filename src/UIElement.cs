@@ -1226,8 +1226,8 @@ namespace Ralvelia
                     SelectAndDrawSmallMessageHighlightFade( game.ShipName( 2 ), position + Vector2.up * 0f, 2, false );
                     SelectAndDrawSmallMessageHighlightFade( game.ShipName( 3 ), position + Vector2.up * 40f, 3, false );
 
-                    DrawStringSmall( GetConfig1( game.menu_selection ), position + Vector2.up * 80 + Vector2.up * 3f, 1f, StringOffset.CENTER, c3, 255f );
-                    DrawStringSmall( GetConfig2( game.menu_selection ), position + Vector2.up * 110 + Vector2.up * 3f, 1f, StringOffset.CENTER, c3, 255f );
+                    DrawStringSmall( GetConfigWeapon( game.menu_selection ), position + Vector2.up * 80 + Vector2.up * 3f, 1f, StringOffset.CENTER, c3, 255f );
+                    DrawStringSmall( GetConfigShield( game.menu_selection ), position + Vector2.up * 110 + Vector2.up * 3f, 1f, StringOffset.CENTER, c3, 255f );
 
                     break;
 
@@ -1258,7 +1258,7 @@ namespace Ralvelia
                     break;
             }
         }
-        public string GetConfig1( int config )
+        public string GetConfigWeapon( int config )
         {
             switch( config )
             {
@@ -1270,7 +1270,7 @@ namespace Ralvelia
         
             return string.Empty;
         }
-        public string GetConfig2( int config )
+        public string GetConfigShield( int config )
         {
             switch( config )
             {
