@@ -76,39 +76,39 @@ namespace Ralvelia
         // Initialization
         //**********
 
-        public void Create( Vector2 pos, int e_num, int s, UIElementType ut, int o, string s1 )
+        public void Create( Vector2 pos, int e_num, int sort_order, UIElementType ut, int owner_index, string s1 )
         {
-            Create( pos, e_num, s, ut, o );
+            Create( pos, e_num, sort_order, ut, owner_index );
 
             display_string = s1;
         }
-        public void Create( Vector2 pos, int e_num, int s, UIElementType ut, int o, string s1, string s2 )
+        public void Create( Vector2 pos, int e_num, int sort_order, UIElementType ut, int owner_index, string s1, string s2 )
         {
-            Create( pos, e_num, s, ut, o );
+            Create( pos, e_num, sort_order, ut, owner_index );
 
             display_string = s1;
             display_string2 = s2;
         }
-        public void Create( Vector2 pos, int e_num, int s, UIElementType ut, int o, string s1, string s2, string s3 )
+        public void Create( Vector2 pos, int e_num, int sort_order, UIElementType ut, int owner_index, string s1, string s2, string s3 )
         {
-            Create( pos, e_num, s, ut, o );
+            Create( pos, e_num, sort_order, ut, owner_index );
 
             display_string = s1;
             display_string2 = s2;
             display_string3 = s3;
         }
-        public void Create( Vector2 pos, int e_num, int s, UIElementType ut, int o )
+        public void Create( Vector2 pos, int e_num, int sort_order, UIElementType ut, int owner_index )
         {
             position = pos;
             type = ut;
             element_num = e_num;
-            sort = s;
+            sort = sort_order;
 
             display_string = string.Empty;
             display_string2 = string.Empty;
             display_string3 = string.Empty;
 
-            owner = o;
+            owner = owner_index;
 
             Initialize();
         }
