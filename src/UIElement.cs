@@ -76,39 +76,39 @@ namespace Ralvelia
         // Initialization
         //**********
 
-        public void Create( Vector2 pos, int e_num, int s, UIElementType ut, int o, string s1 )
+        public void Create( Vector2 pos, int e_num, int sort_order, UIElementType ut, int owner_index, string s1 )
         {
-            Create( pos, e_num, s, ut, o );
+            Create( pos, e_num, sort_order, ut, owner_index );
 
             display_string = s1;
         }
-        public void Create( Vector2 pos, int e_num, int s, UIElementType ut, int o, string s1, string s2 )
+        public void Create( Vector2 pos, int e_num, int sort_order, UIElementType ut, int owner_index, string s1, string s2 )
         {
-            Create( pos, e_num, s, ut, o );
+            Create( pos, e_num, sort_order, ut, owner_index );
 
             display_string = s1;
             display_string2 = s2;
         }
-        public void Create( Vector2 pos, int e_num, int s, UIElementType ut, int o, string s1, string s2, string s3 )
+        public void Create( Vector2 pos, int e_num, int sort_order, UIElementType ut, int owner_index, string s1, string s2, string s3 )
         {
-            Create( pos, e_num, s, ut, o );
+            Create( pos, e_num, sort_order, ut, owner_index );
 
             display_string = s1;
             display_string2 = s2;
             display_string3 = s3;
         }
-        public void Create( Vector2 pos, int e_num, int s, UIElementType ut, int o )
+        public void Create( Vector2 pos, int e_num, int sort_order, UIElementType ut, int owner_index )
         {
             position = pos;
             type = ut;
             element_num = e_num;
-            sort = s;
+            sort = sort_order;
 
             display_string = string.Empty;
             display_string2 = string.Empty;
             display_string3 = string.Empty;
 
-            owner = o;
+            owner = owner_index;
 
             Initialize();
         }
@@ -211,18 +211,18 @@ namespace Ralvelia
                 case UIElementType.PLAYER_RING:
 
                     anim_state = ( anim_state + 0.1f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     break;
 
                 case UIElementType.PLAYER_STATS:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     for( int i = 0; i < 5; i++ )
                     {
-                        highlight[ i ] = Mathf.Max( 0f, highlight[ i ] - RGame.FRAMETIME_ACTUAL * CONTROL_BACKDROP );
+                        highlight[ i ] = Mathf.Max( 0f, highlight[ i ] - RGame.FRAMETIME_ACTUAL * 1.5f );
                     }
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 3f );
@@ -233,21 +233,21 @@ namespace Ralvelia
                 case UIElementType.PLAYER_DONE:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
  
                     break;
 
                 case UIElementType.BOSS_HEALTH:
 
                     anim_state = ( anim_state + 0.1f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
  
                     break;
 
                 case UIElementType.JUST_TEXT:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 3f );
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 3f );
@@ -272,14 +272,14 @@ namespace Ralvelia
                     }
                     else
                     {
-                        if( flash && alpha > 0.5f && type == UIElementType.ACHIEVEMENT_ADD )
+                        if( flash && alpha > 0.5f )
                         {
                             flash = false;
                            game.audio.PlayCue( (int)GlobalGame.Cue.menu_select );
                         }
 
                         anim_state = ( anim_state + 0.08f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                        anim_state2 = 0.5f + 0.5f * (float)Mathf.Sin( anim_state );
+                        anim_state2 = 0.5f + 0.5f * Mathf.Sin( anim_state );
 
                         if( death_timer > 0f )
                         {
@@ -303,7 +303,7 @@ namespace Ralvelia
                 case UIElementType.ENDING:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     if( death_timer > -1f )
                     {
@@ -328,7 +328,7 @@ namespace Ralvelia
                 case UIElementType.GOLD_COUNT:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 2f );
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 1f );
@@ -338,7 +338,7 @@ namespace Ralvelia
                 case UIElementType.SHOP_BACKDROP:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 1f );
   
@@ -347,7 +347,7 @@ namespace Ralvelia
                 case UIElementType.SHOP_PLAYER:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 3f );
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 2f );
@@ -363,7 +363,7 @@ namespace Ralvelia
                 case UIElementType.ACHIEVEMENT_MENU:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
 
                     anim_state3 = Mathf.Max( 0f, anim_state3 - RGame.FRAMETIME_ACTUAL * 3f );
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL * 3f );
@@ -374,7 +374,7 @@ namespace Ralvelia
                 case UIElementType.CREDIT_TITLE:
 
                     anim_state = ( anim_state + 0.05f * RGame.FRAMETIME_RATIO ) % ( 2f * Mathf.PI );
-                    anim_state2 = 0.5f + (float)Mathf.Sin( anim_state ) * 0.5f;
+                    anim_state2 = 0.5f + Mathf.Sin( anim_state ) * 0.5f;
                     anim_state4 = Mathf.Max( 0f, anim_state4 - RGame.FRAMETIME_ACTUAL );
 
                     if( anim_state4 <= 0f )
@@ -837,7 +837,7 @@ namespace Ralvelia
         public void DrawControlsFrame( Vector2 pos, string s )
         {
             Color c = game.C_ui_bg0;
-            game.DrawSpriteUI( position, SMALL_STRING, 10f, c, 240f * alpha, 51 );
+            game.DrawSpriteUI( position, 12f, 10f, c, 240f * alpha, 51 );
 
             c = Color.Lerp( game.C_ui_bg1, game.C_ui_bg2, 0.5f );
             c.a = alpha * 192f;
@@ -858,15 +858,15 @@ namespace Ralvelia
             game.DrawSpriteRotated( position, Vector2.one * 0.58f, 0.5f * Mathf.PI, c, 6 );
             c = game.C_ui_bg2;
             c.a = alpha * 255f;
-            Vector2 pos = 0.25f * Vector2.up + 2f * Vector2.right;
-            game.DrawSpriteRotated( position, pos, 0f, c, 50 );
+            Vector2 scl = 0.25f * Vector2.up + 2f * Vector2.right;
+            game.DrawSpriteRotated( position, scl, 0f, c, 50 );
             game.DrawSpriteRotated( position - Vector2.right * 130, Vector2.one * 0.25f, 0f, c, 107 );
             game.DrawSpriteRotated( position + Vector2.right * 130, Vector2.one * 0.25f, 0f, c, 107 );
 
             c = Color.Lerp( game.C_ui_fg2, game.C_ff2, 0.4f * anim_state2 );
             c.a = alpha * 255f;
-            pos = 0.2f * Vector2.up + 2f * anim_state3 * Vector2.right;
-            game.DrawSpriteRotated( position - ( 1f - anim_state3 ) * 130f * Vector2.right, pos, 0f, c, 50 );
+            scl = 0.2f * Vector2.up + 2f * anim_state3 * Vector2.right;
+            game.DrawSpriteRotated( position - ( 1f - anim_state3 ) * 130f * Vector2.right, scl, 0f, c, 50 );
             game.DrawSpriteRotated( position - Vector2.right * 130, Vector2.one * 0.2f, 0f, c, 107 );
             game.DrawSpriteRotated( position + Vector2.right * 130 - ( 1f - anim_state3 ) * 260f * Vector2.right, Vector2.one * 0.2f, 0f, c, 107 );
         }
@@ -898,7 +898,7 @@ namespace Ralvelia
         public void DrawPauseMenu()
         {
             Color c = game.C_ui_bg0;
-            game.DrawSpriteUI( position, SMALL_STRING, 10f, c, 240f * alpha, 51 );
+            game.DrawSpriteUI( position, 12f, 10f, c, 240f * alpha, 51 );
 
             c = Color.Lerp( game.C_ui_bg1, game.C_ui_bg2, 0.5f );
             c.a = alpha * 192f;
@@ -921,7 +921,7 @@ namespace Ralvelia
                 DrawStringLarge( "PAUSE", position - Vector2.up * 80f + Vector2.up * 6f, 1f, StringOffset.CENTER, c, 255f );
                 
                 SelectAndDrawSmallMessageHighlightFade( "RESUME", position + Vector2.up * 0f, 0, false );
-                SelectAndDrawSmallMessageHighlightFade( "DIFFICULTY", position + Vector2.up * CONTROL_SPACING, 1, false );
+                SelectAndDrawSmallMessageHighlightFade( "DIFFICULTY", position + Vector2.up * 40f, 1, false );
                 SelectAndDrawSmallMessageHighlightFade( "QUIT", position + Vector2.up * 80f, 2, false );
             }
             else if( game.pause_state == 7 )
@@ -929,9 +929,9 @@ namespace Ralvelia
                 c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
                 DrawStringSmall( "CHANGE DIFFICULTY", position - Vector2.up * 80f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
 
-                SelectAndDrawSmallMessageHighlightFade( "WARM", position - Vector2.up * CONTROL_SPACING, 0, false );
+                SelectAndDrawSmallMessageHighlightFade( "WARM", position - Vector2.up * 40f, 0, false );
                 SelectAndDrawSmallMessageHighlightFade( "HOT", position + Vector2.up * 0f, 1, false );
-                SelectAndDrawSmallMessageHighlightFade( "VOLCANIC", position + Vector2.up * CONTROL_SPACING, 2, false );
+                SelectAndDrawSmallMessageHighlightFade( "VOLCANIC", position + Vector2.up * 40f, 2, false );
 
                 DrawStringSmall( "RESTARTS LEVEL", position + Vector2.up * 80f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
             }
@@ -939,7 +939,7 @@ namespace Ralvelia
             {
                 DrawStringLarge( "QUIT", position - Vector2.up * 80f + Vector2.up * 6f, 1f, StringOffset.CENTER, c, 255f );
 
-                DrawStringSmall( "ARE YOU SURE?", position - Vector2.right * 0f - Vector2.up * 17f, 1f, StringOffset.CENTER, c, 255f );
+                DrawStringSmall( "ARE YOU SURE?", position - Vector2.up * 17f, 1f, StringOffset.CENTER, c, 255f );
 
                 SelectAndDrawSmallMessageHighlightFade( "YES", position + Vector2.up * 20f, 0, false );
                 SelectAndDrawSmallMessageHighlightFade( "NO", position + Vector2.up * 60f, 1, false );
@@ -948,7 +948,7 @@ namespace Ralvelia
         public void DrawDiedMenu()
         {
             Color c = game.C_ui_bg0;
-            game.DrawSpriteUI( position, SMALL_STRING, 10f, c, 240f * alpha, 51 );
+            game.DrawSpriteUI( position, 12f, 10f, c, 240f * alpha, 51 );
 
             c = Color.Lerp( game.C_ui_bg1, game.C_ui_bg2, 0.5f );
             c.a = alpha * 192f;
@@ -974,7 +974,7 @@ namespace Ralvelia
             {
                 DrawStringLarge( "QUIT", position - Vector2.up * 80f + Vector2.up * 6f, 1f, StringOffset.CENTER, c, 255f );
 
-                DrawStringSmall( "ARE YOU SURE?", position - Vector2.right * 0f - Vector2.up * 17f, 1f, StringOffset.CENTER, c, 255f );
+                DrawStringSmall( "ARE YOU SURE?", position - Vector2.up * 17f, 1f, StringOffset.CENTER, c, 255f );
 
                 SelectAndDrawSmallMessageHighlightFade( "YES", position + Vector2.up * 20f, 0, false );
                 SelectAndDrawSmallMessageHighlightFade( "NO", position + Vector2.up * 60f, 1, false );
@@ -986,11 +986,11 @@ namespace Ralvelia
 
             c = game.C_ui_bg1;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( position + Vector2.up * ( skip + SMALL_STRING ), Vector2.one * CONTROL_BACKDROP, 0.5f * Mathf.PI, c, 6 );
+            game.DrawSpriteRotated( position + Vector2.up * ( skip + 12f ), Vector2.one * 1.5f, 0.5f * Mathf.PI, c, 6 );
 
             c = game.C_ui_bg2;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( position + Vector2.up * ( skip + SMALL_STRING ), Vector2.one * CONTROL_BACKDROP, 0.5f * Mathf.PI, c, 7 );
+            game.DrawSpriteRotated( position + Vector2.up * ( skip + 12f ), Vector2.one * 1.5f, 0.5f * Mathf.PI, c, 7 );
             game.DrawSpriteRotated( position + Vector2.up * top + Vector2.right * 290f, Vector2.one * 0.55f, 0.5f * Mathf.PI, c, 6 );
             
             DrawButtonMessage( position + Vector2.up * top + Vector2.right * 280f, "NEXT TIP", 2, 1f );
@@ -1002,8 +1002,8 @@ namespace Ralvelia
                     DrawSmallMessage( "SHIELDS", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "USE SHIELDS TO AVOID DAMAGE", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "SHIELDS ALSO PROTECT YOUR DRONES", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "USE SHIELDS TO AVOID DAMAGE", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "SHIELDS ALSO PROTECT YOUR DRONES", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
 
@@ -1013,8 +1013,8 @@ namespace Ralvelia
                     DrawSmallMessage( "UPGRADES", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "ALWAYS USE ALL UPGRADE POINTS IN THE SHOP", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "TRY VARIOUS COMBOS TO FIND THE BEST FOR YOU", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "ALWAYS USE ALL UPGRADE POINTS IN THE SHOP", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "TRY VARIOUS COMBOS TO FIND THE BEST FOR YOU", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
                 
@@ -1023,8 +1023,8 @@ namespace Ralvelia
                     DrawSmallMessage( "DRONES", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "DRONES USE SHIELDS WHEN YOU DO", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "IF YOU'RE RUNNING LOW, BUY EXTRAS IN THE SHOP", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "DRONES USE SHIELDS WHEN YOU DO", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "IF YOU'RE RUNNING LOW, BUY EXTRAS IN THE SHOP", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
                 
@@ -1033,8 +1033,8 @@ namespace Ralvelia
                     DrawSmallMessage( "BOMBS", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "BOMBS CAN BE USED EVEN WHILE SHIELDED", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "USE BOMBS WHEN OVERWHELMED BY ENEMIES", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "BOMBS CAN BE USED EVEN WHILE SHIELDED", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "USE BOMBS WHEN OVERWHELMED BY ENEMIES", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
                 
@@ -1043,8 +1043,8 @@ namespace Ralvelia
                     DrawSmallMessage( "REPULSOR", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "ESPECIALLY USEFUL AGAINST RAMMING ENEMIES", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "FOR BEST RESULTS, COMBINE WITH SHIELD ENERGY", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "ESPECIALLY USEFUL AGAINST RAMMING ENEMIES", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "FOR BEST RESULTS, COMBINE WITH SHIELD ENERGY", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
             
@@ -1053,8 +1053,8 @@ namespace Ralvelia
                     DrawSmallMessage( "MINES", position + Vector2.up * top );
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
-                    DrawStringSmall( "MINES DETONATE WHEN YOU GET CLOSE TO THEM", position - Vector2.right * 0f + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
-                    DrawStringSmall( "SHIELD AND DASH THROUGH CLUSTERS OF THEM", position - Vector2.right * 0f + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "MINES DETONATE WHEN YOU GET CLOSE TO THEM", position + Vector2.up * skip, 1f, StringOffset.CENTER, c, 255f );
+                    DrawStringSmall( "SHIELD AND DASH THROUGH CLUSTERS OF THEM", position + Vector2.up * next, 1f, StringOffset.CENTER, c, 255f );
                 
                     break;
             }
@@ -1074,7 +1074,7 @@ namespace Ralvelia
         public void DrawMainMenu()
         {
             Color c = game.C_ui_bg0;
-            game.DrawSpriteUI( position, SMALL_STRING, 10f, c, 240f * alpha, 51 );
+            game.DrawSpriteUI( position, 12f, 10f, c, 240f * alpha, 51 );
 
             c = Color.Lerp( game.C_ui_bg1, game.C_ui_bg2, 0.5f );
             c.a = alpha * 192f;
@@ -1114,9 +1114,9 @@ namespace Ralvelia
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
                     DrawStringSmall( "DIFFICULTY", position - Vector2.up * 80f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
 
-                    SelectAndDrawSmallMessageHighlightFade( "WARM", position - Vector2.up * CONTROL_SPACING, 0, false );
+                    SelectAndDrawSmallMessageHighlightFade( "WARM", position - Vector2.up * 40f, 0, false );
                     SelectAndDrawSmallMessageHighlightFade( "HOT", position + Vector2.up * 0f, 1, false );
-                    SelectAndDrawSmallMessageHighlightFade( "VOLCANIC", position + Vector2.up * CONTROL_SPACING, 2, false );
+                    SelectAndDrawSmallMessageHighlightFade( "VOLCANIC", position + Vector2.up * 40f, 2, false );
 
                     if( game.cheats )
                     {
@@ -1150,7 +1150,7 @@ namespace Ralvelia
                             s = "EMPTY";
                         }
 
-                        SelectAndDrawSmallMessageHighlightFade( s, position + Vector2.up * ( i * CONTROL_SPACING - 80f ), i, false );
+                        SelectAndDrawSmallMessageHighlightFade( s, position + Vector2.up * ( i * 40f - 80f ), i, false );
                     }
 
                     break;
@@ -1195,13 +1195,13 @@ namespace Ralvelia
                                 s2 += ( game.slot[ i ].total_gold / 100 ).ToString() + "K)";
                             }
                             
-                            SelectAndDrawSmallMessageHighlightFade( s2, position + Vector2.up * ( i * CONTROL_SPACING - 80f ), i, false );
+                            SelectAndDrawSmallMessageHighlightFade( s2, position + Vector2.up * ( i * 40f - 80f ), i, false );
                         }
                         else
                         {
                             s2 = "EMPTY";
 
-                            SelectAndDrawSmallMessageHighlightFade( s2, position + Vector2.up * ( i * CONTROL_SPACING - 80f ), i, true );
+                            SelectAndDrawSmallMessageHighlightFade( s2, position + Vector2.up * ( i * 40f - 80f ), i, true );
                         }
                     }
 
@@ -1226,8 +1226,8 @@ namespace Ralvelia
                     SelectAndDrawSmallMessageHighlightFade( game.ShipName( 2 ), position + Vector2.up * 0f, 2, false );
                     SelectAndDrawSmallMessageHighlightFade( game.ShipName( 3 ), position + Vector2.up * 40f, 3, false );
 
-                    DrawStringSmall( GetConfig1( game.menu_selection ), position + Vector2.up * 80 + Vector2.up * 3f, 1f, StringOffset.CENTER, c3, 255f );
-                    DrawStringSmall( GetConfig2( game.menu_selection ), position + Vector2.up * 110 + Vector2.up * 3f, 1f, StringOffset.CENTER, c3, 255f );
+                    DrawStringSmall( GetConfigWeapon( game.menu_selection ), position + Vector2.up * 80 + Vector2.up * 3f, 1f, StringOffset.CENTER, c3, 255f );
+                    DrawStringSmall( GetConfigShield( game.menu_selection ), position + Vector2.up * 110 + Vector2.up * 3f, 1f, StringOffset.CENTER, c3, 255f );
 
                     break;
 
@@ -1239,9 +1239,9 @@ namespace Ralvelia
                     DrawStringSmall( "OPTIONS", position - Vector2.up * 120f + Vector2.up * 3f, 1f, StringOffset.CENTER, c, 255f );
                     
                     SelectAndDrawSmallMessageHighlightFade( "V-SYNC - " + ( !game.option_vsync ? "OFF" : "ON" ), position - Vector2.up * 80f, 0, false );
-                    SelectAndDrawSmallMessageHighlightFade( "SOUND FX - " + ( !game.option_sfx ? "OFF" : "ON" ), position - Vector2.up * CONTROL_SPACING, 1, false );
+                    SelectAndDrawSmallMessageHighlightFade( "SOUND FX - " + ( !game.option_sfx ? "OFF" : "ON" ), position - Vector2.up * 40f, 1, false );
                     SelectAndDrawSmallMessageHighlightFade( "MUSIC - " + ( !game.option_music ? "OFF" : "ON" ), position - Vector2.up * 0f, 2, false );
-                    SelectAndDrawSmallMessageHighlightFade( "GAMEPAD...", position + Vector2.up * CONTROL_SPACING, 3, false );
+                    SelectAndDrawSmallMessageHighlightFade( "GAMEPAD...", position + Vector2.up * 40f, 3, false );
                     SelectAndDrawSmallMessageHighlightFade( "MOUSE+KB...", position + Vector2.up * 80f, 4, false );
                     SelectAndDrawSmallMessageHighlightFade( "DONE", position + Vector2.up * 120f, 5, false );
 
@@ -1258,7 +1258,7 @@ namespace Ralvelia
                     break;
             }
         }
-        public string GetConfig1( int config )
+        public string GetConfigWeapon( int config )
         {
             switch( config )
             {
@@ -1270,7 +1270,7 @@ namespace Ralvelia
         
             return string.Empty;
         }
-        public string GetConfig2( int config )
+        public string GetConfigShield( int config )
         {
             switch( config )
             {
@@ -1304,7 +1304,7 @@ namespace Ralvelia
                     int highlight, unlock, active;
                     for( int i = 0; i < (int)UpgradeType.COUNT; i++ )
                     {
-                        pos = UPGRADE_OFFSET * ( i - 4.5f ) * Vector2.right - Vector2.up * CONTROL_SPACING;
+                        pos = UPGRADE_OFFSET * ( i - 4.5f ) * Vector2.right - Vector2.up * 40f;
                         highlight = game.player_shop_selection[ player.player_num ] == i ? ( game.player_shop_row[ player.player_num ] + 1 ) % 3 : 0;
                         unlock = game.upgrade_unlocks[ i ];
                         active = game.GetUpgrade( i, player );
@@ -1485,9 +1485,9 @@ namespace Ralvelia
                     DrawSmallMessageHighlight( "SHOP MENU", position - Vector2.up * 100f );
 
                     int points = game.player_points_remaining[ player.player_num ];
-                    SelectAndDrawSmallMessageHighlightFade( "UPGRADES" + ( points > 0 ? " (" + points.ToString() + ")" : string.Empty ), position - Vector2.up * CONTROL_SPACING, 0, false );
+                    SelectAndDrawSmallMessageHighlightFade( "UPGRADES" + ( points > 0 ? " (" + points.ToString() + ")" : string.Empty ), position - Vector2.up * 40f, 0, false );
                     SelectAndDrawSmallMessageHighlightFade( "ITEMS", position - Vector2.up * 0f, 1, false );
-                    SelectAndDrawSmallMessageHighlightFade( "CONFIGURATION", position + Vector2.up * CONTROL_SPACING, 2, false );
+                    SelectAndDrawSmallMessageHighlightFade( "CONFIGURATION", position + Vector2.up * 40f, 2, false );
                     SelectAndDrawSmallMessageHighlightFade( "EXIT SHOP", position + Vector2.up * 80f, 3, false );
 
                     break;
@@ -1624,30 +1624,30 @@ namespace Ralvelia
         {
             Color c = !highlight ? game.C_ui_bg1 : game.C_ui_bg2;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( pos, Vector2.one * 0.375f, 0.5f * Mathf.PI * 0f, c, 107 );
+            game.DrawSpriteRotated( pos, Vector2.one * 0.375f, 0f, c, 107 );
                 TestMouseInSprite( pos, Vector2.one * 0.375f, false, slot, 107 );
 
             c = !highlight ? game.C_ui_fg2 : Color.Lerp( game.C_ui_fg2, game.C_ff2, 1f - anim_state2 * 0.6f );
             c.a = alpha * 255f;
-            game.DrawSpriteRotated( pos, Vector2.one * 0.75f, 0.5f * Mathf.PI * 0f, c, tex_index );
+            game.DrawSpriteRotated( pos, Vector2.one * 0.75f, 0f, c, tex_index );
         }
         public void DrawPlayerUpgrade( Vector2 pos, int highlight, int unlock, int active, int slot, int tex_index )
         {
             Color c = highlight <= 0 ? game.C_ui_bg1 : game.C_ui_bg2;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( pos, Vector2.one * 0.6f, 0.5f * Mathf.PI * 0f, c, 2 );
+            game.DrawSpriteRotated( pos, Vector2.one * 0.6f, 0f, c, 2 );
 
             c = game.C_ui_bg2;
             c.a = alpha * 192f;
-            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.25f, 0.5f * Mathf.PI * 0f, c, 107 );
-            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.25f, 0.5f * Mathf.PI * 0f, c, 107 );
+            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.25f, 0f, c, 107 );
+            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.25f, 0f, c, 107 );
 
             Color c2 = Color.Lerp( game.C_ui_fg2, game.C_ff2, 1f - anim_state2 * 0.6f );
             c = game.C_ui_fg1;
             c.a = c2.a = alpha * 255f;
-            game.DrawSpriteRotated( pos, Vector2.one * 0.6f, 0.5f * Mathf.PI * 0f, highlight <= 0 ? c : c2, tex_index );
-            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.26f, 0.5f * Mathf.PI * 0f, highlight != 1 ? c : c2, 55 );
-            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.26f, 0.5f * Mathf.PI * 0f, highlight != 2 ? c : c2, 55 );
+            game.DrawSpriteRotated( pos, Vector2.one * 0.6f, 0f, highlight <= 0 ? c : c2, tex_index );
+            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.26f, 0f, highlight != 1 ? c : c2, 55 );
+            game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.26f, 0f, highlight != 2 ? c : c2, 55 );
 
             TestMouseInSprite( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.26f, false, slot, 55 );
             TestMouseInSprite( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.26f, false, slot + (int)UpgradeType.COUNT, 55 );
@@ -1656,28 +1656,28 @@ namespace Ralvelia
             {
                 if( active > 0 )
                 {
-                    game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.32f, 0.5f * Mathf.PI * 0f, c2, 65 );
+                    game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.32f, 0f, c2, 65 );
                 }
             }
             else
             {
                 c = game.C_ui_fg2;
                 c.a = alpha * 255f;
-                game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.5f, 0.5f * Mathf.PI * 0f, c, 58 );
+                game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET1, Vector2.one * 0.5f, 0f, c, 58 );
             }
 
             if( unlock > 1 )
             {
                 if( active > 1 )
                 {
-                    game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.32f, 0.5f * Mathf.PI * 0f, c2, 65 );
+                    game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.32f, 0f, c2, 65 );
                 }
             }
             else
             {
                 c = game.C_ui_fg2;
                 c.a = alpha * 255f;
-                game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.5f, 0.5f * Mathf.PI * 0f, c, 58 );
+                game.DrawSpriteRotated( pos + Vector2.up * PU_OFFSET2, Vector2.one * 0.5f, 0f, c, 58 );
             }
         }
         public void DrawSmallMessageHighlight( string s, Vector2 pos )
@@ -1765,7 +1765,7 @@ namespace Ralvelia
         {
             c.a = alpha * 255f;
 
-            game.DrawSpriteRotated( pos - Vector2.right * 70f, Vector2.one * 0.35f, 0f * Mathf.PI, c, button_texture );
+            game.DrawSpriteRotated( pos - Vector2.right * 70f, Vector2.one * 0.35f, 0f, c, button_texture );
             DrawStringSmall( s, pos - Vector2.right * 55f + Vector2.up * 3f, 1f, StringOffset.LEFT, c, 255f );
         }
         public void DrawButtonMessage( Vector2 pos, string s, int action, float fade )
@@ -1899,7 +1899,7 @@ namespace Ralvelia
 
             float s = shield * 4.512389f;
             float e = 2f * Mathf.PI - 0.1f;
-            DrawArcScale( position, UPGRADE_OFFSET, e - s + rot, e + rot, c, 5f );
+            DrawArcScale( position, 42f, e - s + rot, e + rot, c, 5f );
         }
         public void DrawPlayerStats()
         {
@@ -1939,7 +1939,7 @@ namespace Ralvelia
         }
         public void DrawShieldBar( Vector2 pos, float pulse )
         {
-            float h = player.phase_energy * OFFSET * CONTROL_BACKDROP;
+            float h = player.phase_energy * OFFSET * 1.5f;
 
             Color c;
             if( player.phased )
@@ -1969,7 +1969,7 @@ namespace Ralvelia
 
             for( int i = 0; i < player.max_health; i++ )
             {
-                game.DrawSpriteRotated( pos + start - (float)i * offset, Vector2.one * 0.32f, 0f, i < player.health ? c_status : c_current, 128 );
+                game.DrawSpriteRotated( pos + start - i * offset, Vector2.one * 0.32f, 0f, i < player.health ? c_status : c_current, 128 );
             }
 
             c_current = Color.Lerp( game.C_ui_fg1, game.C_ui_fg2, pulse );
@@ -1977,12 +1977,12 @@ namespace Ralvelia
 
             for( int i = 0; i < player.health; i++ )
             {
-                game.DrawSpriteRotated( pos + start - (float)i * offset, Vector2.one * 0.1f, 0f, c_current, 57 );
+                game.DrawSpriteRotated( pos + start - i * offset, Vector2.one * 0.1f, 0f, c_current, 57 );
             }
         }
         public void DrawConvertHint( Vector2 pos, float flash, float pulse, float button_fade )
         {
-            Vector2 offset = Vector2.up * ( OFFSET * ( player.quad <= 1 ? CONTROL_BACKDROP : -1.5f ) );
+            Vector2 offset = Vector2.up * ( OFFSET * ( player.quad <= 1 ? 1.5f : -1.5f ) );
             offset.x -= player.quad % 2 <= 0 ? 10f : -10f;
             Color c = Color.Lerp( game.C_ui_bg2, player.color3, flash );
             c.a = button_fade * 192f * alpha;
@@ -2022,10 +2022,10 @@ namespace Ralvelia
             {
                 c = player.color3;
                 c.a = alpha * button_fade * flash * 192f;
-                game.DrawSpriteRotated( pos + Vector2.up * ( OFFSET * ( player.quad <= 1 ? CONTROL_BACKDROP : -1.5f ) ), Vector2.one * 0.3f, 0f, c, 107 );
+                game.DrawSpriteRotated( pos + Vector2.up * ( OFFSET * ( player.quad <= 1 ? 1.5f : -1.5f ) ), Vector2.one * 0.3f, 0f, c, 107 );
                 c = game.C_white;
                 c.a = alpha * button_fade * 255f;
-                game.DrawSpriteRotated( pos + Vector2.up * ( OFFSET * ( player.quad <= 1 ? CONTROL_BACKDROP : -1.5f ) ), Vector2.one * 0.6f, 0f, c, tex_index );
+                game.DrawSpriteRotated( pos + Vector2.up * ( OFFSET * ( player.quad <= 1 ? 1.5f : -1.5f ) ), Vector2.one * 0.6f, 0f, c, tex_index );
             }
         }
         public Vector2 PlayerBase( int i, float x_mod, float y_mod )
