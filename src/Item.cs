@@ -336,19 +336,19 @@ namespace Ralvelia
                                 break;
                             case ItemType.GOLD_SMALL:
                                 game.player_manager.player[i].AddGold(game.gold_small);
-                                game.achievements.AchieveAddValue(0, game.gold_small * 10);
+                                game.achievements.AchieveAddValue((int)Achievement.STAT_GOLD, game.gold_small * 10);
                                 Destroy(i);
                                 game.audio.PlayCuePos(24, position);
                                 break;
                             case ItemType.GOLD_MED:
                                 game.player_manager.player[i].AddGold(game.gold_medium);
-                                game.achievements.AchieveAddValue(0, game.gold_medium * 10);
+                                game.achievements.AchieveAddValue((int)Achievement.STAT_GOLD, game.gold_medium * 10);
                                 Destroy(i);
                                 game.audio.PlayCuePos(26, position);
                                 break;
                             case ItemType.GOLD_LARGE:
                                 game.player_manager.player[i].AddGold(game.gold_large);
-                                game.achievements.AchieveAddValue(0, game.gold_large * 10);
+                                game.achievements.AchieveAddValue((int)Achievement.STAT_GOLD, game.gold_large * 10);
                                 Destroy(i);
                                 game.audio.PlayCuePos(25, position);
                                 break;

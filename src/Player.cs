@@ -399,7 +399,7 @@ namespace Ralvelia
 				alpha = 0.0f;
 			}
 			
-			game.achievements.AchieveAdd(5);
+			game.achievements.AchieveAdd((int)Achievement.STAT_DEATH);
 			
 			game.particle_manager[0].CreateSimpleExplosion(position, 1, color, color2, 0.6f, 0.05f, 0.06f, 0.4f, 0.5f, 1.0f);
 			game.particle_manager[3].CreateSimpleExplosion(position, 2, color3, color2, 0.2f, 0.02f, 0.025f, 1.0f, 1.5f, 1.0f);
@@ -988,7 +988,7 @@ namespace Ralvelia
 				if(proj)
 				{
 				
-					game.achievements.AchieveAdd(4);	
+					game.achievements.AchieveAdd((int)Achievement.STAT_SHIELD_BLOCK);	
 				
 					game.particle_manager[2].CreateStreakExplosion(pos, game.reduced_effects ? 25 : 40, 3.0f, 5.0f, color2, color, -0.015f, -0.012f, Vector2.right * 0.35f + Vector2.up * 0.6f);
 				
