@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using UnityEngine;
 
 namespace Ralvelia
@@ -72,11 +70,11 @@ namespace Ralvelia
                         case ItemType.AMMO_KEY:
                             game.particle_manager[0].CreateSimpleExplosion(position, 1, color2, color, 0.4f, 0.02f, 0.03f, 1f, 1.2f, 0.8f);
                             game.particle_manager[6].CreateParticles(position, 1, Vector2.zero, 0f, 0.9f, 0f, 0f, 0f, Vector2.one * 1f, Vector2.right * 0.03f, color, color2, 0.8f);
-                            game.particle_manager[6].CreateParticles(position, 1, Vector2.zero, 0f, 0.8f, 0f, (float)Math.PI * 0.5f, 0f, Vector2.one * 0.5f, Vector2.one * 0.02f, color, color2, 0.8f);
-                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 10, (float)Math.PI * 0.5f, 1f, 7f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
-                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 10, (float)Math.PI * 1.5f, 1f, 7f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
-                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 5, (float)Math.PI * 0f, 1f, 5f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
-                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 5, (float)Math.PI * 1f, 1f, 5f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
+                            game.particle_manager[6].CreateParticles(position, 1, Vector2.zero, 0f, 0.8f, 0f, Mathf.PI * 0.5f, 0f, Vector2.one * 0.5f, Vector2.one * 0.02f, color, color2, 0.8f);
+                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 10, Mathf.PI * 0.5f, 1f, 7f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
+                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 10, Mathf.PI * 1.5f, 1f, 7f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
+                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 5, Mathf.PI * 0f, 1f, 5f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
+                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 5, Mathf.PI * 1f, 1f, 5f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
                             break;
                         case ItemType.GOLD_SMALL:
                             game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 0.2f, 0.02f, 0.035f, 1.6f, 1.8f, 1);
@@ -219,7 +217,7 @@ namespace Ralvelia
                     color2 = game.C_friendly1;
                     color3 = game.C_friendly2;
                     color4 = game.C_friendly1;
-                    timer = UnityEngine.Random.Range(0, 6.2831855f);
+                    timer = UnityEngine.Random.Range(0, RGame.DEGREES_360);
                     break;
                 case ItemType.GOLD_MED:
                     texture_index = 8;
@@ -231,7 +229,7 @@ namespace Ralvelia
                     color2 = game.C_friendly2;
                     color3 = game.C_friendly3;
                     color4 = game.C_friendly1;
-                    timer = UnityEngine.Random.Range(0, 6.2831855f);
+                    timer = UnityEngine.Random.Range(0, RGame.DEGREES_360);
                     break;
                 case ItemType.GOLD_LARGE:
                     texture_index = 8;
@@ -243,7 +241,7 @@ namespace Ralvelia
                     color2 = game.C_friendly3;
                     color3 = game.C_friendly4;
                     color4 = game.C_friendly2;
-                    timer = UnityEngine.Random.Range(0, 6.2831855f);
+                    timer = UnityEngine.Random.Range(0, RGame.DEGREES_360);
                     break;
             }
         }
@@ -256,7 +254,6 @@ namespace Ralvelia
             speed *= 0.98f;
             movement = direction * speed;
             UpdateMotionSimple();
-            Vector2 distv = Vector2.zero;
 
             switch (type)
             {
