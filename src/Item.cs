@@ -275,17 +275,17 @@ namespace Ralvelia
         public void CollideWithPlayers()
         {
             Vector2 distv = Vector2.zero;
-            float distm;
-            float sm;
+            float dist_sq;
+            float pickup_size;
             for (int i = 0; i < PlayerManager.MAX_PLAYERS; i++)
             {
                 if (game.player_manager.player[i].alive && game.player_manager.player[i].alpha > 0)
                 {
                     distv = game.player_manager.player[i].position - position;
-                    distm = distv.SqrMagnitude();
-                    sm = game.player_manager.player[i].size * 1.5f;
+                    dist_sq = distv.SqrMagnitude();
+                    pickup_size = game.player_manager.player[i].size * 1.5f;
 
-                    if (distm < (size + sm) * (size + sm))
+                    if (dist_sq < (size + pickup_size) * (size + pickup_size))
                     {
                         switch (type)
                         {
@@ -390,7 +390,7 @@ namespace Ralvelia
                     }
                     else if (type == ItemType.GOLD_SMALL || (type == ItemType.GOLD_MED && game.new_game_plus))
                     {
-                        if (distm < (size + sm) * (size + sm) * ((type != ItemType.GOLD_SMALL) ? 16 : 20))
+                        if (dist_sq < (size + pickup_size) * (size + pickup_size) * ((type != ItemType.GOLD_SMALL) ? 16 : 20))
                         {
                             distv.Normalize();
                             AddMotionSmooth(distv * ((type != ItemType.GOLD_SMALL) ? 0.30f : 0.4f));
