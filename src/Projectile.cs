@@ -149,7 +149,7 @@ public class Projectile : EntityBase
 				texture_index = 57;
 				texture_index2 = 57;
 				
-				speed = 25f + (float)rapid*2f;
+				speed = 25f + rapid*2f;
 				rotation = rot;
 				size = 5f;
 				scale = new Vector2(0.12f,0.45f);
@@ -162,7 +162,7 @@ public class Projectile : EntityBase
 				
 				damage = 8.1f;
 				bounces = 2 - p.upgrade_homing;
-				timer = 0.7f + (float)p.upgrade_homing*0.1f;
+				timer = 0.7f + p.upgrade_homing*0.1f;
 				team = TeamType.PLAYER;
 				stun = p.upgrade_stun;
 				
@@ -174,7 +174,7 @@ public class Projectile : EntityBase
 				texture_index = 57;
 				texture_index2 = 57;
 				
-				speed = 26f + (float)rapid*2.5f;
+				speed = 26f + rapid*2.5f;
 				rotation = rot;
 				size = 5f;
 				scale = new Vector2(0.12f,0.45f);
@@ -195,7 +195,7 @@ public class Projectile : EntityBase
 				draw_vec2 = new Vector2(game.reduced_effects ? -0.0250f : -0.0200f,0f);
 				damage = (power==2) ? 13.1f : 11.1f;
 				bounces = 2 - p.upgrade_homing;
-				timer = 0.7f + (float)p.upgrade_homing*0.1f;
+				timer = 0.7f + p.upgrade_homing*0.1f;
 				team = TeamType.PLAYER;
 				stun = p.upgrade_stun;
 				break;
@@ -205,7 +205,7 @@ public class Projectile : EntityBase
 				texture_index = 57;
 				texture_index2 = 57;
 				
-				speed = 24f + (float)rapid*2f;
+				speed = 24f + rapid*2f;
 				rotation = rot;
 				size = 5f;
 				scale = new Vector2(0.12f,0.5f);
@@ -229,7 +229,7 @@ public class Projectile : EntityBase
 				texture_index = 57;
 				texture_index2 = 57;
 				
-				speed = 25f + (float)rapid*2f;
+				speed = 25f + rapid*2f;
 				rotation = rot;
 				size = 5f;
 				scale = new Vector2(0.12f,0.5f);
