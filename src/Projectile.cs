@@ -562,8 +562,8 @@ public class Projectile : EntityBase
 	
 	public void CollideWithThings()
 	{	
-		Vector2 temp_vec = Vector2.zero;
-		float temp_float;
+		Vector2 diff = Vector2.zero;
+		float other_size;
 		bool hit;
 		
 		switch(team)
@@ -572,13 +572,13 @@ public class Projectile : EntityBase
 				
 				for(int i=0;i<game.player_manager.num_players;i++)
 				{
-					temp_float = game.player_manager.player[i].size * 
+					other_size = game.player_manager.player[i].size * 
 						(game.player_manager.player[i].phased ? 1f : 0.35f);
 					
 					if(game.player_manager.player[i].alive)
 					{
-						temp_vec = game.player_manager.player[i].position - position;
-						if( temp_vec.SqrMagnitude() < (size+temp_float)*(size+temp_float) )
+						diff = game.player_manager.player[i].position - position;
+						if( diff.SqrMagnitude() < (size+other_size)*(size+other_size) )
 						{
 							hit = game.player_manager.player[i].ApplyDamage(
 								position,direction,true);
@@ -589,13 +589,13 @@ public class Projectile : EntityBase
 				
 				for(int i=0;i<FriendlyManager.MAX_FRIENDLIES;i++)
 				{
-					temp_float = game.friendly_manager.friendly[i].size;
+					other_size = game.friendly_manager.friendly[i].size;
 					
 					if(game.friendly_manager.friendly[i].alive 
 						&& game.friendly_manager.friendly[i].active)
 					{
-						temp_vec = game.friendly_manager.friendly[i].position - position;
-						if( temp_vec.SqrMagnitude() < (size+temp_float)*(size+temp_float) )
+						diff = game.friendly_manager.friendly[i].position - position;
+						if( diff.SqrMagnitude() < (size+other_size)*(size+other_size) )
 						{
 							hit = game.friendly_manager.friendly[i].ApplyDamage(position,true);
 							Destroy(hit);
