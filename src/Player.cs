@@ -614,7 +614,7 @@ namespace Ralvelia
 					}
 
 					pulse = (pulse + 0.05f * RGame.FRAMETIME_RATIO) % (Mathf.PI * 2);
-					pulse_out = (1.0f/2.0f) + (float)Mathf.Sin(pulse) * 0.5f;
+					pulse_out = 0.5f + Mathf.Sin(pulse) * 0.5f;
 					
 					if(game.bg_demo)
 					{
@@ -911,10 +911,6 @@ namespace Ralvelia
 		
 		public void UpdateColor()
 		{
-			int c;
-			
-			c = shape;
-			
 			color0 = new Color(150.0f, 40.0f, 0.0f);
 			color = new Color(200.0f, 100.0f, 20.0f);
 			color2 = new Color(220.0f, 200.0f, 60.0f);
@@ -1135,7 +1131,7 @@ namespace Ralvelia
 				{
 					if(game.item_manager.item[i].alive)
 					{
-						if((int)game.item_manager.item[i].type == (int)ItemType.GOLD_SMALL)
+						if(game.item_manager.item[i].type == ItemType.GOLD_SMALL)
 						{
 							game.item_manager.item[i].position = position;
 						}
