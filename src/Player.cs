@@ -684,24 +684,24 @@ namespace Ralvelia
 			float high_priority_dist = 100000000.0f;
 			float dist = 0.0f;
 			
-			Vector2 test = Vector2.zero;
+			Vector2 diff = Vector2.zero;
 			
 			for(int i = 0; i < game.enemy_manager.num_enemies; i++)
 			{
-				test = (game.enemy_manager.enemy[game.enemy_manager.sorter[i]].position - position);
-				dist = test.SqrMagnitude();
+				diff = (game.enemy_manager.enemy[game.enemy_manager.sorter[i]].position - position);
+				dist = diff.SqrMagnitude();
 				if(!game.enemy_manager.enemy[game.enemy_manager.sorter[i]].shield)
 				{
 					if(dist < high_priority_dist)
 					{
-						high_priority_vector = test;
+						high_priority_vector = diff;
 						high_priority_dist = dist;
 					}
 				}
 				if(dist < closest_dist)
 				{
 					closest_dist = dist;
-					closest_vector = test;
+					closest_vector = diff;
 				}
 			}
 			
@@ -758,12 +758,12 @@ namespace Ralvelia
 			
 			for(int i = 0; i < game.projectile_manager.num_enemy_projectiles; i++)
 			{
-				test = (game.projectile_manager.projectile[game.projectile_manager.enemy_sorter[i]].position - position);
-				dist = test.SqrMagnitude();
+				diff = (game.projectile_manager.projectile[game.projectile_manager.enemy_sorter[i]].position - position);
+				dist = diff.SqrMagnitude();
 				if(dist < closest_dist)
 				{
 					closest_dist = dist;
-					closest_vector = test;
+					closest_vector = diff;
 				}
 			}
 			
@@ -1011,9 +1011,9 @@ namespace Ralvelia
 			}else{
 				max_speed = max_normal_speed[upgrade_speed];
 			}
-			Vector2 movement_test = move * max_speed;
+			Vector2 target_movement = move * max_speed;
 			
-			movement = movement * quick_out + movement_test * quick_in;
+			movement = movement * quick_out + target_movement * quick_in;
 		}
 
 		public void ProcessInput()
@@ -1025,7 +1025,7 @@ namespace Ralvelia
 				player_num = player_num < 2 ? 0 : 1;
 			}
 			
-			bool auto_aiming = false;
+			bool firing = false;
 			
 			Vector2 move = Vector2.right * (Input.GetAxis(game.input.left_x_axis)*game.input.left_x_dir) + Vector2.up * (Input.GetAxis(game.input.left_y_axis)*game.input.left_y_dir);
 			Vector2 aim = Vector2.right * (-Input.GetAxis(game.input.right_x_axis)*game.input.right_x_dir) - Vector2.up * (Input.GetAxis(game.input.right_y_axis)*game.input.right_y_dir);
@@ -1063,15 +1063,15 @@ namespace Ralvelia
 			
 			if(aim.magnitude > 0.25f) 
 			{
-				auto_aiming = true;
+				firing = true;
 				game.aim_show_reticle = false;
 			}
 
-			if(!auto_aiming)
+			if(!firing)
 			{
 				if(game.input.count_fire > 0) 
 				{
-					auto_aiming = true;
+					firing = true;
 					game.aim_show_reticle = true;
 				}
 				if(game.aim_pos.magnitude > 5.0f && game.aim_show_reticle)
@@ -1097,7 +1097,7 @@ namespace Ralvelia
 				rotation = game.VectorToAngle(aim);
 				if(!phased)
 				{
-					if(auto_aiming)
+					if(firing)
 					{	
 						MaybeFire();
 					}
