@@ -399,7 +399,7 @@ namespace Ralvelia
 				alpha = 0.0f;
 			}
 			
-			game.achievements.AchieveAdd(5);
+			game.achievements.AchieveAdd((int)Achievement.STAT_DEATH);
 			
 			game.particle_manager[0].CreateSimpleExplosion(position, 1, color, color2, 0.6f, 0.05f, 0.06f, 0.4f, 0.5f, 1.0f);
 			game.particle_manager[3].CreateSimpleExplosion(position, 2, color3, color2, 0.2f, 0.02f, 0.025f, 1.0f, 1.5f, 1.0f);
@@ -614,7 +614,7 @@ namespace Ralvelia
 					}
 
 					pulse = (pulse + 0.05f * RGame.FRAMETIME_RATIO) % (Mathf.PI * 2);
-					pulse_out = (1.0f/2.0f) + (float)Mathf.Sin(pulse) * 0.5f;
+					pulse_out = 0.5f + Mathf.Sin(pulse) * 0.5f;
 					
 					if(game.bg_demo)
 					{
@@ -684,24 +684,24 @@ namespace Ralvelia
 			float high_priority_dist = 100000000.0f;
 			float dist = 0.0f;
 			
-			Vector2 test = Vector2.zero;
+			Vector2 diff = Vector2.zero;
 			
 			for(int i = 0; i < game.enemy_manager.num_enemies; i++)
 			{
-				test = (game.enemy_manager.enemy[game.enemy_manager.sorter[i]].position - position);
-				dist = test.SqrMagnitude();
+				diff = (game.enemy_manager.enemy[game.enemy_manager.sorter[i]].position - position);
+				dist = diff.SqrMagnitude();
 				if(!game.enemy_manager.enemy[game.enemy_manager.sorter[i]].shield)
 				{
 					if(dist < high_priority_dist)
 					{
-						high_priority_vector = test;
+						high_priority_vector = diff;
 						high_priority_dist = dist;
 					}
 				}
 				if(dist < closest_dist)
 				{
 					closest_dist = dist;
-					closest_vector = test;
+					closest_vector = diff;
 				}
 			}
 			
@@ -758,12 +758,12 @@ namespace Ralvelia
 			
 			for(int i = 0; i < game.projectile_manager.num_enemy_projectiles; i++)
 			{
-				test = (game.projectile_manager.projectile[game.projectile_manager.enemy_sorter[i]].position - position);
-				dist = test.SqrMagnitude();
+				diff = (game.projectile_manager.projectile[game.projectile_manager.enemy_sorter[i]].position - position);
+				dist = diff.SqrMagnitude();
 				if(dist < closest_dist)
 				{
 					closest_dist = dist;
-					closest_vector = test;
+					closest_vector = diff;
 				}
 			}
 			
@@ -911,10 +911,6 @@ namespace Ralvelia
 		
 		public void UpdateColor()
 		{
-			int c;
-			
-			c = shape;
-			
 			color0 = new Color(150.0f, 40.0f, 0.0f);
 			color = new Color(200.0f, 100.0f, 20.0f);
 			color2 = new Color(220.0f, 200.0f, 60.0f);
@@ -988,7 +984,7 @@ namespace Ralvelia
 				if(proj)
 				{
 				
-					game.achievements.AchieveAdd(4);	
+					game.achievements.AchieveAdd((int)Achievement.STAT_SHIELD_BLOCK);	
 				
 					game.particle_manager[2].CreateStreakExplosion(pos, game.reduced_effects ? 25 : 40, 3.0f, 5.0f, color2, color, -0.015f, -0.012f, Vector2.right * 0.35f + Vector2.up * 0.6f);
 				
@@ -1015,9 +1011,9 @@ namespace Ralvelia
 			}else{
 				max_speed = max_normal_speed[upgrade_speed];
 			}
-			Vector2 movement_test = move * max_speed;
+			Vector2 target_movement = move * max_speed;
 			
-			movement = movement * quick_out + movement_test * quick_in;
+			movement = movement * quick_out + target_movement * quick_in;
 		}
 
 		public void ProcessInput()
@@ -1029,7 +1025,7 @@ namespace Ralvelia
 				player_num = player_num < 2 ? 0 : 1;
 			}
 			
-			bool auto_aiming = false;
+			bool firing = false;
 			
 			Vector2 move = Vector2.right * (Input.GetAxis(game.input.left_x_axis)*game.input.left_x_dir) + Vector2.up * (Input.GetAxis(game.input.left_y_axis)*game.input.left_y_dir);
 			Vector2 aim = Vector2.right * (-Input.GetAxis(game.input.right_x_axis)*game.input.right_x_dir) - Vector2.up * (Input.GetAxis(game.input.right_y_axis)*game.input.right_y_dir);
@@ -1067,15 +1063,15 @@ namespace Ralvelia
 			
 			if(aim.magnitude > 0.25f) 
 			{
-				auto_aiming = true;
+				firing = true;
 				game.aim_show_reticle = false;
 			}
 
-			if(!auto_aiming)
+			if(!firing)
 			{
 				if(game.input.count_fire > 0) 
 				{
-					auto_aiming = true;
+					firing = true;
 					game.aim_show_reticle = true;
 				}
 				if(game.aim_pos.magnitude > 5.0f && game.aim_show_reticle)
@@ -1101,7 +1097,7 @@ namespace Ralvelia
 				rotation = game.VectorToAngle(aim);
 				if(!phased)
 				{
-					if(auto_aiming)
+					if(firing)
 					{	
 						MaybeFire();
 					}
@@ -1135,7 +1131,7 @@ namespace Ralvelia
 				{
 					if(game.item_manager.item[i].alive)
 					{
-						if((int)game.item_manager.item[i].type == (int)ItemType.GOLD_SMALL)
+						if(game.item_manager.item[i].type == ItemType.GOLD_SMALL)
 						{
 							game.item_manager.item[i].position = position;
 						}

@@ -149,7 +149,7 @@ public class Projectile : EntityBase
 				texture_index = 57;
 				texture_index2 = 57;
 				
-				speed = 25f + (float)rapid*2f;
+				speed = 25f + rapid*2f;
 				rotation = rot;
 				size = 5f;
 				scale = new Vector2(0.12f,0.45f);
@@ -162,7 +162,7 @@ public class Projectile : EntityBase
 				
 				damage = 8.1f;
 				bounces = 2 - p.upgrade_homing;
-				timer = 0.7f + (float)p.upgrade_homing*0.1f;
+				timer = 0.7f + p.upgrade_homing*0.1f;
 				team = TeamType.PLAYER;
 				stun = p.upgrade_stun;
 				
@@ -174,7 +174,7 @@ public class Projectile : EntityBase
 				texture_index = 57;
 				texture_index2 = 57;
 				
-				speed = 26f + (float)rapid*2.5f;
+				speed = 26f + rapid*2.5f;
 				rotation = rot;
 				size = 5f;
 				scale = new Vector2(0.12f,0.45f);
@@ -195,7 +195,7 @@ public class Projectile : EntityBase
 				draw_vec2 = new Vector2(game.reduced_effects ? -0.0250f : -0.0200f,0f);
 				damage = (power==2) ? 13.1f : 11.1f;
 				bounces = 2 - p.upgrade_homing;
-				timer = 0.7f + (float)p.upgrade_homing*0.1f;
+				timer = 0.7f + p.upgrade_homing*0.1f;
 				team = TeamType.PLAYER;
 				stun = p.upgrade_stun;
 				break;
@@ -205,7 +205,7 @@ public class Projectile : EntityBase
 				texture_index = 57;
 				texture_index2 = 57;
 				
-				speed = 24f + (float)rapid*2f;
+				speed = 24f + rapid*2f;
 				rotation = rot;
 				size = 5f;
 				scale = new Vector2(0.12f,0.5f);
@@ -229,7 +229,7 @@ public class Projectile : EntityBase
 				texture_index = 57;
 				texture_index2 = 57;
 				
-				speed = 25f + (float)rapid*2f;
+				speed = 25f + rapid*2f;
 				rotation = rot;
 				size = 5f;
 				scale = new Vector2(0.12f,0.5f);
@@ -562,8 +562,8 @@ public class Projectile : EntityBase
 	
 	public void CollideWithThings()
 	{	
-		Vector2 temp_vec = Vector2.zero;
-		float temp_float;
+		Vector2 diff = Vector2.zero;
+		float other_size;
 		bool hit;
 		
 		switch(team)
@@ -572,13 +572,13 @@ public class Projectile : EntityBase
 				
 				for(int i=0;i<game.player_manager.num_players;i++)
 				{
-					temp_float = game.player_manager.player[i].size * 
+					other_size = game.player_manager.player[i].size * 
 						(game.player_manager.player[i].phased ? 1f : 0.35f);
 					
 					if(game.player_manager.player[i].alive)
 					{
-						temp_vec = game.player_manager.player[i].position - position;
-						if( temp_vec.SqrMagnitude() < (size+temp_float)*(size+temp_float) )
+						diff = game.player_manager.player[i].position - position;
+						if( diff.SqrMagnitude() < (size+other_size)*(size+other_size) )
 						{
 							hit = game.player_manager.player[i].ApplyDamage(
 								position,direction,true);
@@ -589,13 +589,13 @@ public class Projectile : EntityBase
 				
 				for(int i=0;i<FriendlyManager.MAX_FRIENDLIES;i++)
 				{
-					temp_float = game.friendly_manager.friendly[i].size;
+					other_size = game.friendly_manager.friendly[i].size;
 					
 					if(game.friendly_manager.friendly[i].alive 
 						&& game.friendly_manager.friendly[i].active)
 					{
-						temp_vec = game.friendly_manager.friendly[i].position - position;
-						if( temp_vec.SqrMagnitude() < (size+temp_float)*(size+temp_float) )
+						diff = game.friendly_manager.friendly[i].position - position;
+						if( diff.SqrMagnitude() < (size+other_size)*(size+other_size) )
 						{
 							hit = game.friendly_manager.friendly[i].ApplyDamage(position,true);
 							Destroy(hit);
