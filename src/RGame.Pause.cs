@@ -58,7 +58,7 @@ namespace Ralvelia
             pause_state = 0;
             paused = false;
             ui_manager[2].DestroyAll();
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)
             ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
           }
@@ -66,7 +66,7 @@ namespace Ralvelia
           {
             pause_state = 7;
             menu_selection = difficulty;
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)
             ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
           }
@@ -74,7 +74,7 @@ namespace Ralvelia
           {
             pause_state = 3;
             menu_selection = 1;
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)            ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;          }
         }
         else if(input.PushedBack())
@@ -82,7 +82,7 @@ namespace Ralvelia
           pause_state = 0;
           paused = false;
           ui_manager[2].DestroyAll();
-          audio.PlayCue(21);
+          audio.PlayCue((int)GlobalGame.Cue.menu_select);
           if(pause_ui>-1)
           ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
         }
@@ -105,14 +105,14 @@ namespace Ralvelia
           {
             pause_state = 2;
             menu_selection = 0;
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)
             ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
           }
           else // Yes
           {
             pause_state = 4;
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)
             ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
           }
@@ -159,7 +159,7 @@ namespace Ralvelia
               paused = false;
               ui_manager[2].DestroyAll();
             }
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
           if(pause_ui>-1)
           ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
         }

@@ -454,7 +454,7 @@ namespace Ralvelia
 					ui_manager[1].DestroyAll();
 					sub_state = 2;
 					state_timer = 0.0f;
-					audio.PlayCue(21);
+					audio.PlayCue((int)GlobalGame.Cue.menu_select);
 				}
 				break;
 			case 2:
@@ -498,7 +498,7 @@ namespace Ralvelia
 					}
 					else
 					{
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 				}
 				break;
@@ -608,7 +608,7 @@ namespace Ralvelia
 								new_game = true;
 								load_data = false;
 								ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-								audio.PlayCue(21);
+								audio.PlayCue((int)GlobalGame.Cue.menu_select);
 								break;
 							case 1:
 								// play HARD MODE
@@ -620,7 +620,7 @@ namespace Ralvelia
 								new_game = true;
 								load_data = false;
 								ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-								audio.PlayCue(21);
+								audio.PlayCue((int)GlobalGame.Cue.menu_select);
 								break;
 							case 2:
 								// load game
@@ -631,7 +631,7 @@ namespace Ralvelia
 								ChangeLoadSlot(true);
 								save_slot = menu_selection;
 								ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-								audio.PlayCue(21);
+								audio.PlayCue((int)GlobalGame.Cue.menu_select);
 								break;
 							case 3:
 								// view achievements
@@ -640,7 +640,7 @@ namespace Ralvelia
 									sub_state = 0;
 									ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
 									ui_manager[1].DestroyAll();
-									audio.PlayCue(21);									
+									audio.PlayCue((int)GlobalGame.Cue.menu_select);									
 								}
 								break;
 							case 4:
@@ -648,14 +648,14 @@ namespace Ralvelia
 								menu_state = 7;
 								menu_selection = 0;
 								ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-								audio.PlayCue(21);
+								audio.PlayCue((int)GlobalGame.Cue.menu_select);
 								break;
 							case 5:
 								// quit
 								menu_state = 8;
 								menu_selection = 0;
 								ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-								audio.PlayCue(21);
+								audio.PlayCue((int)GlobalGame.Cue.menu_select);
 								break;
 							}
 						}
@@ -694,7 +694,7 @@ namespace Ralvelia
 						need_to_save = true;
 						menu_selection = 0;
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 					else if (input.PushedBack())
 					{
@@ -732,7 +732,7 @@ namespace Ralvelia
 							menu_selection = 0;
 						}
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 					else if (input.PushedBack())
 					{
@@ -774,7 +774,7 @@ namespace Ralvelia
 							menu_selection = save_slot;
 						}
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 					else if (input.PushedBack())
 					{
@@ -803,7 +803,7 @@ namespace Ralvelia
 						save_slot = menu_selection;
 						menu_state = 3;
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 					else if (input.PushedBack())
 					{
@@ -867,24 +867,24 @@ namespace Ralvelia
 							// toggle vsync
 							option_vsync = !option_vsync;
 							QualitySettings.vSyncCount = (option_vsync ? 1 : 0);
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 							break;
 						case 1:
 							// toggle sfx
 							option_sfx = !option_sfx;
 							game_manager.audio_layer_script.volume_fx = (option_sfx ? 1.0f : 0.0f);
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 							break;
 						case 2:
 							// toggle music
 							option_music = !option_music;
 							game_manager.audio_layer_script.music_enabled = option_music;
 							game_manager.audio_layer_script.PlayCurrentTrack();
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 							break;
 						case 3:
 							// show gamepad controls
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 							next_game_state = GameState.GS_CONTROLS_GAMEPAD;
 							sub_state = 0;
 							ui_manager[1].DestroyAll();
@@ -893,7 +893,7 @@ namespace Ralvelia
 							// show mouse/kb controls
 							next_game_state = GameState.GS_CONTROLS;
 							sub_state = 0;
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 							ui_manager[1].DestroyAll();
 							break;
 						case 5:
@@ -934,14 +934,14 @@ namespace Ralvelia
 						{
 							Application.Quit();
 							ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 						}
 						else
 						{
 							menu_state = 0;
 							menu_selection = 0;
 							ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 						}
 					}
 					else if (input.PushedBack())
@@ -1066,7 +1066,7 @@ namespace Ralvelia
 							SaveToDevice();
 							ui_manager[1].DestroyAll();
 							ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 						}
 						else
 						{
@@ -1085,13 +1085,13 @@ namespace Ralvelia
 					{
 						sub_state = 2;
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 					else	//axis commands
 					{
 						input.CycleAxis(menu_selection - 7);
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 				}
 				else if (input.PushedBack())
@@ -1104,7 +1104,7 @@ namespace Ralvelia
 						SaveToDevice();
 						ui_manager[1].DestroyAll();
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 					else
 					{
@@ -1128,7 +1128,7 @@ namespace Ralvelia
 					input.AssignGamepad(menu_selection);
 					sub_state = 4;
 					ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-					audio.PlayCue(21);
+					audio.PlayCue((int)GlobalGame.Cue.menu_select);
 				}
 				break;
 				
@@ -1194,7 +1194,7 @@ namespace Ralvelia
 							SaveToDevice();
 							ui_manager[1].DestroyAll();
 							ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-							audio.PlayCue(21);
+							audio.PlayCue((int)GlobalGame.Cue.menu_select);
 						}
 						else
 						{
@@ -1207,7 +1207,7 @@ namespace Ralvelia
 					{
 						sub_state = 2;
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 				}
 				else if (input.PushedBack())
@@ -1220,7 +1220,7 @@ namespace Ralvelia
 						SaveToDevice();
 						ui_manager[1].DestroyAll();
 						ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-						audio.PlayCue(21);
+						audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					}
 					else
 					{
@@ -1244,7 +1244,7 @@ namespace Ralvelia
 					input.AssignMouseKB(menu_selection);
 					sub_state = 1;
 					ui_manager[1].ui_element[menu_ui].anim_state3 = 1.0f;
-					audio.PlayCue(21);
+					audio.PlayCue((int)GlobalGame.Cue.menu_select);
 				}
 				break;
 				
