@@ -684,7 +684,7 @@ public partial class RGame
                         }
                         else
                         {
-                            achievements.AchieveVariety(11, wave_num - 41);
+                            achievements.AchieveVariety((int)Achievement.VARIETY_SECRET, wave_num - 41);
                         }
                         
                         
@@ -727,11 +727,11 @@ public partial class RGame
                     
                     if (new_game_plus)
                     {
-                        achievements.AchieveAdd(19);
+                        achievements.AchieveAdd((int)Achievement.GAME_COMPLETE_PLUS);
                     }
                     else
                     {
-                        achievements.AchieveAdd(18);
+                        achievements.AchieveAdd((int)Achievement.GAME_COMPLETE);
                     }
                     SaveToDevice();
                     
@@ -828,25 +828,25 @@ public partial class RGame
     
     public void WaveDoneAchievements()
     {
-        achievements.AchieveAdd(13);
+        achievements.AchieveAdd((int)Achievement.LEVEL_DONE);
         
         if (no_damage)
         {
-            achievements.AchieveAdd(14);
+            achievements.AchieveAdd((int)Achievement.LEVEL_NO_DAMAGE);
         }
         if (ClearedLevel())
         {
-            achievements.AchieveAdd(15);
+            achievements.AchieveAdd((int)Achievement.LEVEL_CLEARED);
         }
         
-        achievements.AchieveMax(16, level_kills);
-        achievements.AchieveMin(17, level_kills);
+        achievements.AchieveMax((int)Achievement.LEVEL_KILLS_MAX, level_kills);
+        achievements.AchieveMin((int)Achievement.LEVEL_KILLS_MIN, level_kills);
         
-        achievements.AchieveVariety(10, player_config);
+        achievements.AchieveVariety((int)Achievement.VARIETY_SHIP_CONFIG, player_config);
         
         if (difficulty == 2)
         {
-            achievements.AchieveVariety(12, wave_num);
+            achievements.AchieveVariety((int)Achievement.VARIETY_VOLCANIC, wave_num);
         }
         
         
