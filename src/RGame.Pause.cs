@@ -262,15 +262,15 @@ namespace Ralvelia
       switch(n)
       {
         case 1:
-        return GetButtonPrompt(3)+" TO SHIELD" ;
+        return GetButtonPrompt((int)ButtonAction.SHIELD)+" TO SHIELD" ;
         case 2:
         return "UPGRADE AND BUY"; //2
         case 3:
         return (alt)? "JACKPOT CITY":"IT'S OK IF THEY DIE"; //3
         case 4:
-        return "HOLD "+GetButtonPrompt(3)+" TO PASS"; //4
+        return "HOLD "+GetButtonPrompt((int)ButtonAction.SHIELD)+" TO PASS"; //4
         case 5:
-        return GetButtonPrompt(4)+" TO USE"; //5
+        return GetButtonPrompt((int)ButtonAction.BOMB)+" TO USE"; //5
         case 6:
         return (alt)?"PROTECT DRONES":"USE BOMB TO KILL"; //6
         default:
