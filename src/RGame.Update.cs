@@ -185,8 +185,8 @@ namespace Ralvelia
 		{
 			Vector2 c = Vector2.zero;
 
-			c.x = 640.0f;
-			c.y = 360.0f;
+			c.x = SCREEN_WIDTH / 2;
+			c.y = SCREEN_HEIGHT / 2;
 			
 			return c;				
 		}
@@ -196,8 +196,8 @@ namespace Ralvelia
 		{
 			Vector2 v = Vector2.zero;
 			
-			v.x = Random.Range(SIDE_BORDER + offset, 1280.0f - (SIDE_BORDER + offset));
-			v.y = Random.Range(TOP_BORDER + offset, 720.0f - (TOP_BORDER + offset));			
+			v.x = Random.Range(SIDE_BORDER + offset, SCREEN_WIDTH - (SIDE_BORDER + offset));
+			v.y = Random.Range(TOP_BORDER + offset, SCREEN_HEIGHT - (TOP_BORDER + offset));			
 				
 			return v;
 		}
