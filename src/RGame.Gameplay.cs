@@ -183,7 +183,7 @@ public partial class RGame
                     player_manager.InitializePlayerDemoData();
                     
                     // Unlock stuff
-                    for (i = 0; i < 10; i++)
+                    for (i = 0; i < (int)UpgradeType.COUNT; i++)
                     {
                         upgrade_unlocks[i] = 2;
                     }
@@ -467,7 +467,7 @@ public partial class RGame
             upgrade_slots_unlocked = 0;
             
             
-            for (i = 0; i < 10; i++)
+            for (i = 0; i < (int)UpgradeType.COUNT; i++)
             {
                 upgrade_unlocks[i] = 0;
             }
@@ -511,7 +511,7 @@ public partial class RGame
                     if (new_game_plus)
                     {
                         int j;
-                        for (j = 0; j < 10; j++)
+                        for (j = 0; j < (int)UpgradeType.COUNT; j++)
                         {
                             upgrade_unlocks[j] = 2;
                         }
