@@ -49,7 +49,7 @@ public partial class RGame
                     {
                         can_new_game_plus = true;
                         SaveToDevice();
-                        ui_index = ui_manager[1].CreateUIElement(center + Vector2.up*0, 7000, UIElementType.JUST_TEXT, "NEW GAME+ UNLOCKED");
+                        ui_index = ui_manager[1].CreateUIElement(center, 7000, UIElementType.JUST_TEXT, "NEW GAME+ UNLOCKED");
                         ui_manager[1].ui_element[ui_index].death_timer = 3.0f;
                         state_timer = 0;
                     }
@@ -189,7 +189,7 @@ public partial class RGame
                     }
                     
                     bg_sub_state = 1;
-                    demo_player_level = (game_state == GameState.GS_ENDING ? 8 : (int)Random.Range(0, 3));
+                    demo_player_level = (game_state == GameState.GS_ENDING ? 8 : Random.Range(0, 3));
                     SetPlayerPower(player_manager.player[0]);
                     demo_enemy_level = 0;
                     
@@ -370,7 +370,7 @@ public partial class RGame
     
     public void SpawnNextEnemy(EnemyType et)
     {
-        int r = (int)Random.Range(0, 10);
+        int r = Random.Range(0, 10);
         
         if (!enemy_manager.SpawnerInRange(spawn_pos[r], RGame.SIDE_BORDER))
             enemy_manager.CreateEnemySpawner(spawn_pos[r], 0, et);

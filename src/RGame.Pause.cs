@@ -21,13 +21,12 @@ namespace Ralvelia
     public void PauseMenu()
     {
       MouseSelectUpdate();
-      Vector2 pauseMenuCenter = SCREEN_CENTER;
       pause_timer += FRAMETIME_ACTUAL;
       switch(pause_state)
       {
       case 0: // Initialize
         if(!pause_hide)
-          pause_ui = ui_manager[2].CreateUIElement(pauseMenuCenter,7500,UIElementType.PAUSE_MENU);
+          pause_ui = ui_manager[2].CreateUIElement(SCREEN_CENTER,7500,UIElementType.PAUSE_MENU);
         else
           pause_ui = -1;
         pause_state = 1;
@@ -300,7 +299,7 @@ namespace Ralvelia
       if(!bg_demo)
       {
         if(!BossWave())
-          PlayMusicTrack(0+((bg_color/2)%4)); // Every two levels
+          PlayMusicTrack((bg_color/2)%4); // Every two levels
         else
           PlayMusicTrack(4); // Boss track
       }

@@ -91,7 +91,7 @@ namespace Ralvelia
 						val = v.magnitude;
 						if (val < dist)
 						{
-							dist = val * 1.0f;
+							dist = val;
 							door = i;
 						}
 					}
@@ -551,7 +551,7 @@ namespace Ralvelia
 			switch (sub_state)
 			{
 			case 0:
-				p = SCREEN_CENTER + Vector2.up * 0.0f;
+				p = SCREEN_CENTER;
 				menu_ui = ui_manager[1].CreateUIElement(p, 7000, UIElementType.MAIN_MENU);
 				for (i = 0; i < 4; i++)
 				{
