@@ -442,8 +442,6 @@ public partial class RGame
     {
         int i;
         
-        // New system
-        
         // Kill off everything, regardless
 
         ui_manager[0].DestroyAll();

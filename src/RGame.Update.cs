@@ -468,7 +468,7 @@ namespace Ralvelia
 				break;
 			}
 			
-			// Handle hotkey
+			// run the demo game behind the menu
 			MenuUpdate();
 		}		
 		
@@ -513,7 +513,7 @@ namespace Ralvelia
 				break;
 			}
 			
-			// Handle hotkey
+			// run the demo game behind the menu
 			MenuUpdate();
 		}
 
@@ -611,7 +611,7 @@ namespace Ralvelia
 								audio.PlayCue((int)GlobalGame.Cue.menu_select);
 								break;
 							case 1:
-								// play HARD MODE
+								// play NEW GAME+
 								menu_state = 1;
 								menu_selection = 1;
 								new_game_plus = true;
@@ -964,7 +964,7 @@ namespace Ralvelia
 				break;
 			}
 			
-			// Handle hotkey
+			// run the demo game behind the menu
 			MenuUpdate();
 		}
 		
