@@ -49,7 +49,7 @@ public partial class RGame
                     {
                         can_new_game_plus = true;
                         SaveToDevice();
-                        ui_index = ui_manager[1].CreateUIElement(center + Vector2.up*0, 7000, UIElementType.JUST_TEXT, "NEW GAME+ UNLOCKED");
+                        ui_index = ui_manager[1].CreateUIElement(center, 7000, UIElementType.JUST_TEXT, "NEW GAME+ UNLOCKED");
                         ui_manager[1].ui_element[ui_index].death_timer = 3.0f;
                         state_timer = 0;
                     }
@@ -183,13 +183,13 @@ public partial class RGame
                     player_manager.InitializePlayerDemoData();
                     
                     // Unlock stuff
-                    for (i = 0; i < 10; i++)
+                    for (i = 0; i < (int)UpgradeType.COUNT; i++)
                     {
                         upgrade_unlocks[i] = 2;
                     }
                     
                     bg_sub_state = 1;
-                    demo_player_level = (game_state == GameState.GS_ENDING ? 8 : (int)Random.Range(0, 3));
+                    demo_player_level = (game_state == GameState.GS_ENDING ? 8 : Random.Range(0, 3));
                     SetPlayerPower(player_manager.player[0]);
                     demo_enemy_level = 0;
                     
@@ -370,7 +370,7 @@ public partial class RGame
     
     public void SpawnNextEnemy(EnemyType et)
     {
-        int r = (int)Random.Range(0, 10);
+        int r = Random.Range(0, 10);
         
         if (!enemy_manager.SpawnerInRange(spawn_pos[r], RGame.SIDE_BORDER))
             enemy_manager.CreateEnemySpawner(spawn_pos[r], 0, et);
@@ -442,8 +442,6 @@ public partial class RGame
     {
         int i;
         
-        // New system
-        
         // Kill off everything, regardless
 
         ui_manager[0].DestroyAll();
@@ -467,7 +465,7 @@ public partial class RGame
             upgrade_slots_unlocked = 0;
             
             
-            for (i = 0; i < 10; i++)
+            for (i = 0; i < (int)UpgradeType.COUNT; i++)
             {
                 upgrade_unlocks[i] = 0;
             }
@@ -511,7 +509,7 @@ public partial class RGame
                     if (new_game_plus)
                     {
                         int j;
-                        for (j = 0; j < 10; j++)
+                        for (j = 0; j < (int)UpgradeType.COUNT; j++)
                         {
                             upgrade_unlocks[j] = 2;
                         }
@@ -684,7 +682,7 @@ public partial class RGame
                         }
                         else
                         {
-                            achievements.AchieveVariety(11, wave_num - 41);
+                            achievements.AchieveVariety((int)Achievement.VARIETY_SECRET, wave_num - 41);
                         }
                         
                         
@@ -727,11 +725,11 @@ public partial class RGame
                     
                     if (new_game_plus)
                     {
-                        achievements.AchieveAdd(19);
+                        achievements.AchieveAdd((int)Achievement.GAME_COMPLETE_PLUS);
                     }
                     else
                     {
-                        achievements.AchieveAdd(18);
+                        achievements.AchieveAdd((int)Achievement.GAME_COMPLETE);
                     }
                     SaveToDevice();
                     
@@ -828,25 +826,25 @@ public partial class RGame
     
     public void WaveDoneAchievements()
     {
-        achievements.AchieveAdd(13);
+        achievements.AchieveAdd((int)Achievement.LEVEL_DONE);
         
         if (no_damage)
         {
-            achievements.AchieveAdd(14);
+            achievements.AchieveAdd((int)Achievement.LEVEL_NO_DAMAGE);
         }
         if (ClearedLevel())
         {
-            achievements.AchieveAdd(15);
+            achievements.AchieveAdd((int)Achievement.LEVEL_CLEARED);
         }
         
-        achievements.AchieveMax(16, level_kills);
-        achievements.AchieveMin(17, level_kills);
+        achievements.AchieveMax((int)Achievement.LEVEL_KILLS_MAX, level_kills);
+        achievements.AchieveMin((int)Achievement.LEVEL_KILLS_MIN, level_kills);
         
-        achievements.AchieveVariety(10, player_config);
+        achievements.AchieveVariety((int)Achievement.VARIETY_SHIP_CONFIG, player_config);
         
         if (difficulty == 2)
         {
-            achievements.AchieveVariety(12, wave_num);
+            achievements.AchieveVariety((int)Achievement.VARIETY_VOLCANIC, wave_num);
         }
         
         

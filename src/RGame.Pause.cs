@@ -21,13 +21,12 @@ namespace Ralvelia
     public void PauseMenu()
     {
       MouseSelectUpdate();
-      Vector2 pauseMenuCenter = SCREEN_CENTER;
       pause_timer += FRAMETIME_ACTUAL;
       switch(pause_state)
       {
       case 0: // Initialize
         if(!pause_hide)
-          pause_ui = ui_manager[2].CreateUIElement(pauseMenuCenter,7500,UIElementType.PAUSE_MENU);
+          pause_ui = ui_manager[2].CreateUIElement(SCREEN_CENTER,7500,UIElementType.PAUSE_MENU);
         else
           pause_ui = -1;
         pause_state = 1;
@@ -58,7 +57,7 @@ namespace Ralvelia
             pause_state = 0;
             paused = false;
             ui_manager[2].DestroyAll();
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)
             ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
           }
@@ -66,7 +65,7 @@ namespace Ralvelia
           {
             pause_state = 7;
             menu_selection = difficulty;
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)
             ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
           }
@@ -74,7 +73,7 @@ namespace Ralvelia
           {
             pause_state = 3;
             menu_selection = 1;
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)            ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;          }
         }
         else if(input.PushedBack())
@@ -82,7 +81,7 @@ namespace Ralvelia
           pause_state = 0;
           paused = false;
           ui_manager[2].DestroyAll();
-          audio.PlayCue(21);
+          audio.PlayCue((int)GlobalGame.Cue.menu_select);
           if(pause_ui>-1)
           ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
         }
@@ -105,14 +104,14 @@ namespace Ralvelia
           {
             pause_state = 2;
             menu_selection = 0;
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)
             ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
           }
           else // Yes
           {
             pause_state = 4;
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
             if(pause_ui>-1)
             ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
           }
@@ -159,7 +158,7 @@ namespace Ralvelia
               paused = false;
               ui_manager[2].DestroyAll();
             }
-            audio.PlayCue(21);
+            audio.PlayCue((int)GlobalGame.Cue.menu_select);
           if(pause_ui>-1)
           ui_manager[2].ui_element[pause_ui].anim_state3 = 1f;
         }
@@ -262,15 +261,15 @@ namespace Ralvelia
       switch(n)
       {
         case 1:
-        return GetButtonPrompt(3)+" TO SHIELD" ;
+        return GetButtonPrompt((int)ButtonAction.SHIELD)+" TO SHIELD" ;
         case 2:
         return "UPGRADE AND BUY"; //2
         case 3:
         return (alt)? "JACKPOT CITY":"IT'S OK IF THEY DIE"; //3
         case 4:
-        return "HOLD "+GetButtonPrompt(3)+" TO PASS"; //4
+        return "HOLD "+GetButtonPrompt((int)ButtonAction.SHIELD)+" TO PASS"; //4
         case 5:
-        return GetButtonPrompt(4)+" TO USE"; //5
+        return GetButtonPrompt((int)ButtonAction.BOMB)+" TO USE"; //5
         case 6:
         return (alt)?"PROTECT DRONES":"USE BOMB TO KILL"; //6
         default:
@@ -300,7 +299,7 @@ namespace Ralvelia
       if(!bg_demo)
       {
         if(!BossWave())
-          PlayMusicTrack(0+((bg_color/2)%4)); // Every two levels
+          PlayMusicTrack((bg_color/2)%4); // Every two levels
         else
           PlayMusicTrack(4); // Boss track
       }
