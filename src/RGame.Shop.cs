@@ -130,7 +130,7 @@ public void ShopMenu(){
 								if(UnlockUpgrade(player_shop_selection[i])){
 									player_shop_row[i] = old_selection[i];
 									player_shop_state[i] = 1;
-									audio.PlayCue(21);
+									audio.PlayCue((int)GlobalGame.Cue.menu_select);
 								}else{
 									player_shop_state[i] = 4;
 									audio.PlayCue(18);
@@ -269,7 +269,7 @@ public void ShopMenu(){
 								if(AddItem(player_shop_selection[i], player_manager.player[i])){
 									player_shop_state[i] = 7;
 									player_shop_row[i] = old_selection[i];
-									audio.PlayCue(21);
+									audio.PlayCue((int)GlobalGame.Cue.menu_select);
 								}else{
 									player_shop_state[i] = 9;
 									audio.PlayCue(18);
@@ -404,7 +404,7 @@ public void ShopMenu(){
 							if(player_shop_row[i] == 0){
 								if(ChangeShip(old_selection[i], player_manager.player[i])){
 									player_shop_state[i] = 11;
-									audio.PlayCue(21);
+									audio.PlayCue((int)GlobalGame.Cue.menu_select);
 									player_shop_row[i] = old_selection[i];
 								}else{
 									player_shop_state[i] = 13;
@@ -516,12 +516,12 @@ public bool AddItem(int item, Player p){
 				break;
 			case 1:
 				p.AddBomb();
-				achievements.AchieveAdd(3);//Special --- BE ADVISED: THIS IS AN ACHIEVEMENT FOR BUYING
+				achievements.AchieveAdd((int)Achievement.STAT_BUY);
 				AddTotalGold(-d_bomb_price[difficulty]);
 				break;
 			case 2:
 				p.AddKey();
-				achievements.AchieveAdd(3);//Special --- BE ADVISED: THIS IS AN ACHIEVEMENT FOR BUYING
+				achievements.AchieveAdd((int)Achievement.STAT_BUY);
 				AddTotalGold(-d_key_price[difficulty]);
 				break;
 			case 3:
@@ -814,13 +814,13 @@ public void DeathMenu(){
 					sub_state = 1;
 					fade_fill = 1.1f;
 					ui_manager[2].DestroyAll();
-					audio.PlayCue(21);
+					audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					if(pause_ui > -1){
 						ui_manager[2].ui_element[pause_ui].anim_state3 = 1.0f;
 					}
 				}else{
 					pause_state = 3;
-					audio.PlayCue(21);
+					audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					if(pause_ui > -1){
 						ui_manager[2].ui_element[pause_ui].anim_state3 = 1.0f;
 					}
@@ -832,7 +832,7 @@ public void DeathMenu(){
 				fade_fill = 1.1f;
 				paused = false;
 				ui_manager[2].DestroyAll();
-				audio.PlayCue(21);
+				audio.PlayCue((int)GlobalGame.Cue.menu_select);
 				if(pause_ui > -1){
 					ui_manager[2].ui_element[pause_ui].anim_state3 = 1.0f;
 				}
@@ -853,13 +853,13 @@ public void DeathMenu(){
 				if(menu_selection == 1){
 					pause_state = 2;
 					menu_selection = 0;
-					audio.PlayCue(21);
+					audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					if(pause_ui > -1){
 						ui_manager[2].ui_element[pause_ui].anim_state3 = 1.0f;
 					}
 				}else{
 					pause_state = 4;
-					audio.PlayCue(21);
+					audio.PlayCue((int)GlobalGame.Cue.menu_select);
 					if(pause_ui > -1){
 						ui_manager[2].ui_element[pause_ui].anim_state3 = 1.0f;
 					}
