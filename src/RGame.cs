@@ -115,8 +115,8 @@ public partial class RGame
 	private int start_index;
 
 	public CharacterInfo[] char_infos = new CharacterInfo[NUM_TEXT_CHARS];
-	public int char_res_w = NUM_TEXT_CHARS;
-	public int char_res_h = NUM_TEXT_CHARS;
+	public int char_res_w = 256;
+	public int char_res_h = 256;
 	public int char_height = 41;
 	public int char_base = 41;
 
@@ -135,19 +135,19 @@ public partial class RGame
 	
 	
 	// Color Scheme
-	public Color C_ui_backdrop1 = new Color(30, 0, SIDE_BORDER);
-	public Color C_ui_backdrop2 = new Color(TOP_BORDER, 0, 150);
+	public Color C_ui_backdrop1 = new Color(30, 0, 100);
+	public Color C_ui_backdrop2 = new Color(50, 0, 150);
 	public Color C_ui_outline1 = new Color(80, 80, 225);
 	public Color C_ui_outline2 = new Color(160, 160, 240);
-	public Color C_ui_highlight1 = new Color(200, SIDE_BORDER, 250);
+	public Color C_ui_highlight1 = new Color(200, 100, 250);
 	public Color C_ui_highlight2 = new Color(220, 200, 255);
 	
-	public Color C_stars1 = new Color(75, TOP_BORDER, 200);
-	public Color C_stars2 = new Color(SIDE_BORDER, SIDE_BORDER, 220);
+	public Color C_stars1 = new Color(75, 50, 200);
+	public Color C_stars2 = new Color(100, 100, 220);
 
-	public Color C_super_color1 = new Color(TOP_BORDER, 150, 20);
-	public Color C_super_color2 = new Color(120, 200, TOP_BORDER);
-	public Color C_super_color3 = new Color(200, 240, SIDE_BORDER);
+	public Color C_super_color1 = new Color(50, 150, 20);
+	public Color C_super_color2 = new Color(120, 200, 50);
+	public Color C_super_color3 = new Color(200, 240, 100);
 
 	public Color C_enemy_yellow1 = new Color(195, 115, 0);
 	public Color C_enemy_yellow2 = new Color(225, 205, 40);
@@ -158,7 +158,7 @@ public partial class RGame
 	public Color C_enemy_red3 = new Color(255, 190, 190);
 	
 	public Color C_friendly0 = new Color(150, 40, 0);
-	public Color C_friendly1 = new Color(200, SIDE_BORDER, 20);
+	public Color C_friendly1 = new Color(200, 100, 20);
 	public Color C_friendly2 = new Color(220, 200, 60);
 	public Color C_friendly3 = new Color(240, 245, 80);
 	public Color C_friendly4 = new Color(250, 250, 120);
@@ -178,21 +178,21 @@ public partial class RGame
 	public Color C_ui1_ff1 = new Color(0, 0, 255);
 	public Color C_ui1_ff2 = new Color(200, 250, 255);
 	
-	public Color C_ui2_bg1 = new Color(TOP_BORDER, 10, 0);
+	public Color C_ui2_bg1 = new Color(50, 10, 0);
 	public Color C_ui2_bg2 = new Color(85, 20, 0);
-	public Color C_ui2_fg1 = new Color(130, TOP_BORDER, 0);
+	public Color C_ui2_fg1 = new Color(130, 50, 0);
 	public Color C_ui2_fg2 = new Color(180, 80, 5);
-	public Color C_ui2_ff1 = new Color(200, SIDE_BORDER, 0);
+	public Color C_ui2_ff1 = new Color(200, 100, 0);
 	public Color C_ui2_ff2 = new Color(250, 240, 200);
 	
-	public Color C_ui3_bg1 = new Color(10, TOP_BORDER, 0);
+	public Color C_ui3_bg1 = new Color(10, 50, 0);
 	public Color C_ui3_bg2 = new Color(20, 85, 0);
-	public Color C_ui3_fg1 = new Color(TOP_BORDER, 125, 5);
+	public Color C_ui3_fg1 = new Color(50, 125, 5);
 	public Color C_ui3_fg2 = new Color(120, 180, 15);
 	public Color C_ui3_ff1 = new Color(210, 230, 0);
 	public Color C_ui3_ff2 = new Color(240, 255, 170);
 	
-	public Color C_ui4_bg1 = new Color(45, 0, TOP_BORDER);
+	public Color C_ui4_bg1 = new Color(45, 0, 50);
 	public Color C_ui4_bg2 = new Color(80, 0, 85);
 	public Color C_ui4_fg1 = new Color(120, 5, 130);
 	public Color C_ui4_fg2 = new Color(190, 10, 205);
@@ -215,26 +215,26 @@ public partial class RGame
 	public Color C_ui6_ff1 = new Color(225, 210, 0);
 	public Color C_ui6_ff2 = new Color(255, 245, 220);
 	
-	public Color C_upgrade1 = new Color(200, TOP_BORDER, 0);
+	public Color C_upgrade1 = new Color(200, 50, 0);
 	public Color C_upgrade2 = new Color(220, 150, 0);
 	public Color C_upgrade3 = new Color(250, 250, 0);
 	
 	public Color C_ammo1 = new Color(150, 0, 70);
-	public Color C_ammo2 = new Color(200, TOP_BORDER, 150);
-	public Color C_ammo3 = new Color(240, SIDE_BORDER, 220);
+	public Color C_ammo2 = new Color(200, 50, 150);
+	public Color C_ammo3 = new Color(240, 100, 220);
 	
-	public Color C_exit1 = new Color(240, 0, SIDE_BORDER);
+	public Color C_exit1 = new Color(240, 0, 100);
 	public Color C_exit2 = new Color(200, 0, 250);
-	public Color C_exit3 = new Color(TOP_BORDER, 0, 250);
+	public Color C_exit3 = new Color(50, 0, 250);
 
 	public Color C_enemy_c0_1 = new Color(110, 0, 0);
 	public Color C_enemy_c0_2 = new Color(160, 10, 10);
 	public Color C_enemy_c0_3 = new Color(210, 90, 90);
 	public Color C_enemy_c0_4 = new Color(240, 140, 140);
 	
-	public Color C_enemy_c1_1 = new Color(90, 0, SIDE_BORDER);
+	public Color C_enemy_c1_1 = new Color(90, 0, 100);
 	public Color C_enemy_c1_2 = new Color(150, 0, 170);
-	public Color C_enemy_c1_3 = new Color(200, TOP_BORDER, 220);
+	public Color C_enemy_c1_3 = new Color(200, 50, 220);
 	public Color C_enemy_c1_4 = new Color(240, 130, 255);
 
 	public Color C_enemy_c2_1 = new Color(0, 0, 150);
