@@ -680,9 +680,9 @@ namespace Ralvelia
 			buffer *= camera.scale_out;
 			
 			if (sp.x + buffer < 0) return false;
-			if (sp.x - buffer > 1280f) return false;
+			if (sp.x - buffer > SCREEN_WIDTH) return false;
 			if (sp.y + buffer < 0) return false;
-			if (sp.y - buffer > 720f) return false;
+			if (sp.y - buffer > SCREEN_HEIGHT) return false;
 			
 			return true;
 		}
