@@ -129,7 +129,7 @@ namespace Ralvelia
 				}
 			}
 			
-			for(int i=0; i<20; i++)
+			for(int i=0; i<(int)Achievement.COUNT; i++)
 			{
 				achievements.achieve_value[i] = PreviewLabs.PlayerPrefs.GetLong("ACH_VALUE" + i, achievements.achieve_value[i]);
 				achievements.achieve_complete[i] = (bool)PreviewLabs.PlayerPrefs.GetBool("ACH_COMPLETE" + i, achievements.achieve_complete[i]);
@@ -228,7 +228,7 @@ namespace Ralvelia
 				}
 			}
 			
-			for(int i=0; i<20; i++)
+			for(int i=0; i<(int)Achievement.COUNT; i++)
 			{
 				PreviewLabs.PlayerPrefs.SetLong("ACH_VALUE" + i, achievements.achieve_value[i]);
 				PreviewLabs.PlayerPrefs.SetBool("ACH_COMPLETE" + i, achievements.achieve_complete[i]);
