@@ -98,70 +98,70 @@ namespace Ralvelia
 		{
 			Debug.Log("Loading Data");
 
-			can_continue = (bool)PreviewLabs.PlayerPrefs.GetBool("can_continue", can_continue);
-			can_new_game_plus = (bool)PreviewLabs.PlayerPrefs.GetBool("can_new_game_plus", can_new_game_plus);
+			can_continue = PreviewLabs.PlayerPrefs.GetBool("can_continue", can_continue);
+			can_new_game_plus = PreviewLabs.PlayerPrefs.GetBool("can_new_game_plus", can_new_game_plus);
 				
 			for(int i=0; i<5; i++)
 			{
-				slot[i].new_game_plus = (bool)PreviewLabs.PlayerPrefs.GetBool("S"+i+"new_game_plus", slot[i].new_game_plus);
+				slot[i].new_game_plus = PreviewLabs.PlayerPrefs.GetBool("S"+i+"new_game_plus", slot[i].new_game_plus);
 				
-				slot[i].difficulty = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"difficulty", slot[i].difficulty);
-				slot[i].level = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"level", slot[i].level);
+				slot[i].difficulty = PreviewLabs.PlayerPrefs.GetInt("S"+i+"difficulty", slot[i].difficulty);
+				slot[i].level = PreviewLabs.PlayerPrefs.GetInt("S"+i+"level", slot[i].level);
 				
-				slot[i].total_gold = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"total_gold", slot[i].total_gold);
+				slot[i].total_gold = PreviewLabs.PlayerPrefs.GetInt("S"+i+"total_gold", slot[i].total_gold);
 				
-				slot[i].upgrade_slots_unlocked = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"upgrade_slots_unlocked", slot[i].upgrade_slots_unlocked);
+				slot[i].upgrade_slots_unlocked = PreviewLabs.PlayerPrefs.GetInt("S"+i+"upgrade_slots_unlocked", slot[i].upgrade_slots_unlocked);
 				
 				for(int j=0; j<10; j++)
-					slot[i].upgrade_unlocks[j] = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"upgrade_unlocks"+j, slot[i].upgrade_unlocks[j]);
+					slot[i].upgrade_unlocks[j] = PreviewLabs.PlayerPrefs.GetInt("S"+i+"upgrade_unlocks"+j, slot[i].upgrade_unlocks[j]);
 				
 				for(int j=0; j<(10*4); j++)
-					slot[i].player_upgrades[j] = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"player_upgrades"+j, slot[i].player_upgrades[j]);
+					slot[i].player_upgrades[j] = PreviewLabs.PlayerPrefs.GetInt("S"+i+"player_upgrades"+j, slot[i].player_upgrades[j]);
 				
 				for(int j=0; j<4; j++)
 				{
-					slot[i].player_drones[j] = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"player_drones"+j, slot[i].player_drones[j]);
-					slot[i].player_bombs[j] = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"player_bombs"+j, slot[i].player_bombs[j]);
-					slot[i].player_keys[j] = (int)PreviewLabs.PlayerPrefs.GetInt("S"+i+"player_keys"+j, slot[i].player_keys[j]);
+					slot[i].player_drones[j] = PreviewLabs.PlayerPrefs.GetInt("S"+i+"player_drones"+j, slot[i].player_drones[j]);
+					slot[i].player_bombs[j] = PreviewLabs.PlayerPrefs.GetInt("S"+i+"player_bombs"+j, slot[i].player_bombs[j]);
+					slot[i].player_keys[j] = PreviewLabs.PlayerPrefs.GetInt("S"+i+"player_keys"+j, slot[i].player_keys[j]);
 					
-					slot[i].player_reflex[j] = (bool)PreviewLabs.PlayerPrefs.GetBool("S"+i+"player_reflex"+j, slot[i].player_reflex[j]);
-					slot[i].player_dash[j] = (bool)PreviewLabs.PlayerPrefs.GetBool("S"+i+"player_dash"+j, slot[i].player_dash[j]);
+					slot[i].player_reflex[j] = PreviewLabs.PlayerPrefs.GetBool("S"+i+"player_reflex"+j, slot[i].player_reflex[j]);
+					slot[i].player_dash[j] = PreviewLabs.PlayerPrefs.GetBool("S"+i+"player_dash"+j, slot[i].player_dash[j]);
 				}
 			}
 			
 			for(int i=0; i<(int)Achievement.COUNT; i++)
 			{
 				achievements.achieve_value[i] = PreviewLabs.PlayerPrefs.GetLong("ACH_VALUE" + i, achievements.achieve_value[i]);
-				achievements.achieve_complete[i] = (bool)PreviewLabs.PlayerPrefs.GetBool("ACH_COMPLETE" + i, achievements.achieve_complete[i]);
+				achievements.achieve_complete[i] = PreviewLabs.PlayerPrefs.GetBool("ACH_COMPLETE" + i, achievements.achieve_complete[i]);
 			}
 
 			for(int i=0; i<achievements.variety_level_secret.Length; i++)
-				achievements.variety_level_secret[i] = (bool)PreviewLabs.PlayerPrefs.GetBool("ACH_VARIETY_SECRET" + i, achievements.variety_level_secret[i]);
+				achievements.variety_level_secret[i] = PreviewLabs.PlayerPrefs.GetBool("ACH_VARIETY_SECRET" + i, achievements.variety_level_secret[i]);
 
 			for(int i=0; i<achievements.variety_level_volcanic.Length; i++)
-				achievements.variety_level_volcanic[i] = (bool)PreviewLabs.PlayerPrefs.GetBool("ACH_VARIETY_VOLCANIC" + i, achievements.variety_level_volcanic[i]);
+				achievements.variety_level_volcanic[i] = PreviewLabs.PlayerPrefs.GetBool("ACH_VARIETY_VOLCANIC" + i, achievements.variety_level_volcanic[i]);
 
 			for(int i=0; i<achievements.variety_level_ship_config.Length; i++)
-				achievements.variety_level_ship_config[i] = (bool)PreviewLabs.PlayerPrefs.GetBool("ACH_VARIETY_SHIP" + i, achievements.variety_level_ship_config[i]);
+				achievements.variety_level_ship_config[i] = PreviewLabs.PlayerPrefs.GetBool("ACH_VARIETY_SHIP" + i, achievements.variety_level_ship_config[i]);
 			
 			
-			option_music = (bool)PreviewLabs.PlayerPrefs.GetBool("option_music", option_music);
-			option_sfx = (bool)PreviewLabs.PlayerPrefs.GetBool("option_sfx", option_sfx);
-			option_vsync = (bool)PreviewLabs.PlayerPrefs.GetBool("option_vsync", option_vsync);
+			option_music = PreviewLabs.PlayerPrefs.GetBool("option_music", option_music);
+			option_sfx = PreviewLabs.PlayerPrefs.GetBool("option_sfx", option_sfx);
+			option_vsync = PreviewLabs.PlayerPrefs.GetBool("option_vsync", option_vsync);
 			
-			input.left_x_axis_num = (int)PreviewLabs.PlayerPrefs.GetInt("left_x_axis_num", input.left_x_axis_num);
-			input.left_y_axis_num = (int)PreviewLabs.PlayerPrefs.GetInt("left_y_axis_num", input.left_y_axis_num);
-			input.right_x_axis_num = (int)PreviewLabs.PlayerPrefs.GetInt("right_x_axis_num", input.right_x_axis_num);
-			input.right_y_axis_num = (int)PreviewLabs.PlayerPrefs.GetInt("right_y_axis_num", input.right_y_axis_num);
+			input.left_x_axis_num = PreviewLabs.PlayerPrefs.GetInt("left_x_axis_num", input.left_x_axis_num);
+			input.left_y_axis_num = PreviewLabs.PlayerPrefs.GetInt("left_y_axis_num", input.left_y_axis_num);
+			input.right_x_axis_num = PreviewLabs.PlayerPrefs.GetInt("right_x_axis_num", input.right_x_axis_num);
+			input.right_y_axis_num = PreviewLabs.PlayerPrefs.GetInt("right_y_axis_num", input.right_y_axis_num);
 
 			input.ConvertNumToAxis();
 			
-			input.left_x_dir = (int)PreviewLabs.PlayerPrefs.GetInt("left_x_dir", input.left_x_dir);
-			input.left_y_dir = (int)PreviewLabs.PlayerPrefs.GetInt("left_y_dir", input.left_y_dir);
-			input.right_x_dir = (int)PreviewLabs.PlayerPrefs.GetInt("right_x_dir", input.right_x_dir);
-			input.right_y_dir = (int)PreviewLabs.PlayerPrefs.GetInt("right_y_dir", input.right_y_dir);
+			input.left_x_dir = PreviewLabs.PlayerPrefs.GetInt("left_x_dir", input.left_x_dir);
+			input.left_y_dir = PreviewLabs.PlayerPrefs.GetInt("left_y_dir", input.left_y_dir);
+			input.right_x_dir = PreviewLabs.PlayerPrefs.GetInt("right_x_dir", input.right_x_dir);
+			input.right_y_dir = PreviewLabs.PlayerPrefs.GetInt("right_y_dir", input.right_y_dir);
 
-			input.show_360_names = (bool)PreviewLabs.PlayerPrefs.GetBool("show_360_names", input.show_360_names);
+			input.show_360_names = PreviewLabs.PlayerPrefs.GetBool("show_360_names", input.show_360_names);
 
 			input.kc_gp_select = (KeyCode)PreviewLabs.PlayerPrefs.GetInt("kc_gp_select", (int)input.kc_gp_select);
 			input.kc_gp_back = (KeyCode)PreviewLabs.PlayerPrefs.GetInt("kc_gp_back", (int)input.kc_gp_back);
