@@ -432,7 +432,7 @@ namespace Ralvelia
 		public bool RandomBool()
 		{
 			float rand = Random.Range(0f, 1f);
-			return ((rand < 0.5f)? true:false);
+			return rand < 0.5f;
 		}
 		
 		public Vector2 RandomArenaPosition(float buffer)
@@ -463,15 +463,15 @@ namespace Ralvelia
 		{
 			Vector2 v = Vector2.zero;
 			
-			v.x =  (float)Mathf.Sin (angle);
-			v.y = -(float)Mathf.Cos (angle);
+			v.x =  Mathf.Sin (angle);
+			v.y = -Mathf.Cos (angle);
 
 			return v;
 		}
 
 		public float VectorToAngle(Vector2 vec)
 		{
-			return (float)Mathf.Atan2 (-vec.x, vec.y);
+			return Mathf.Atan2 (-vec.x, vec.y);
 		}
 
 		public float PointDistance(Vector2 vec1, Vector2 vec2)
@@ -488,7 +488,7 @@ namespace Ralvelia
 			v.x = vec1.x - vec2.x;
 			v.y = vec1.y - vec2.y;
 
-			return (float)Mathf.Atan2 (-v.y, v.x);
+			return Mathf.Atan2 (-v.y, v.x);
 		}
 
 		public float ClampAngle(float a1)
