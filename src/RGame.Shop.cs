@@ -34,7 +34,7 @@ public void ShopMenu(){
 	switch(pause_state){
 		case 0:
 			shop_bg_ui = ui_manager[2].CreateUIElement(pos, 1000, UIElementType.SHOP_BACKDROP);
-			for(int i = 0; i < 4; i += 1){
+			for(int i = 0; i < PlayerManager.MAX_PLAYERS; i += 1){
 				player_shop_state[i] = 0;
 				player_shop_ui[i] = -1;
 			}
@@ -767,7 +767,7 @@ public int CalculatePointsRemaining(int i){
 }
 
 public bool UnusedPoints(){
-	for(int i = 0; i < 4; i += 1){
+	for(int i = 0; i < PlayerManager.MAX_PLAYERS; i += 1){
 		if(player_manager.player[i].alive && CalculatePointsRemaining(i) > 0){
 			return true;
 		}

@@ -33,7 +33,7 @@ namespace Ralvelia
 			for(int i=0; i<10; i++)
 				slot[s].upgrade_unlocks[i] = upgrade_unlocks[i];
 			
-			for(int i=0; i<4; i++)
+			for(int i=0; i<PlayerManager.MAX_PLAYERS; i++)
 			{
 				slot[s].player_drones[i] = player_manager.player[i].ammo_drones;
 				slot[s].player_bombs[i] = player_manager.player[i].ammo_bombs;
@@ -68,7 +68,7 @@ namespace Ralvelia
 			for(int i=0; i<10; i++)
 				upgrade_unlocks[i] = slot[s].upgrade_unlocks[i];
 			
-			for(int i=0; i<4; i++)
+			for(int i=0; i<PlayerManager.MAX_PLAYERS; i++)
 			{
 				player_manager.player[i].ammo_drones = slot[s].player_drones[i];
 				player_manager.player[i].ammo_bombs = slot[s].player_bombs[i];
