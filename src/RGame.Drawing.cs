@@ -89,7 +89,7 @@ namespace Ralvelia
 						DrawSprite(p.position,S*UnityEngine.Random.Range(0.9f,1f),C,109);
 				}
 			}
-			ParticleManager P=particle_manager[6];
+			ParticleManager P=particle_manager[(int)ParticleType.FLARE];
 
 			for(int i=0;i<P.MAX_PARTICLES;i++)
 			{
@@ -99,7 +99,7 @@ namespace Ralvelia
 				}
 			}
 
-			P=particle_manager[7];
+			P=particle_manager[(int)ParticleType.GLOW];
 
 			for(int i=0;i<P.MAX_PARTICLES;i++)
 			{
@@ -109,7 +109,7 @@ namespace Ralvelia
 				}
 			}
 
-			P=particle_manager[8];
+			P=particle_manager[(int)ParticleType.FLASH];
 
 			for(int i=0;i<P.MAX_PARTICLES;i++)
 			{
@@ -119,7 +119,7 @@ namespace Ralvelia
 				}
 			}
 
-			P=particle_manager[9];
+			P=particle_manager[(int)ParticleType.SPARKLE];
 
 			for(int i=0;i<P.MAX_PARTICLES;i++)
 			{
@@ -149,7 +149,7 @@ namespace Ralvelia
 				}
 			}
 
-			ParticleManager PM=particle_manager[10];
+			ParticleManager PM=particle_manager[(int)ParticleType.NORMAL_DOT];
 
 			for(int i=0;i<PM.MAX_PARTICLES;i++)
 			{
@@ -210,13 +210,13 @@ namespace Ralvelia
 
 		public void DrawParticlesTop()
 		{
-			int tex=particle_manager[5].texture_index;
+			int tex=particle_manager[(int)ParticleType.LIGHTNING].texture_index;
 
-			for(int i=0;i<particle_manager[5].MAX_PARTICLES;i++)
+			for(int i=0;i<particle_manager[(int)ParticleType.LIGHTNING].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[5].particle[i].alive)
+				if(particle_manager[(int)ParticleType.LIGHTNING].particle[i].alive)
 				{
-					ParticleStruct P=particle_manager[5].particle[i];
+					ParticleStruct P=particle_manager[(int)ParticleType.LIGHTNING].particle[i];
 
 					DrawSpriteRotated(P.position,P.scale,P.rotation+((i+frame_counter_2)%2!=1?DEGREES_180:0),P.color,tex+((i+frame_counter_3)%3));
 				}
@@ -528,52 +528,52 @@ namespace Ralvelia
 		{
 			ParticleStruct P;
 
-			int tex=particle_manager[4].texture_index;
-			for(int i=0;i<particle_manager[4].MAX_PARTICLES;i++)
+			int tex=particle_manager[(int)ParticleType.SHIELD].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.SHIELD].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[4].particle[i].alive)
+				if(particle_manager[(int)ParticleType.SHIELD].particle[i].alive)
 				{
-					P=particle_manager[4].particle[i];
+					P=particle_manager[(int)ParticleType.SHIELD].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
 
-			tex=particle_manager[1].texture_index;
-			for(int i=0;i<particle_manager[1].MAX_PARTICLES;i++)
+			tex=particle_manager[(int)ParticleType.TRAIL].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.TRAIL].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[1].particle[i].alive)
+				if(particle_manager[(int)ParticleType.TRAIL].particle[i].alive)
 				{
-					P=particle_manager[1].particle[i];
+					P=particle_manager[(int)ParticleType.TRAIL].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
 
-			tex=particle_manager[0].texture_index;
-			for(int i=0;i<particle_manager[0].MAX_PARTICLES;i++)
+			tex=particle_manager[(int)ParticleType.DOT].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.DOT].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[0].particle[i].alive)
+				if(particle_manager[(int)ParticleType.DOT].particle[i].alive)
 				{
-					P=particle_manager[0].particle[i];
+					P=particle_manager[(int)ParticleType.DOT].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
 
-			tex=particle_manager[3].texture_index;
-			for(int i=0;i<particle_manager[3].MAX_PARTICLES;i++)
+			tex=particle_manager[(int)ParticleType.RING].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.RING].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[3].particle[i].alive)
+				if(particle_manager[(int)ParticleType.RING].particle[i].alive)
 				{
-					P=particle_manager[3].particle[i];
+					P=particle_manager[(int)ParticleType.RING].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
 
-			tex=particle_manager[2].texture_index;
-			for(int i=0;i<particle_manager[2].MAX_PARTICLES;i++)
+			tex=particle_manager[(int)ParticleType.STREAK].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.STREAK].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[2].particle[i].alive)
+				if(particle_manager[(int)ParticleType.STREAK].particle[i].alive)
 				{
-					P=particle_manager[2].particle[i];
+					P=particle_manager[(int)ParticleType.STREAK].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
