@@ -654,10 +654,10 @@ namespace Ralvelia
 			Color C=C_level_borders;
 			C.a=C.a*255;
 
-			DrawBox(C,arena_left-BORDERS_THICK,ARENA_CENTER.y,2000+0.5f,(arena_height)+4000f);
-			DrawBox(C,arena_right+BORDERS_THICK,ARENA_CENTER.y,2000+0.5f,(arena_height)+4000f);
-			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,arena_width,2000+0.5f);
-			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,arena_width,2000+0.5f);
+			DrawBox(C,arena_left-BORDERS_THICK,ARENA_CENTER.y,2*BORDERS_THICK+0.5f,(arena_height)+4*BORDERS_THICK);
+			DrawBox(C,arena_right+BORDERS_THICK,ARENA_CENTER.y,2*BORDERS_THICK+0.5f,(arena_height)+4*BORDERS_THICK);
+			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,arena_width,2*BORDERS_THICK+0.5f);
+			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,arena_width,2*BORDERS_THICK+0.5f);
 
 			DrawCorner(C,arena_left+arena_corner*0.5f,arena_top+arena_corner*0.5f,arena_corner,DEGREES_180);
 			DrawCorner(C,arena_right-arena_corner*0.5f,arena_top+arena_corner*0.5f,arena_corner,DEGREES_270);
@@ -669,10 +669,10 @@ namespace Ralvelia
 		{
 			Color C=C_black;
 			C.a=C.a*255;
-			DrawBox(C,arena_left-BORDERS_THICK,ARENA_CENTER.y,(2000+0.5f)-EDGE_2,(arena_height)+4000f);
-			DrawBox(C,arena_right+BORDERS_THICK,ARENA_CENTER.y,(2000+0.5f)-EDGE_2,(arena_height)+4000f);
-			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,(arena_width)+EDGE_2,(2000+0.5f)-EDGE_2);
-			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,(arena_width)+EDGE_2,(2000+0.5f)-EDGE_2);
+			DrawBox(C,arena_left-BORDERS_THICK,ARENA_CENTER.y,(2*BORDERS_THICK+0.5f)-EDGE_2,(arena_height)+4*BORDERS_THICK);
+			DrawBox(C,arena_right+BORDERS_THICK,ARENA_CENTER.y,(2*BORDERS_THICK+0.5f)-EDGE_2,(arena_height)+4*BORDERS_THICK);
+			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,(arena_width)+EDGE_2,(2*BORDERS_THICK+0.5f)-EDGE_2);
+			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,(arena_width)+EDGE_2,(2*BORDERS_THICK+0.5f)-EDGE_2);
 
 			edge_offset=arena_corner==TOP_BORDER?3:arena_corner==SIDE_BORDER?1.5f:1;
 			edge_scale=arena_corner==TOP_BORDER?0.5f:arena_corner==SIDE_BORDER?0.530f:0.6f;
