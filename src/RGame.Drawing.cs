@@ -674,8 +674,8 @@ namespace Ralvelia
 			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,(arena_width)+EDGE_2,(2*BORDERS_THICK+0.5f)-EDGE_2);
 			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,(arena_width)+EDGE_2,(2*BORDERS_THICK+0.5f)-EDGE_2);
 
-			edge_offset=arena_corner==TOP_BORDER?3:arena_corner==SIDE_BORDER?1.5f:1;
-			edge_scale=arena_corner==TOP_BORDER?0.5f:arena_corner==SIDE_BORDER?0.530f:0.6f;
+			edge_offset=arena_corner==50?3:arena_corner==100?1.5f:1;
+			edge_scale=arena_corner==50?0.5f:arena_corner==100?0.530f:0.6f;
 			DrawCorner(C,arena_left+arena_corner*(0.5f-(EDGE*edge_offset)),arena_top+arena_corner*(0.5f-(EDGE*edge_offset)),arena_corner+EDGE_2*edge_scale,DEGREES_180);
 			DrawCorner(C,arena_right-arena_corner*(0.5f-(EDGE*edge_offset)),arena_top+arena_corner*(0.5f-(EDGE*edge_offset)),arena_corner+EDGE_2*edge_scale,DEGREES_270);
 			DrawCorner(C,arena_right-arena_corner*(0.5f-(EDGE*edge_offset)),arena_bottom-arena_corner*(0.5f-(EDGE*edge_offset)),arena_corner+EDGE_2*edge_scale,0);
@@ -693,7 +693,7 @@ namespace Ralvelia
 					switch(blocker_manager.blocker[i].type)
 					{
 						case BlockerType.BREAKABLE:
-							if(OnScreen(blocker_manager.blocker[i].position,blocker_manager.blocker[i].size+TOP_BORDER))
+							if(OnScreen(blocker_manager.blocker[i].position,blocker_manager.blocker[i].size+50))
 								DrawSprite(blocker_manager.blocker[i].position,blocker_manager.blocker[i].scale*4f,C,108);
 							break;
 					}
