@@ -497,15 +497,15 @@ namespace Ralvelia
 			int sort=0;
 			Vector2 s;
 			Projectile p;
-			Color _shadow=Color.black;
-			_shadow.a=255f;
+			Color shadow=Color.black;
+			shadow.a=255f;
 			for (int i=0;i<projectile_manager.num_enemy_projectiles;i++)
 			{
 				sort=projectile_manager.enemy_sorter[i];
 				s=projectile_manager.projectile[sort].scale;
 				s.x*=2;
 				p=projectile_manager.projectile[sort];
-				DrawSpriteRotated(p.position,s,p.rotation,_shadow,57);
+				DrawSpriteRotated(p.position,s,p.rotation,shadow,57);
 			}
 			for (int i=0;i<projectile_manager.num_enemy_projectiles;i++)
 			{
@@ -704,7 +704,7 @@ namespace Ralvelia
 		void DrawLaserBlockers()
 		{
 			Color C,D;
-			Vector2 of=Vector2.zero;
+			Vector2 offset=Vector2.zero;
 
 			for(int i=0;i<BlockerManager.MAX_BLOCKERS;i++)
 			{
@@ -733,11 +733,11 @@ namespace Ralvelia
 							break;
 							
 						case BlockerType.LASER_BOX:
-							of=8*(blocker_manager.blocker[i].horizontal?Vector2.up:Vector2.right);
+							offset=8*(blocker_manager.blocker[i].horizontal?Vector2.up:Vector2.right);
 							C=D=Color.Lerp(C_ui_fg1,C_ui_fg2,UnityEngine.Random.Range(0f,1f));
 							C.a=D.a=160*blocker_manager.blocker[i].death_timer;
-							DrawSprite(blocker_manager.blocker[i].position+of,blocker_manager.blocker[i].scale+(Vector2.one*0.15f),D,25);
-							DrawSprite(blocker_manager.blocker[i].position-of,blocker_manager.blocker[i].scale+(Vector2.one*0.15f),C,25);
+							DrawSprite(blocker_manager.blocker[i].position+offset,blocker_manager.blocker[i].scale+(Vector2.one*0.15f),D,25);
+							DrawSprite(blocker_manager.blocker[i].position-offset,blocker_manager.blocker[i].scale+(Vector2.one*0.15f),C,25);
 							C=Color.Lerp(C_ff1,C_ff2,UnityEngine.Random.Range(0.2f,1f));
 							D=Color.Lerp(C_ff1,C_ff2,UnityEngine.Random.Range(0.2f,1f));
 							if(blocker_manager.blocker[i].death_timer<1)
@@ -748,8 +748,8 @@ namespace Ralvelia
 							}
 							C.a=200*blocker_manager.blocker[i].death_timer;
 							D.a=C.a;
-							DrawSprite(blocker_manager.blocker[i].position+of,blocker_manager.blocker[i].scale,C,108);
-							DrawSprite(blocker_manager.blocker[i].position-of,blocker_manager.blocker[i].scale,D,108);
+							DrawSprite(blocker_manager.blocker[i].position+offset,blocker_manager.blocker[i].scale,C,108);
+							DrawSprite(blocker_manager.blocker[i].position-offset,blocker_manager.blocker[i].scale,D,108);
 							break;
 					}
 				}
