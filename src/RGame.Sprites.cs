@@ -14,7 +14,7 @@ namespace Ralvelia
 {
 	public partial class RGame {
 
-		// Something drawing functions.
+		// Box, corner and item drawing functions.
 		//---------------------------------------------------------
 
 		void DrawCorner( Color c, float x, float y, float s, float rotation )
@@ -97,7 +97,7 @@ namespace Ralvelia
 			}
 		}
 
-		// Functions for drawing different layers.
+		// Atlas and text UV setup, and the quad buffer of a layer.
 		//------------------------------------------------------------
 
 		public void InitAtlasUVs( )
