@@ -20,7 +20,7 @@ public class UnityCamera : MonoBehaviour {
 
 
 
-    public void Init (float ratio, Camera ovrly, Camera flr) {
+    public void Init (float ratio, Camera overlay, Camera floor) {
 
 	camera = GetComponent<Camera>();
 	default_fov = 60 * Mathf.Sqrt(Mathf.Sqrt(DEFAULT_RATIO / ratio));
@@ -29,8 +29,8 @@ public class UnityCamera : MonoBehaviour {
 	cam_position = camera.transform.position;
 	cam_rotation = camera.transform.rotation;
 
-	overlay_camera = ovrly;
-	floor_camera = flr;
+	overlay_camera = overlay;
+	floor_camera = floor;
 
 	bloom_script = overlay_camera.GetComponent<BloomFlares>();
 
@@ -71,10 +71,10 @@ public class UnityCamera : MonoBehaviour {
 	camera.transform.position = cam_position;
 	camera.transform.rotation = cam_rotation;
 
-	float default_fov2 = default_fov / zoom;
+	float fov = default_fov / zoom;
 	
-	camera.fov = default_fov2;
-	floor_camera.fov = default_fov2;
+	camera.fov = fov;
+	floor_camera.fov = fov;
     }
 
     private const float CAM_SMOOTHING_IN = 0.1f;
