@@ -98,9 +98,9 @@ public class UnityRenderLayer : MonoBehaviour {
     }
 
 
-    public void EndDrawing(int qI) {
+    public void EndDrawing(int num_quads) {
         
-        quadIndex = qI;
+        quadIndex = num_quads;
 
         int steps = 0;
         if (quadIndex > X_QUADS_MIN) {
