@@ -89,7 +89,7 @@ namespace Ralvelia
 						DrawSprite(p.position,S*UnityEngine.Random.Range(0.9f,1f),C,109);
 				}
 			}
-			ParticleManager P=particle_manager[6];
+			ParticleManager P=particle_manager[(int)ParticleType.FLARE];
 
 			for(int i=0;i<P.MAX_PARTICLES;i++)
 			{
@@ -99,7 +99,7 @@ namespace Ralvelia
 				}
 			}
 
-			P=particle_manager[7];
+			P=particle_manager[(int)ParticleType.GLOW];
 
 			for(int i=0;i<P.MAX_PARTICLES;i++)
 			{
@@ -109,7 +109,7 @@ namespace Ralvelia
 				}
 			}
 
-			P=particle_manager[8];
+			P=particle_manager[(int)ParticleType.FLASH];
 
 			for(int i=0;i<P.MAX_PARTICLES;i++)
 			{
@@ -119,7 +119,7 @@ namespace Ralvelia
 				}
 			}
 
-			P=particle_manager[9];
+			P=particle_manager[(int)ParticleType.SPARKLE];
 
 			for(int i=0;i<P.MAX_PARTICLES;i++)
 			{
@@ -149,7 +149,7 @@ namespace Ralvelia
 				}
 			}
 
-			ParticleManager PM=particle_manager[10];
+			ParticleManager PM=particle_manager[(int)ParticleType.NORMAL_DOT];
 
 			for(int i=0;i<PM.MAX_PARTICLES;i++)
 			{
@@ -210,13 +210,13 @@ namespace Ralvelia
 
 		public void DrawParticlesTop()
 		{
-			int tex=particle_manager[5].texture_index;
+			int tex=particle_manager[(int)ParticleType.LIGHTNING].texture_index;
 
-			for(int i=0;i<particle_manager[5].MAX_PARTICLES;i++)
+			for(int i=0;i<particle_manager[(int)ParticleType.LIGHTNING].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[5].particle[i].alive)
+				if(particle_manager[(int)ParticleType.LIGHTNING].particle[i].alive)
 				{
-					ParticleStruct P=particle_manager[5].particle[i];
+					ParticleStruct P=particle_manager[(int)ParticleType.LIGHTNING].particle[i];
 
 					DrawSpriteRotated(P.position,P.scale,P.rotation+((i+frame_counter_2)%2!=1?DEGREES_180:0),P.color,tex+((i+frame_counter_3)%3));
 				}
@@ -497,15 +497,15 @@ namespace Ralvelia
 			int sort=0;
 			Vector2 s;
 			Projectile p;
-			Color _shadow=Color.black;
-			_shadow.a=255f;
+			Color shadow=Color.black;
+			shadow.a=255f;
 			for (int i=0;i<projectile_manager.num_enemy_projectiles;i++)
 			{
 				sort=projectile_manager.enemy_sorter[i];
 				s=projectile_manager.projectile[sort].scale;
 				s.x*=2;
 				p=projectile_manager.projectile[sort];
-				DrawSpriteRotated(p.position,s,p.rotation,_shadow,57);
+				DrawSpriteRotated(p.position,s,p.rotation,shadow,57);
 			}
 			for (int i=0;i<projectile_manager.num_enemy_projectiles;i++)
 			{
@@ -528,52 +528,52 @@ namespace Ralvelia
 		{
 			ParticleStruct P;
 
-			int tex=particle_manager[4].texture_index;
-			for(int i=0;i<particle_manager[4].MAX_PARTICLES;i++)
+			int tex=particle_manager[(int)ParticleType.SHIELD].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.SHIELD].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[4].particle[i].alive)
+				if(particle_manager[(int)ParticleType.SHIELD].particle[i].alive)
 				{
-					P=particle_manager[4].particle[i];
+					P=particle_manager[(int)ParticleType.SHIELD].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
 
-			tex=particle_manager[1].texture_index;
-			for(int i=0;i<particle_manager[1].MAX_PARTICLES;i++)
+			tex=particle_manager[(int)ParticleType.TRAIL].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.TRAIL].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[1].particle[i].alive)
+				if(particle_manager[(int)ParticleType.TRAIL].particle[i].alive)
 				{
-					P=particle_manager[1].particle[i];
+					P=particle_manager[(int)ParticleType.TRAIL].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
 
-			tex=particle_manager[0].texture_index;
-			for(int i=0;i<particle_manager[0].MAX_PARTICLES;i++)
+			tex=particle_manager[(int)ParticleType.DOT].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.DOT].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[0].particle[i].alive)
+				if(particle_manager[(int)ParticleType.DOT].particle[i].alive)
 				{
-					P=particle_manager[0].particle[i];
+					P=particle_manager[(int)ParticleType.DOT].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
 
-			tex=particle_manager[3].texture_index;
-			for(int i=0;i<particle_manager[3].MAX_PARTICLES;i++)
+			tex=particle_manager[(int)ParticleType.RING].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.RING].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[3].particle[i].alive)
+				if(particle_manager[(int)ParticleType.RING].particle[i].alive)
 				{
-					P=particle_manager[3].particle[i];
+					P=particle_manager[(int)ParticleType.RING].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
 
-			tex=particle_manager[2].texture_index;
-			for(int i=0;i<particle_manager[2].MAX_PARTICLES;i++)
+			tex=particle_manager[(int)ParticleType.STREAK].texture_index;
+			for(int i=0;i<particle_manager[(int)ParticleType.STREAK].MAX_PARTICLES;i++)
 			{
-				if(particle_manager[2].particle[i].alive)
+				if(particle_manager[(int)ParticleType.STREAK].particle[i].alive)
 				{
-					P=particle_manager[2].particle[i];
+					P=particle_manager[(int)ParticleType.STREAK].particle[i];
 					DrawSpriteRotated(P.position,P.scale,P.rotation,P.color,tex);
 				}
 			}
@@ -654,10 +654,10 @@ namespace Ralvelia
 			Color C=C_level_borders;
 			C.a=C.a*255;
 
-			DrawBox(C,arena_left-BORDERS_THICK,ARENA_CENTER.y,2000+0.5f,(arena_height)+4000f);
-			DrawBox(C,arena_right+BORDERS_THICK,ARENA_CENTER.y,2000+0.5f,(arena_height)+4000f);
-			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,arena_width,2000+0.5f);
-			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,arena_width,2000+0.5f);
+			DrawBox(C,arena_left-BORDERS_THICK,ARENA_CENTER.y,2*BORDERS_THICK+0.5f,(arena_height)+4*BORDERS_THICK);
+			DrawBox(C,arena_right+BORDERS_THICK,ARENA_CENTER.y,2*BORDERS_THICK+0.5f,(arena_height)+4*BORDERS_THICK);
+			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,arena_width,2*BORDERS_THICK+0.5f);
+			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,arena_width,2*BORDERS_THICK+0.5f);
 
 			DrawCorner(C,arena_left+arena_corner*0.5f,arena_top+arena_corner*0.5f,arena_corner,DEGREES_180);
 			DrawCorner(C,arena_right-arena_corner*0.5f,arena_top+arena_corner*0.5f,arena_corner,DEGREES_270);
@@ -669,13 +669,13 @@ namespace Ralvelia
 		{
 			Color C=C_black;
 			C.a=C.a*255;
-			DrawBox(C,arena_left-BORDERS_THICK,ARENA_CENTER.y,(2000+0.5f)-EDGE_2,(arena_height)+4000f);
-			DrawBox(C,arena_right+BORDERS_THICK,ARENA_CENTER.y,(2000+0.5f)-EDGE_2,(arena_height)+4000f);
-			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,(arena_width)+EDGE_2,(2000+0.5f)-EDGE_2);
-			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,(arena_width)+EDGE_2,(2000+0.5f)-EDGE_2);
+			DrawBox(C,arena_left-BORDERS_THICK,ARENA_CENTER.y,(2*BORDERS_THICK+0.5f)-EDGE_2,(arena_height)+4*BORDERS_THICK);
+			DrawBox(C,arena_right+BORDERS_THICK,ARENA_CENTER.y,(2*BORDERS_THICK+0.5f)-EDGE_2,(arena_height)+4*BORDERS_THICK);
+			DrawBox(C,ARENA_CENTER.x,arena_top-BORDERS_THICK,(arena_width)+EDGE_2,(2*BORDERS_THICK+0.5f)-EDGE_2);
+			DrawBox(C,ARENA_CENTER.x,arena_bottom+BORDERS_THICK,(arena_width)+EDGE_2,(2*BORDERS_THICK+0.5f)-EDGE_2);
 
-			edge_offset=arena_corner==TOP_BORDER?3:arena_corner==SIDE_BORDER?1.5f:1;
-			edge_scale=arena_corner==TOP_BORDER?0.5f:arena_corner==SIDE_BORDER?0.530f:0.6f;
+			edge_offset=arena_corner==50?3:arena_corner==100?1.5f:1;
+			edge_scale=arena_corner==50?0.5f:arena_corner==100?0.530f:0.6f;
 			DrawCorner(C,arena_left+arena_corner*(0.5f-(EDGE*edge_offset)),arena_top+arena_corner*(0.5f-(EDGE*edge_offset)),arena_corner+EDGE_2*edge_scale,DEGREES_180);
 			DrawCorner(C,arena_right-arena_corner*(0.5f-(EDGE*edge_offset)),arena_top+arena_corner*(0.5f-(EDGE*edge_offset)),arena_corner+EDGE_2*edge_scale,DEGREES_270);
 			DrawCorner(C,arena_right-arena_corner*(0.5f-(EDGE*edge_offset)),arena_bottom-arena_corner*(0.5f-(EDGE*edge_offset)),arena_corner+EDGE_2*edge_scale,0);
@@ -693,7 +693,7 @@ namespace Ralvelia
 					switch(blocker_manager.blocker[i].type)
 					{
 						case BlockerType.BREAKABLE:
-							if(OnScreen(blocker_manager.blocker[i].position,blocker_manager.blocker[i].size+TOP_BORDER))
+							if(OnScreen(blocker_manager.blocker[i].position,blocker_manager.blocker[i].size+50))
 								DrawSprite(blocker_manager.blocker[i].position,blocker_manager.blocker[i].scale*4f,C,108);
 							break;
 					}
@@ -704,7 +704,7 @@ namespace Ralvelia
 		void DrawLaserBlockers()
 		{
 			Color C,D;
-			Vector2 of=Vector2.zero;
+			Vector2 offset=Vector2.zero;
 
 			for(int i=0;i<BlockerManager.MAX_BLOCKERS;i++)
 			{
@@ -733,11 +733,11 @@ namespace Ralvelia
 							break;
 							
 						case BlockerType.LASER_BOX:
-							of=8*(blocker_manager.blocker[i].horizontal?Vector2.up:Vector2.right);
+							offset=8*(blocker_manager.blocker[i].horizontal?Vector2.up:Vector2.right);
 							C=D=Color.Lerp(C_ui_fg1,C_ui_fg2,UnityEngine.Random.Range(0f,1f));
 							C.a=D.a=160*blocker_manager.blocker[i].death_timer;
-							DrawSprite(blocker_manager.blocker[i].position+of,blocker_manager.blocker[i].scale+(Vector2.one*0.15f),D,25);
-							DrawSprite(blocker_manager.blocker[i].position-of,blocker_manager.blocker[i].scale+(Vector2.one*0.15f),C,25);
+							DrawSprite(blocker_manager.blocker[i].position+offset,blocker_manager.blocker[i].scale+(Vector2.one*0.15f),D,25);
+							DrawSprite(blocker_manager.blocker[i].position-offset,blocker_manager.blocker[i].scale+(Vector2.one*0.15f),C,25);
 							C=Color.Lerp(C_ff1,C_ff2,UnityEngine.Random.Range(0.2f,1f));
 							D=Color.Lerp(C_ff1,C_ff2,UnityEngine.Random.Range(0.2f,1f));
 							if(blocker_manager.blocker[i].death_timer<1)
@@ -748,8 +748,8 @@ namespace Ralvelia
 							}
 							C.a=200*blocker_manager.blocker[i].death_timer;
 							D.a=C.a;
-							DrawSprite(blocker_manager.blocker[i].position+of,blocker_manager.blocker[i].scale,C,108);
-							DrawSprite(blocker_manager.blocker[i].position-of,blocker_manager.blocker[i].scale,D,108);
+							DrawSprite(blocker_manager.blocker[i].position+offset,blocker_manager.blocker[i].scale,C,108);
+							DrawSprite(blocker_manager.blocker[i].position-offset,blocker_manager.blocker[i].scale,D,108);
 							break;
 					}
 				}
