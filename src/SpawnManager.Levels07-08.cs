@@ -2,11 +2,9 @@ using UnityEngine;
 
 namespace Ralvelia
 {
-	// class to manage spawned entities
 	public partial class SpawnManager
 	{
         public void Level07(){
-            // The world is this many units wide and high (centered at 0,0)
             SetLevelSize(1600.000000f, 800.000000f,50.000000f);
 
             AddBlockerBreakable( -1050.000000f, -150.000000f, 50.000000f);
@@ -183,10 +181,8 @@ namespace Ralvelia
             AddEnemy( 800.000000f, -700.000000f, 2, EnemyType.TANK, true);
             AddEnemy( 800.000000f, -500.000000f, 2, EnemyType.TANK, true);
 
-            // Sets the world-space position for the player's starting location
             PlayerStart( -125.000000f, -50.000000f, 6);
 
-            // Adds an item of the specified type to the scene
             AddItem( 600.000000f, -600.000000f, ItemType.EXIT, false);
             AddItem( 750.000000f, 100.000000f, ItemType.AMMO_DRONE, true);
             AddItem( -750.000000f, -750.000000f, ItemType.GOLD_MED, false);
@@ -311,7 +307,6 @@ namespace Ralvelia
             AddBlockerCornerLR( 150.000000f, 650.000000f, 50.000000f, false);
             AddBlockerCornerLR( 950.000000f, -250.000000f, 50.000000f, false);
 
-            // AddBlockerFakeTall creates a line-of-sight blocker the player can walk through.
             AddBlockerFakeTall( -250.000000f, -650.000000f, 50.000000f, 100.000000f);
 
             AddEnemy( 850.000000f, -900.000000f, 4, EnemyType.SWARM, false);
@@ -331,10 +326,8 @@ namespace Ralvelia
             AddEnemy( -600.000000f, 300.000000f, 4, EnemyType.SWARM, false);
             AddEnemy( -600.000000f, 200.000000f, 4, EnemyType.SWARM, false);
 
-            // Sets the world-space position for the player's starting location
             PlayerStart( -50.000000f, 850.000000f, 0);
 
-            // Adds an item of the specified type to the scene
             AddItem( 100.000000f, -900.000000f, ItemType.EXIT, false);
             AddItem( -600.000000f, -300.000000f, ItemType.HEALTH, true);
             AddItem( 300.000000f, 900.000000f, ItemType.AMMO_KEY, false);
