@@ -113,7 +113,7 @@ namespace Ralvelia
 			AddBlockerCornerUR (-350, -750, 50, false);
 			AddBlockerFakeWide (0, 350, 150, 50);
 
-			PlayerStart (650, 350, 4); // Top right
+			PlayerStart (650, 350, 4);
 
 			AddItem (700, 700, ItemType.UPGRADE_STATION);
 

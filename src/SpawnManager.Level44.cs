@@ -75,7 +75,7 @@ namespace Ralvelia
 			AddBlockerTall (150, -500, 50, 250, false);
 			AddBlockerTall (750, -500, 50, 250, false);
 
-			PlayerStart (-800, -800, 2); // Bottom Left
+			PlayerStart (-800, -800, 2);
 
 			AddItem (-850, 750, ItemType.AMMO_KEY);
 			AddItem (400, 450, ItemType.GOLD_MED);
