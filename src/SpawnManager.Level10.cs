@@ -1,4 +1,3 @@
-using Ralvelia;
 using UnityEngine;
 
 namespace Ralvelia
