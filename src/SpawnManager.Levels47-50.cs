@@ -583,10 +583,10 @@ namespace Ralvelia {
 			game.arena_top = RGame.ARENA_CENTER.y-y;
 			game.arena_bottom = RGame.ARENA_CENTER.y+y;
 			game.arena_corner = corner;
-			Vector2 arena_bounds1 = Vector2.right*game.arena_left + Vector2.up*game.arena_top;
-			Vector2 arena_bounds2 = Vector2.right*game.arena_right + Vector2.up*game.arena_bottom;
+			Vector2 bounds_min = Vector2.right*game.arena_left + Vector2.up*game.arena_top;
+			Vector2 bounds_max = Vector2.right*game.arena_right + Vector2.up*game.arena_bottom;
 			game.camera.InitializeCamera(RGame.ARENA_CENTER, Vector2.right*(RGame.SCREEN_CENTER.x*0.6f)+Vector2.up*(RGame.SCREEN_CENTER.y*0.4f), 
-				arena_bounds1, arena_bounds2, RGame.SCREEN_CENTER, 0.9f);
+				bounds_min, bounds_max, RGame.SCREEN_CENTER, 0.9f);
 			game.blocker_manager.DestroyAll();
 		}
 
