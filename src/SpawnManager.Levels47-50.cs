@@ -591,7 +591,7 @@ namespace Ralvelia {
 		}
 
 		public void PlayerStart(float x, float y, int r = 0){
-			game.player_manager.CreatePlayers(RGame.ARENA_CENTER+Vector2.right*x+Vector2.up*y,RGame.QUARTERPI*r);
+			game.player_manager.CreatePlayers(LevelPosition(x, y),RGame.QUARTERPI*r);
 		}
 	}
 }
