@@ -106,8 +106,8 @@ namespace Ralvelia
 			int i = game.item_manager.CreateItem(LevelPosition(x, y), t);
 			game.item_manager.item[i].alternate = alternate;
 			// the demo levels (49, 50) mark with small gold the ten points RGame.SpawnNextEnemy sends generators to
-			if(t == ItemType.GOLD_SMALL && spawn_counter < game.spawn_pos.Length)
-				game.spawn_pos[spawn_counter++] = LevelPosition(x, y);
+			if(t == ItemType.GOLD_SMALL && spawn_pos_count < game.spawn_pos.Length)
+				game.spawn_pos[spawn_pos_count++] = LevelPosition(x, y);
 		}
 	}
 }

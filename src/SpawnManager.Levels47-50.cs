@@ -575,7 +575,7 @@ namespace Ralvelia {
 
 
 		public void SetLevelSize(float x, float y,float corner){
-			spawn_counter = 0;
+			spawn_pos_count = 0;
 			game.arena_width = x*2;
 			game.arena_height = y*2;
 			game.arena_left = RGame.ARENA_CENTER.x-x;

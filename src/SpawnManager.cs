@@ -16,7 +16,7 @@ public partial class SpawnManager {
 
 	public static float PILL_OFFSET = 75;
 
-	private int spawn_counter;
+	private int spawn_pos_count;
 
 	////////////////////////////////////////////////////////////////////////////////////////////////////
 	// Level 1
