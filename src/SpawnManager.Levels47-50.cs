@@ -575,7 +575,7 @@ namespace Ralvelia {
 
 
 		public void SetLevelSize(float x, float y,float corner){
-			spawn_counter = 0;
+			spawn_pos_count = 0;
 			game.arena_width = x*2;
 			game.arena_height = y*2;
 			game.arena_left = RGame.ARENA_CENTER.x-x;
@@ -583,15 +583,15 @@ namespace Ralvelia {
 			game.arena_top = RGame.ARENA_CENTER.y-y;
 			game.arena_bottom = RGame.ARENA_CENTER.y+y;
 			game.arena_corner = corner;
-			Vector2 arena_bounds1 = Vector2.right*game.arena_left + Vector2.up*game.arena_top;
-			Vector2 arena_bounds2 = Vector2.right*game.arena_right + Vector2.up*game.arena_bottom;
+			Vector2 bounds_min = Vector2.right*game.arena_left + Vector2.up*game.arena_top;
+			Vector2 bounds_max = Vector2.right*game.arena_right + Vector2.up*game.arena_bottom;
 			game.camera.InitializeCamera(RGame.ARENA_CENTER, Vector2.right*(RGame.SCREEN_CENTER.x*0.6f)+Vector2.up*(RGame.SCREEN_CENTER.y*0.4f), 
-				arena_bounds1, arena_bounds2, RGame.SCREEN_CENTER, 0.9f);
+				bounds_min, bounds_max, RGame.SCREEN_CENTER, 0.9f);
 			game.blocker_manager.DestroyAll();
 		}
 
 		public void PlayerStart(float x, float y, int r = 0){
-			game.player_manager.CreatePlayers(RGame.ARENA_CENTER+Vector2.right*x+Vector2.up*y,RGame.QUARTERPI*r);
+			game.player_manager.CreatePlayers(LevelPosition(x, y),RGame.QUARTERPI*r);
 		}
 	}
 }
