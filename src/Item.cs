@@ -46,52 +46,52 @@ namespace Ralvelia
                     {
                         case ItemType.EXIT:
                         case ItemType.BONUS_EXIT:
-                            game.particle_manager[3].CreateSimpleExplosion(position, 2, color, color2, 0.4f, 0.02f, 0.03f, 1.2f, 1.4f, 1);
-                            game.particle_manager[3].CreateSimpleExplosion(position, 2, color, color2, 0.55f, 0.03f, 0.04f, 1.2f, 1.4f, 1);
+                            game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color, color2, 0.4f, 0.02f, 0.03f, 1.2f, 1.4f, 1);
+                            game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color, color2, 0.55f, 0.03f, 0.04f, 1.2f, 1.4f, 1);
                             break;
                         case ItemType.HEALTH:
-                            game.particle_manager[8].CreateSimpleExplosionRot(position, 2, color3, color4, 0.2f, 0.3f, 0.3f, 0.02f, 0.035f, 1f, 1.2f, 1);
-                            game.particle_manager[6].CreateFlareExplosion(position, color, color2, 0.05f, 0.07f, Vector2.right * 1.3f + Vector2.up * 0.8f, 1.5f);
-                            game.particle_manager[0].CreateSimpleExplosion(position, 1, color3, color4, 0.5f, 0.1f, 0.15f, 0.8f, 1f, 0.8f);
-                            game.particle_manager[10].CreateDotExplosion2(position, (game.reduced_effects) ? 25 : 40, 1.5f, 3.5f, Color.white, Color.white, 0.14f, 0.16f, -0.003f, 0.2f, 0.3f, 1);
-                            game.particle_manager[10].CreateDotExplosion2(position, (game.reduced_effects) ? 25 : 40, 0f, 2f, Color.white, Color.white, 0.16f, 0.2f, -0.003f, 0.2f, 0.3f, 1);
+                            game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 2, color3, color4, 0.2f, 0.3f, 0.3f, 0.02f, 0.035f, 1f, 1.2f, 1);
+                            game.particle_manager[(int)ParticleType.FLARE].CreateFlareExplosion(position, color, color2, 0.05f, 0.07f, Vector2.right * 1.3f + Vector2.up * 0.8f, 1.5f);
+                            game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, color3, color4, 0.5f, 0.1f, 0.15f, 0.8f, 1f, 0.8f);
+                            game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, (game.reduced_effects) ? 25 : 40, 1.5f, 3.5f, Color.white, Color.white, 0.14f, 0.16f, -0.003f, 0.2f, 0.3f, 1);
+                            game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, (game.reduced_effects) ? 25 : 40, 0f, 2f, Color.white, Color.white, 0.16f, 0.2f, -0.003f, 0.2f, 0.3f, 1);
                             break;
                         case ItemType.AMMO_DRONE:
-                            game.particle_manager[3].CreateSimpleExplosion(position, 2, color3, color4, 0.3f, 0.02f, 0.035f, 1f, 1.2f, 1);
-                            game.particle_manager[7].CreateSimpleExplosion(position, 1, color3, color4, 0.5f, 0.02f, 0.03f, 1f, 1.2f, 0.8f);
-                            game.particle_manager[0].CreateDotExplosionOffset(position, (game.reduced_effects) ? 25 : 40, 1f, 2f, color3, color4, 0.12f, 0.16f, -0.003f, 0.7f, 1.0f, 1, 25);
-                            game.particle_manager[0].CreateDotExplosion2(position, (game.reduced_effects) ? 25 : 40, 3f, 4f, color3, color4, 0.1f, 0.12f, -0.002f, 0.7f, 1.0f, 1);
+                            game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color3, color4, 0.3f, 0.02f, 0.035f, 1f, 1.2f, 1);
+                            game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position, 1, color3, color4, 0.5f, 0.02f, 0.03f, 1f, 1.2f, 0.8f);
+                            game.particle_manager[(int)ParticleType.DOT].CreateDotExplosionOffset(position, (game.reduced_effects) ? 25 : 40, 1f, 2f, color3, color4, 0.12f, 0.16f, -0.003f, 0.7f, 1.0f, 1, 25);
+                            game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position, (game.reduced_effects) ? 25 : 40, 3f, 4f, color3, color4, 0.1f, 0.12f, -0.002f, 0.7f, 1.0f, 1);
                             break;
                         case ItemType.AMMO_BOMB:
-                            game.particle_manager[2].CreateStreakExplosion(position, 50, 3f, 5f, color, color2, -0.012f, -0.007f, Vector2.right * 0.3f + Vector2.up * 0.7f);
-                            game.particle_manager[7].CreateDotExplosion2(position, 60, 0f, 3f, color, color2, 0.13f, 0.16f, -0.0015f, 0.8f, 1.0f, 0.9f);
-                            game.particle_manager[0].CreateDotExplosionOffset(position, (game.reduced_effects) ? 30 : 40, 0.75f, 2.5f, color, color2, 0.1f, 0.13f, -0.003f, 0.9f, 1.2f, 1, 15);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, 50, 3f, 5f, color, color2, -0.012f, -0.007f, Vector2.right * 0.3f + Vector2.up * 0.7f);
+                            game.particle_manager[(int)ParticleType.GLOW].CreateDotExplosion2(position, 60, 0f, 3f, color, color2, 0.13f, 0.16f, -0.0015f, 0.8f, 1.0f, 0.9f);
+                            game.particle_manager[(int)ParticleType.DOT].CreateDotExplosionOffset(position, (game.reduced_effects) ? 30 : 40, 0.75f, 2.5f, color, color2, 0.1f, 0.13f, -0.003f, 0.9f, 1.2f, 1, 15);
                             break;
                         case ItemType.AMMO_KEY:
-                            game.particle_manager[0].CreateSimpleExplosion(position, 1, color2, color, 0.4f, 0.02f, 0.03f, 1f, 1.2f, 0.8f);
-                            game.particle_manager[6].CreateParticles(position, 1, Vector2.zero, 0f, 0.9f, 0f, 0f, 0f, Vector2.one * 1f, Vector2.right * 0.03f, color, color2, 0.8f);
-                            game.particle_manager[6].CreateParticles(position, 1, Vector2.zero, 0f, 0.8f, 0f, Mathf.PI * 0.5f, 0f, Vector2.one * 0.5f, Vector2.one * 0.02f, color, color2, 0.8f);
-                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 10, Mathf.PI * 0.5f, 1f, 7f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
-                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 10, Mathf.PI * 1.5f, 1f, 7f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
-                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 5, Mathf.PI * 0f, 1f, 5f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
-                            game.particle_manager[2].CreateDirectionalStreaks(position, 10, 15, 5, Mathf.PI * 1f, 1f, 5f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
+                            game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, color2, color, 0.4f, 0.02f, 0.03f, 1f, 1.2f, 0.8f);
+                            game.particle_manager[(int)ParticleType.FLARE].CreateParticles(position, 1, Vector2.zero, 0f, 0.9f, 0f, 0f, 0f, Vector2.one * 1f, Vector2.right * 0.03f, color, color2, 0.8f);
+                            game.particle_manager[(int)ParticleType.FLARE].CreateParticles(position, 1, Vector2.zero, 0f, 0.8f, 0f, Mathf.PI * 0.5f, 0f, Vector2.one * 0.5f, Vector2.one * 0.02f, color, color2, 0.8f);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateDirectionalStreaks(position, 10, 15, 10, Mathf.PI * 0.5f, 1f, 7f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateDirectionalStreaks(position, 10, 15, 10, Mathf.PI * 1.5f, 1f, 7f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateDirectionalStreaks(position, 10, 15, 5, Mathf.PI * 0f, 1f, 5f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateDirectionalStreaks(position, 10, 15, 5, Mathf.PI * 1f, 1f, 5f, color3, color2, -0.020f, -0.015f, 0.4f, 0.8f, 1, 0.7f);
                             break;
                         case ItemType.GOLD_SMALL:
-                            game.particle_manager[3].CreateSimpleExplosion(position, 1, color, color2, 0.2f, 0.02f, 0.035f, 1.6f, 1.8f, 1);
-                            game.particle_manager[9].CreateSimpleExplosionRot(position, 1, color, color2, 0.020f, 0.04f, 0.1f, 0.015f, 0.02f, 1.6f, 1.8f, 1);
-                            game.particle_manager[2].CreateStreakExplosion(position, (game.reduced_effects) ? 15 : 25, 3f, 4f, color2, color, -0.015f, -0.012f, Vector2.right * 0.3f + Vector2.up * 0.3f);
+                            game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color, color2, 0.2f, 0.02f, 0.035f, 1.6f, 1.8f, 1);
+                            game.particle_manager[(int)ParticleType.SPARKLE].CreateSimpleExplosionRot(position, 1, color, color2, 0.020f, 0.04f, 0.1f, 0.015f, 0.02f, 1.6f, 1.8f, 1);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, (game.reduced_effects) ? 15 : 25, 3f, 4f, color2, color, -0.015f, -0.012f, Vector2.right * 0.3f + Vector2.up * 0.3f);
                             break;
                         case ItemType.GOLD_MED:
-                            game.particle_manager[3].CreateSimpleExplosion(position, 2, color, color2, 0.3f, 0.015f, 0.035f, 1.2f, 1.4f, 1);
-                            game.particle_manager[9].CreateSimpleExplosionRot(position, 2, color, color2, 0.030f, 0.07f, 0.15f, 0.015f, 0.02f, 1.2f, 1.4f, 1);
-                            game.particle_manager[2].CreateStreakExplosion(position, (game.reduced_effects) ? 25 : 35, 3.5f, 5f, color3, color4, -0.015f, -0.012f, Vector2.right * 0.35f + Vector2.up * 0.4f);
+                            game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color, color2, 0.3f, 0.015f, 0.035f, 1.2f, 1.4f, 1);
+                            game.particle_manager[(int)ParticleType.SPARKLE].CreateSimpleExplosionRot(position, 2, color, color2, 0.030f, 0.07f, 0.15f, 0.015f, 0.02f, 1.2f, 1.4f, 1);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, (game.reduced_effects) ? 25 : 35, 3.5f, 5f, color3, color4, -0.015f, -0.012f, Vector2.right * 0.35f + Vector2.up * 0.4f);
                             game.ScreenFlash(0f, 0.1f, 0f);
                             break;
                         case ItemType.GOLD_LARGE:
-                            game.particle_manager[3].CreateSimpleExplosion(position, 3, color, color2, 0.4f, 0.015f, 0.035f, 1f, 1.2f, 1);
-                            game.particle_manager[9].CreateSimpleExplosionRot(position, 3, color, color2, 0.050f, 0.09f, 0.2f, 0.015f, 0.02f, 1f, 1.2f, 1);
-                            game.particle_manager[2].CreateStreakExplosion(position, 50, 4f, 5.5f, color2, color, -0.015f, -0.012f, Vector2.right * 0.4f + Vector2.up * 0.5f);
-                            game.particle_manager[2].CreateStreakExplosion(position, 50, 6f, 8.5f, color3, color4, -0.016f, -0.013f, Vector2.right * 0.4f + Vector2.up * 0.6f);
+                            game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 3, color, color2, 0.4f, 0.015f, 0.035f, 1f, 1.2f, 1);
+                            game.particle_manager[(int)ParticleType.SPARKLE].CreateSimpleExplosionRot(position, 3, color, color2, 0.050f, 0.09f, 0.2f, 0.015f, 0.02f, 1f, 1.2f, 1);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, 50, 4f, 5.5f, color2, color, -0.015f, -0.012f, Vector2.right * 0.4f + Vector2.up * 0.5f);
+                            game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, 50, 6f, 8.5f, color3, color4, -0.016f, -0.013f, Vector2.right * 0.4f + Vector2.up * 0.6f);
                             game.ScreenFlash(0.0f, 0.2f, 0.1f);
                             break;
                     }

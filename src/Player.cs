@@ -341,17 +341,17 @@ namespace Ralvelia
 			exited = true;
 			game.camera.PlayShake(CameraShakeType.EXIT, 1.0f, true);
 			
-			game.particle_manager[0].CreateDotExplosion2(position, 10, 0.5f, 1.5f, color, color2, 0.25f, 0.35f, 0.02f, 1.2f, 1.5f, 1.0f);
-			game.particle_manager[10].CreateDotExplosion2(position, 50, 4.0f, 6.0f, Color.white, Color.white, 0.15f, 0.25f, -0.003f, 0.45f, 0.65f, 1.5f);
-			game.particle_manager[10].CreateDotExplosion2(position, 50, 0.25f, 1.5f, Color.white, Color.white, 0.25f, 0.4f, -0.003f, 0.4f, 0.6f, 1.5f);
+			game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position, 10, 0.5f, 1.5f, color, color2, 0.25f, 0.35f, 0.02f, 1.2f, 1.5f, 1.0f);
+			game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 50, 4.0f, 6.0f, Color.white, Color.white, 0.15f, 0.25f, -0.003f, 0.45f, 0.65f, 1.5f);
+			game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 50, 0.25f, 1.5f, Color.white, Color.white, 0.25f, 0.4f, -0.003f, 0.4f, 0.6f, 1.5f);
 			
-			game.particle_manager[6].CreateFlareExplosion(position, color, color2, 0.03f, 0.04f, Vector2.right * 0.8f + Vector2.up * 0.6f, 1.1f);
-			game.particle_manager[6].CreateFlareExplosion(position, color, color2, 0.08f, 0.1f, Vector2.right * 0.6f + Vector2.up * 0.4f, 1.0f);
-			game.particle_manager[7].CreateSimpleExplosion(position, 1, color3, color2, 0.1f, 0.1f, 0.15f, 1.9f, 2.5f, 1.1f);
-			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, 0.08f, 0.17f, 0.25f, 0.1f, 0.14f, 1.5f, 2f, 1.0f);
-			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, -0.17f, -0.08f, 0.35f, 0.16f, 0.20f, 1.5f, 2f, 1.0f);	
-			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, 0.2f, 0.3f, 0.1f, 0.01f, 0.015f, 0.5f, 0.7f, 0.8f);	
-			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, -0.2f, -0.3f, 0.125f, 0.015f, 0.02f, 0.5f, 0.7f, 0.8f);			
+			game.particle_manager[(int)ParticleType.FLARE].CreateFlareExplosion(position, color, color2, 0.03f, 0.04f, Vector2.right * 0.8f + Vector2.up * 0.6f, 1.1f);
+			game.particle_manager[(int)ParticleType.FLARE].CreateFlareExplosion(position, color, color2, 0.08f, 0.1f, Vector2.right * 0.6f + Vector2.up * 0.4f, 1.0f);
+			game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position, 1, color3, color2, 0.1f, 0.1f, 0.15f, 1.9f, 2.5f, 1.1f);
+			game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, 0.08f, 0.17f, 0.25f, 0.1f, 0.14f, 1.5f, 2f, 1.0f);
+			game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color, color2, -0.17f, -0.08f, 0.35f, 0.16f, 0.20f, 1.5f, 2f, 1.0f);	
+			game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, 0.2f, 0.3f, 0.1f, 0.01f, 0.015f, 0.5f, 0.7f, 0.8f);	
+			game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, -0.2f, -0.3f, 0.125f, 0.015f, 0.02f, 0.5f, 0.7f, 0.8f);			
 			
 			
 			if(ui_ring > -1) game.ui_manager[0].ui_element[ui_ring].FadeAndDie();
@@ -401,20 +401,20 @@ namespace Ralvelia
 			
 			game.achievements.AchieveAdd((int)Achievement.STAT_DEATH);
 			
-			game.particle_manager[0].CreateSimpleExplosion(position, 1, color, color2, 0.6f, 0.05f, 0.06f, 0.4f, 0.5f, 1.0f);
-			game.particle_manager[3].CreateSimpleExplosion(position, 2, color3, color2, 0.2f, 0.02f, 0.025f, 1.0f, 1.5f, 1.0f);
-			game.particle_manager[3].CreateSimpleExplosion(position, 2, color3, color2, 0.15f, 0.03f, 0.04f, 1.2f, 1.8f, 1.1f);
+			game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, color, color2, 0.6f, 0.05f, 0.06f, 0.4f, 0.5f, 1.0f);
+			game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color3, color2, 0.2f, 0.02f, 0.025f, 1.0f, 1.5f, 1.0f);
+			game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color3, color2, 0.15f, 0.03f, 0.04f, 1.2f, 1.8f, 1.1f);
 			
-			game.particle_manager[0].CreateDotExplosion2(position, 50, 3.5f, 5.5f, color, color2, 0.2f, 0.25f, 0.005f, 1.0f, 1.5f, 1.0f);
-			game.particle_manager[10].CreateDotExplosion2(position, 50, 3.5f, 6.0f, Color.white, Color.white, 0.2f, 0.3f, -0.004f, 0.4f, 0.7f, 1.5f);
-			game.particle_manager[10].CreateDotExplosion2(position, 60, 2.5f, 3.5f, Color.white, Color.white, 0.3f, 0.35f, -0.005f, 0.5f, 0.7f, 1.5f);
+			game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position, 50, 3.5f, 5.5f, color, color2, 0.2f, 0.25f, 0.005f, 1.0f, 1.5f, 1.0f);
+			game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 50, 3.5f, 6.0f, Color.white, Color.white, 0.2f, 0.3f, -0.004f, 0.4f, 0.7f, 1.5f);
+			game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 60, 2.5f, 3.5f, Color.white, Color.white, 0.3f, 0.35f, -0.005f, 0.5f, 0.7f, 1.5f);
 			
-			game.particle_manager[7].CreateSimpleExplosion(position, 1, color3, color2, 0.8f, 0.010f, 0.020f, 0.6f, 0.7f, 0.5f);
+			game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position, 1, color3, color2, 0.8f, 0.010f, 0.020f, 0.6f, 0.7f, 0.5f);
 			
-			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, 0.08f, 0.12f, 0.2f, 0.1f, 0.12f, 1f, 1.4f, 0.8f);
-			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, -0.12f, -0.08f, 0.25f, 0.14f, 0.16f, 1f, 1.4f, 0.8f);
-			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, 0.08f, 0.2f, 0.3f, 0.15f, 0.17f, 1.2f, 1.5f, 0.7f);
-			game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, -0.2f, -0.08f, 0.35f, 0.18f, 0.20f, 1.2f, 1.5f, 0.7f);
+			game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color, color2, 0.08f, 0.12f, 0.2f, 0.1f, 0.12f, 1f, 1.4f, 0.8f);
+			game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color, color2, -0.12f, -0.08f, 0.25f, 0.14f, 0.16f, 1f, 1.4f, 0.8f);
+			game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, 0.08f, 0.2f, 0.3f, 0.15f, 0.17f, 1.2f, 1.5f, 0.7f);
+			game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, -0.2f, -0.08f, 0.35f, 0.18f, 0.20f, 1.2f, 1.5f, 0.7f);
 			
 			
 			game.camera.PlayShake(CameraShakeType.PLAYER_DIE, 1.0f, true);
@@ -571,19 +571,19 @@ namespace Ralvelia
 						{
 							if(alternate)
 							{
-								game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color0, -0.1f, 0.1f, 0.2f + Random.Range(2.0f*alpha, 2.5f*alpha), 0.01f, 0.012f, 0.8f, 1.0f, 0.5f);
+								game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color, color0, -0.1f, 0.1f, 0.2f + Random.Range(2.0f*alpha, 2.5f*alpha), 0.01f, 0.012f, 0.8f, 1.0f, 0.5f);
 							}else{
 								if(Random.Range(0.0f, 1.0f) > 0.5f)
 								{
-									game.particle_manager[6].CreateSimpleExplosion(position, 1, color2, color, 0.4f + 0.8f * alpha, 0.01f, 0.015f, 2.5f, 3f, 0.7f);
+									game.particle_manager[(int)ParticleType.FLARE].CreateSimpleExplosion(position, 1, color2, color, 0.4f + 0.8f * alpha, 0.01f, 0.015f, 2.5f, 3f, 0.7f);
 								}else{
-									game.particle_manager[6].CreateFlareExplosion(position, color, color2, 0.01f, 0.02f, Vector2.right * (0.5f + 1.0f * alpha) + Vector2.up * 0.3f, 2.5f);
+									game.particle_manager[(int)ParticleType.FLARE].CreateFlareExplosion(position, color, color2, 0.01f, 0.02f, Vector2.right * (0.5f + 1.0f * alpha) + Vector2.up * 0.3f, 2.5f);
 								}
 							}
 							alternate = !alternate;
 							
-							game.particle_manager[0].CreateDotExplosion2(position, 1, 0.5f + 1.5f * alpha, 1.0f + 3.0f * alpha, color, color2, 0.15f, 0.2f, 0.01f, 1.2f, 1.5f, 1.0f);
-							game.particle_manager[10].CreateDotExplosion2(position, 2, 1.0f + 1.5f * alpha, 1.5f + 3.0f * alpha, Color.white, Color.white, 0.15f, 0.2f, -0.004f, 0.8f, 1.0f, 1.2f);
+							game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position, 1, 0.5f + 1.5f * alpha, 1.0f + 3.0f * alpha, color, color2, 0.15f, 0.2f, 0.01f, 1.2f, 1.5f, 1.0f);
+							game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 2, 1.0f + 1.5f * alpha, 1.5f + 3.0f * alpha, Color.white, Color.white, 0.15f, 0.2f, -0.004f, 0.8f, 1.0f, 1.2f);
 
 							spawn_effects = RGame.FRAMETIME_IDEAL * 0.9f;
 						}
@@ -594,14 +594,14 @@ namespace Ralvelia
 					if(alpha == 1.0f)
 					{
 						//instantaneous  the end of spawning
-						game.particle_manager[3].CreateSimpleExplosion(position, 1, color3, color2, 0.25f, 0.06f, 0.07f, 1.0f, 1.5f, 1.0f);
-						game.particle_manager[3].CreateSimpleExplosion(position, 1, color3, color2, 0.2f, 0.05f, 0.06f, 1.2f, 1.8f, 1.25f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color3, color2, 0.25f, 0.06f, 0.07f, 1.0f, 1.5f, 1.0f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color3, color2, 0.2f, 0.05f, 0.06f, 1.2f, 1.8f, 1.25f);
 						
-						game.particle_manager[0].CreateDotExplosion2(position, 30, 3.0f, 4.0f, color, color2, 0.2f, 0.3f, 0.01f, 1.2f, 1.5f, 1.0f);
-						game.particle_manager[10].CreateDotExplosion2(position, 40, 3.0f, 4.5f, Color.white, Color.white, 0.2f, 0.25f, -0.004f, 0.8f, 1.0f, 1.5f);
+						game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position, 30, 3.0f, 4.0f, color, color2, 0.2f, 0.3f, 0.01f, 1.2f, 1.5f, 1.0f);
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 40, 3.0f, 4.5f, Color.white, Color.white, 0.2f, 0.25f, -0.004f, 0.8f, 1.0f, 1.5f);
 						
-						game.particle_manager[6].CreateFlareExplosion(position, color, color2, 0.05f, 0.07f, Vector2.right * 1.3f + Vector2.up * 0.8f, 1.5f);
-						game.particle_manager[7].CreateSimpleExplosion(position, 1, color3, color2, 0.5f, 0.1f, 0.15f, 1.5f, 2.0f, 1.2f);
+						game.particle_manager[(int)ParticleType.FLARE].CreateFlareExplosion(position, color, color2, 0.05f, 0.07f, Vector2.right * 1.3f + Vector2.up * 0.8f, 1.5f);
+						game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position, 1, color3, color2, 0.5f, 0.1f, 0.15f, 1.5f, 2.0f, 1.2f);
 					}
 				}else{ //ALIVE, SPAWNED
 					
@@ -648,9 +648,9 @@ namespace Ralvelia
 							}
 						}
 						lightning_count = 0;
-						game.particle_manager[0].CreateSimpleExplosion(position, 1, color2, color, 0.4f, -0.002f, -0.001f, 0.35f, 0.4f, 0.12f + 0.01f * speed + (0.05f) * upgrade_push);
+						game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, color2, color, 0.4f, -0.002f, -0.001f, 0.35f, 0.4f, 0.12f + 0.01f * speed + (0.05f) * upgrade_push);
 					}else{
-						game.particle_manager[0].CreateSimpleExplosion(position, 1, game.C_ui_fg1, game.C_ui_bg2, 0.5f, -0.002f, -0.001f, 0.35f, 0.4f, 0.1f + 0.01f * speed);
+						game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, game.C_ui_fg1, game.C_ui_bg2, 0.5f, -0.002f, -0.001f, 0.35f, 0.4f, 0.1f + 0.01f * speed);
 					}
 				}
 				
@@ -809,8 +809,8 @@ namespace Ralvelia
 			{
 				health++;
 				
-				game.particle_manager[3].CreateSimpleExplosion(position, 3, color3, color2, 0.4f, 0.01f, 0.025f, 1.2f, 1.5f, 1.0f);
-				game.particle_manager[3].CreateSimpleExplosion(position, 3, color3, color2, 0.45f, 0.02f, 0.035f, 1.2f, 1.5f, 1.0f);
+				game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 3, color3, color2, 0.4f, 0.01f, 0.025f, 1.2f, 1.5f, 1.0f);
+				game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 3, color3, color2, 0.45f, 0.02f, 0.035f, 1.2f, 1.5f, 1.0f);
 				damage_timer = game.d_player_flash[game.difficulty];
 				return true;
 			}
@@ -961,16 +961,16 @@ namespace Ralvelia
 						
 						game.audio.PlayCue((int)GlobalGame.Cue.player_hit);
 						
-						game.particle_manager[0].CreateSimpleExplosion(position, 1, color, color0, 0.6f, 0.04f, 0.05f, 0.3f, 0.35f, 0.4f);
-						game.particle_manager[3].CreateSimpleExplosion(position, 2, color2, color, 0.4f, 0.02f, 0.04f, 1.2f, 1.5f, 1.0f);
+						game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position, 1, color, color0, 0.6f, 0.04f, 0.05f, 0.3f, 0.35f, 0.4f);
+						game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color2, color, 0.4f, 0.02f, 0.04f, 1.2f, 1.5f, 1.0f);
 						
-						game.particle_manager[10].CreateDotExplosion2(position, 30, 3.5f, 4.5f, Color.white, Color.white, 0.2f, 0.25f, -0.004f, 0.8f, 1.0f, 1.0f);
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 30, 3.5f, 4.5f, Color.white, Color.white, 0.2f, 0.25f, -0.004f, 0.8f, 1.0f, 1.0f);
 						
-						game.particle_manager[6].CreateSimpleExplosion(position, 1, color3, color2, 0.8f, 0.010f, 0.020f, 1.2f, 1.5f, 1.0f);
+						game.particle_manager[(int)ParticleType.FLARE].CreateSimpleExplosion(position, 1, color3, color2, 0.8f, 0.010f, 0.020f, 1.2f, 1.5f, 1.0f);
 						
-						game.particle_manager[6].CreateFlareExplosion(position, color, color2, 0.03f, 0.04f, Vector2.right * 0.8f + Vector2.up * 0.6f, 1.2f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, 0.08f, 0.12f, 0.2f, 0.1f, 0.12f, 1.5f, 2f, 0.8f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, -0.12f, -0.08f, 0.25f, 0.14f, 0.16f, 1.5f, 2f, 0.8f);
+						game.particle_manager[(int)ParticleType.FLARE].CreateFlareExplosion(position, color, color2, 0.03f, 0.04f, Vector2.right * 0.8f + Vector2.up * 0.6f, 1.2f);
+						game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, 0.08f, 0.12f, 0.2f, 0.1f, 0.12f, 1.5f, 2f, 0.8f);
+						game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color, color2, -0.12f, -0.08f, 0.25f, 0.14f, 0.16f, 1.5f, 2f, 0.8f);
 						
 						game.ScreenFlash(0.4f, 0.5f, 0.0f);
 						game.camera.PlayShake(CameraShakeType.PLAYER_HIT, 1.5f, false);
@@ -986,7 +986,7 @@ namespace Ralvelia
 				
 					game.achievements.AchieveAdd((int)Achievement.STAT_SHIELD_BLOCK);	
 				
-					game.particle_manager[2].CreateStreakExplosion(pos, game.reduced_effects ? 25 : 40, 3.0f, 5.0f, color2, color, -0.015f, -0.012f, Vector2.right * 0.35f + Vector2.up * 0.6f);
+					game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(pos, game.reduced_effects ? 25 : 40, 3.0f, 5.0f, color2, color, -0.015f, -0.012f, Vector2.right * 0.35f + Vector2.up * 0.6f);
 				
 					if(game.sound_player_shield < 1)
 					{
@@ -1169,13 +1169,13 @@ namespace Ralvelia
 				bomb_effects = 0.0f;
 				bomb_pos = position;
 				
-				game.particle_manager[7].CreateSimpleExplosion(position, 1, color, color2, 0.4f, 0.04f, 0.05f, 0.5f, 0.6f, 0.8f);
-				game.particle_manager[6].CreateFlareExplosion(position, color, color2, 0.03f, 0.04f, Vector2.right * 0.8f + Vector2.up * 0.6f, 0.9f);
+				game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position, 1, color, color2, 0.4f, 0.04f, 0.05f, 0.5f, 0.6f, 0.8f);
+				game.particle_manager[(int)ParticleType.FLARE].CreateFlareExplosion(position, color, color2, 0.03f, 0.04f, Vector2.right * 0.8f + Vector2.up * 0.6f, 0.9f);
 				
-				game.particle_manager[2].CreateStreakExplosion(position, 50, 6f, 11f, color, color3, -0.015f, -0.010f, Vector2.right * 0.35f + Vector2.up * 0.8f);
-				game.particle_manager[2].CreateStreakExplosion(position, 50, 4f, 6f, color, color2, -0.012f, -0.007f, Vector2.right * 0.4f + Vector2.up * 0.7f);
+				game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, 50, 6f, 11f, color, color3, -0.015f, -0.010f, Vector2.right * 0.35f + Vector2.up * 0.8f);
+				game.particle_manager[(int)ParticleType.STREAK].CreateStreakExplosion(position, 50, 4f, 6f, color, color2, -0.012f, -0.007f, Vector2.right * 0.4f + Vector2.up * 0.7f);
 				
-				game.particle_manager[7].CreateDotExplosion2(position, 60, 1f, 4f, color, color2, 0.13f, 0.16f, -0.0015f, 0.6f, 0.8f, 1.0f);
+				game.particle_manager[(int)ParticleType.GLOW].CreateDotExplosion2(position, 60, 1f, 4f, color, color2, 0.13f, 0.16f, -0.0015f, 0.6f, 0.8f, 1.0f);
 				
 				
 				game.ScreenFlash(0.1f, 0.3f, 0.0f);
@@ -1191,13 +1191,13 @@ namespace Ralvelia
 			if(bomb_effects <= 0.0f)
 			{
 				game.CreateExplosion(bomb_pos, bomb_range * (1.1f-bomb_timer));
-				game.particle_manager[0].CreateDotExplosionOffset(bomb_pos, 18, 1f, 3f, color, color2, 0.1f, 0.12f, -0.002f, 1.5f, 2f, 1.0f, bomb_range * (1.1f-bomb_timer));
+				game.particle_manager[(int)ParticleType.DOT].CreateDotExplosionOffset(bomb_pos, 18, 1f, 3f, color, color2, 0.1f, 0.12f, -0.002f, 1.5f, 2f, 1.0f, bomb_range * (1.1f-bomb_timer));
 				
-				game.particle_manager[0].CreateDotExplosionOffset(bomb_pos, 10, 0f, 1f, color, color2, 0.1f, 0.12f, -0.002f, 0.9f, 1.5f, 1.0f, bomb_range * (1.1f-bomb_timer));
+				game.particle_manager[(int)ParticleType.DOT].CreateDotExplosionOffset(bomb_pos, 10, 0f, 1f, color, color2, 0.1f, 0.12f, -0.002f, 0.9f, 1.5f, 1.0f, bomb_range * (1.1f-bomb_timer));
 				
 				if(bomb_alternate)
 				{
-					game.particle_manager[8].CreateSimpleExplosionRot(bomb_pos, 1, color0, color, -0.1f, 0.1f, 0.018f * bomb_range * (1.1f-bomb_timer), 0.002f, 0.003f, 2f, 2.6f, 0.7f);
+					game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(bomb_pos, 1, color0, color, -0.1f, 0.1f, 0.018f * bomb_range * (1.1f-bomb_timer), 0.002f, 0.003f, 2f, 2.6f, 0.7f);
 				}
 				
 				bomb_alternate = !bomb_alternate;
@@ -1225,9 +1225,9 @@ namespace Ralvelia
 					
 					phase_energy -= (Player.PHASE_USE * RGame.FRAMETIME_ACTUAL) * shield_use[upgrade_shield] * (game.difficulty <= 0 ? 0.8f : 1.0f);
 					
-					game.particle_manager[4].CreateSimpleExplosion(position, 1, color2, color, 0.65f, -0.01f, -0.015f, -2f, -1.5f, 0f);
-					game.particle_manager[4].CreateSimpleExplosion(position, 1, color, color2, 0.8f, -0.01f, -0.015f, -2f, -1.5f, 0f);
-					game.particle_manager[3].CreateSimpleExplosion(position, 1, color3, color2, 0.5f, 0.007f, 0.01f, 1.5f, 1.8f, 0.8f);
+					game.particle_manager[(int)ParticleType.SHIELD].CreateSimpleExplosion(position, 1, color2, color, 0.65f, -0.01f, -0.015f, -2f, -1.5f, 0f);
+					game.particle_manager[(int)ParticleType.SHIELD].CreateSimpleExplosion(position, 1, color, color2, 0.8f, -0.01f, -0.015f, -2f, -1.5f, 0f);
+					game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color3, color2, 0.5f, 0.007f, 0.01f, 1.5f, 1.8f, 0.8f);
 					
 					
 					
@@ -1256,17 +1256,17 @@ namespace Ralvelia
 						
 						if(Random.Range(0.0f, 1.0f) < 0.3f * RGame.FRAMETIME_RATIO)
 						{
-							game.particle_manager[5].CreateSimpleExplosionRot(position, 1, color, color2, -0.02f, 0.02f, 1.3f, 0.0f, 0.02f, 2.5f, 3f, 0.7f);
+							game.particle_manager[(int)ParticleType.LIGHTNING].CreateSimpleExplosionRot(position, 1, color, color2, -0.02f, 0.02f, 1.3f, 0.0f, 0.02f, 2.5f, 3f, 0.7f);
 						}
-						game.particle_manager[5].CreateStreakLightning(position, Mathf.Max(1, (int)((RGame.FRAMETIME_RATIO*2.0f) * upgrade_push)), direction, speed*0.5f, color, color2, Random.Range(0.3f, 0.5f), Random.Range(0.7f, 1.0f), 5, 6.5f, 10, (15f * upgrade_push));
+						game.particle_manager[(int)ParticleType.LIGHTNING].CreateStreakLightning(position, Mathf.Max(1, (int)((RGame.FRAMETIME_RATIO*2.0f) * upgrade_push)), direction, speed*0.5f, color, color2, Random.Range(0.3f, 0.5f), Random.Range(0.7f, 1.0f), 5, 6.5f, 10, (15f * upgrade_push));
 					}else{
 						phase_refire = Mathf.Max(0, phase_refire - 1);
 			
-						game.particle_manager[0].CreateDotExplosionOffset(position, upgrade_push * 2, push_strength[upgrade_push] * 2f, push_strength[upgrade_push] * 3f, game.C_ui_bg2, game.C_ui_fg1, 0.2f, 0.25f, 0.01f, 0.5f, 0.7f, 0.3f, 35f);
+						game.particle_manager[(int)ParticleType.DOT].CreateDotExplosionOffset(position, upgrade_push * 2, push_strength[upgrade_push] * 2f, push_strength[upgrade_push] * 3f, game.C_ui_bg2, game.C_ui_fg1, 0.2f, 0.25f, 0.01f, 0.5f, 0.7f, 0.3f, 35f);
 						
 						if(phase_refire <= 0)
 						{
-							game.particle_manager[4].CreateSimpleExplosion(position, 1, game.C_ui_bg2, game.C_ui_fg1, 0.55f, push_strength[upgrade_push] * 0.02f, push_strength[upgrade_push] * 0.025f, 0.15f, 0.2f, 0.1f);
+							game.particle_manager[(int)ParticleType.SHIELD].CreateSimpleExplosion(position, 1, game.C_ui_bg2, game.C_ui_fg1, 0.55f, push_strength[upgrade_push] * 0.02f, push_strength[upgrade_push] * 0.025f, 0.15f, 0.2f, 0.1f);
 					
 							game.StunNearbyEnemies(position, push_dist[upgrade_push], push_strength[upgrade_push]);
 							phase_refire = 1;
@@ -1287,11 +1287,11 @@ namespace Ralvelia
 		
 		public void StopPhase()
 		{
-			game.particle_manager[4].CreateSimpleExplosion(position, 2, color2, color, 0.45f, 0.02f, 0.03f, 1.3f, 1.7f, 1.0f);
-			game.particle_manager[3].CreateSimpleExplosion(position, 2, color3, color2, 0.5f, 0.012f, 0.02f, 1.3f, 1.5f, 1.0f);
+			game.particle_manager[(int)ParticleType.SHIELD].CreateSimpleExplosion(position, 2, color2, color, 0.45f, 0.02f, 0.03f, 1.3f, 1.7f, 1.0f);
+			game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color3, color2, 0.5f, 0.012f, 0.02f, 1.3f, 1.5f, 1.0f);
 			
-			game.particle_manager[0].CreateDotExplosion2(position, (!game.reduced_effects ? 20 : 10), 2.0f, 3.0f, color, color2, 0.15f, 0.2f, 0.005f, 1.2f, 1.5f, 1.0f);
-			game.particle_manager[10].CreateDotExplosion2(position, (!game.reduced_effects ? 25 : 15), 2.5f, 3.0f, Color.white, Color.white, 0.15f, 0.2f, -0.004f, 0.8f, 1.0f, 1.0f);
+			game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position, (!game.reduced_effects ? 20 : 10), 2.0f, 3.0f, color, color2, 0.15f, 0.2f, 0.005f, 1.2f, 1.5f, 1.0f);
+			game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, (!game.reduced_effects ? 25 : 15), 2.5f, 3.0f, Color.white, Color.white, 0.15f, 0.2f, -0.004f, 0.8f, 1.0f, 1.0f);
 			
 			phased = false;
 			

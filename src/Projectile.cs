@@ -55,12 +55,12 @@ public class Projectile : EntityBase
 			
 			if(damage)
 			{
-				game.particle_manager[0].CreateDotExplosion2(position,4,1.5f,3f,
+				game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position,4,1.5f,3f,
 				color,color2,0.07f,0.1f,-0.001f,1f,1.5f,1f);
 
 				if(stun > 0)
 				{
-					game.particle_manager[8].CreateSimpleExplosionRot(position,stun,
+					game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position,stun,
 					color,color2,-0.06f,0.06f,0.15f,0.02f,0.03f,1.5f,2f,0.8f);
 				}
 			}
@@ -71,26 +71,26 @@ public class Projectile : EntityBase
 				case ProjectileType.PLAYER_HOMING:
 				case ProjectileType.PLAYER_REFLEX:
 				
-					game.particle_manager[7].CreateSimpleExplosion(position,1,
+					game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position,1,
 					color,color2,0.1f,0.01f,0.015f,2.5f,3f,1f);
 
-					game.particle_manager[0].CreateDotExplosion2(position,4,0.25f,1.75f,
+					game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position,4,0.25f,1.75f,
 					color,color2,0.07f,0.1f,-0.001f,1f,1.5f,1f);
 
-					game.particle_manager[0].CreateDotExplosion2(position,1,0f,1f,
+					game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position,1,0f,1f,
 					color,color2,0.1f,0.15f,0.015f,2f,3f,1f);
 					break;
 				case ProjectileType.PLAYER_LASER:
 				case ProjectileType.PLAYER_HOMING_LASER:
 				case ProjectileType.PLAYER_REFLEX_LASER:
 				
-					game.particle_manager[7].CreateSimpleExplosion(position,1,
+					game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position,1,
 					color,color2,0.1f,0.01f,0.015f,2.5f,3f,1f);
 					
-					game.particle_manager[0].CreateDotExplosion2(position,5,0.5f,1.75f,
+					game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position,5,0.5f,1.75f,
 					color,color2,0.07f,0.1f,-0.001f,1f,1.5f,1f);
 					
-					game.particle_manager[0].CreateDotExplosion2(position,1,0f,1f,
+					game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position,1,0f,1f,
 					color,color2,0.1f,0.15f,0.015f,2f,3f,1f);
 					break;
 				case ProjectileType.ENEMY_MINE:
@@ -100,13 +100,13 @@ public class Projectile : EntityBase
 				case ProjectileType.ENEMY_HOMING:
 				case ProjectileType.ENEMY_REFLECT:
 				
-					game.particle_manager[7].CreateSimpleExplosion(position,1,
+					game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position,1,
 					color,color2,0.1f,0.01f,0.015f,2.5f,3f,1f);
 					
-					game.particle_manager[0].CreateDotExplosion2(position,7,0.5f,2f,
+					game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position,7,0.5f,2f,
 					color,color2,0.07f,0.1f,-0.001f,1f,1.5f,1f);
 					
-					game.particle_manager[0].CreateDotExplosion2(position,2,0f,1f,
+					game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position,2,0f,1f,
 					color,color2,0.1f,0.15f,0.015f,2f,3f,1f);
 					break;
 			}
@@ -425,7 +425,7 @@ public class Projectile : EntityBase
 				UpdateMotionComplex();
 				CollideWithBordersDie();
 				
-				game.particle_manager[1].CreateParticles(position-movement,1,direction,0f,6f,
+				game.particle_manager[(int)ParticleType.TRAIL].CreateParticles(position-movement,1,direction,0f,6f,
 				0f,rotation,0f,draw_vec1,draw_vec2,color,1f);
 				
 				break;
@@ -436,7 +436,7 @@ public class Projectile : EntityBase
 				UpdateMotionSimple();
 				CollideWithBordersDie();
 				
-				game.particle_manager[1].CreateParticles(position-movement,1,direction,0f,7f,
+				game.particle_manager[(int)ParticleType.TRAIL].CreateParticles(position-movement,1,direction,0f,7f,
 				0f,rotation,0f,draw_vec1,draw_vec2,color,1f);
 				
 				break;
@@ -448,7 +448,7 @@ public class Projectile : EntityBase
 				MaybeExplode();
 				CollideWithBordersBounce();
 				
-				game.particle_manager[1].CreateParticles(position-movement,1,direction,0f,7f,
+				game.particle_manager[(int)ParticleType.TRAIL].CreateParticles(position-movement,1,direction,0f,7f,
 				0f,rotation,0f,draw_vec1,draw_vec2,color,1f);
 				
 				break;
@@ -464,7 +464,7 @@ public class Projectile : EntityBase
 				
 				if((proj_num % 2) == game.frame_counter_2)
 				{
-					game.particle_manager[1].CreateParticles(position-movement,1,direction,0f,6f,
+					game.particle_manager[(int)ParticleType.TRAIL].CreateParticles(position-movement,1,direction,0f,6f,
 					0f,rotation,0f,draw_vec1,draw_vec2,color,1f);
 				}
 				
@@ -479,7 +479,7 @@ public class Projectile : EntityBase
 				
 				if((proj_num % 2) == game.frame_counter_2)
 				{
-					game.particle_manager[1].CreateParticles(position-movement,1,direction,0f,6f,
+					game.particle_manager[(int)ParticleType.TRAIL].CreateParticles(position-movement,1,direction,0f,6f,
 					0f,rotation,0f,draw_vec1,draw_vec2,color,1f);
 				}
 				break;
@@ -493,7 +493,7 @@ public class Projectile : EntityBase
 			
 				if((proj_num % 2) == game.frame_counter_2)
 				{
-					game.particle_manager[1].CreateParticles(position-movement,1,direction,0f,6f,
+					game.particle_manager[(int)ParticleType.TRAIL].CreateParticles(position-movement,1,direction,0f,6f,
 					0f,rotation,0f,draw_vec1,draw_vec2,color,1f);
 				}
 				
@@ -645,10 +645,10 @@ public class Projectile : EntityBase
 			}
 			else
 			{
-				game.particle_manager[0].CreateSimpleExplosion(position,1,color,color2,
+				game.particle_manager[(int)ParticleType.DOT].CreateSimpleExplosion(position,1,color,color2,
 				0.05f,0.01f,0.015f,2.5f,3f,1f);
 				
-				game.particle_manager[3].CreateSimpleExplosion(position,1,color,color2,
+				game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position,1,color,color2,
 				0.12f,0.013f,0.02f,2f,3f,1f);
 
 				float oldAngle = game.VectorToAngle(-direction)+Mathf.PI;

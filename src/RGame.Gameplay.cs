@@ -118,7 +118,7 @@ public partial class RGame
                     next_game_state = GameState.GS_MAIN_MENU;
                     sub_state = 0;
                     
-                    particle_manager[0].DestroyAll();
+                    particle_manager[(int)ParticleType.DOT].DestroyAll();
                 }
                 break;
         }
@@ -429,8 +429,8 @@ public partial class RGame
         Vector2 p1 = Vector2.up * 730;
         Vector2 p2 = Vector2.up * 750 + Vector2.right*1280;
         
-        particle_manager[0].CreateParticlesVerticalLine(p1, p2, 2, 0.5f, 1.0f, 0.4f, 0.7f, 0.03f, -0.0004f, C_ui_bg2, C_ui_bg1, 0.25f*ending_fade);
-        particle_manager[0].CreateParticlesVerticalLine(p1, p2, 2, 0.5f, 1.5f, 0.2f, 0.4f, 0.03f, -0.0004f, C_ui_fg1, C_ui_bg2, 0.25f*ending_fade);
+        particle_manager[(int)ParticleType.DOT].CreateParticlesVerticalLine(p1, p2, 2, 0.5f, 1.0f, 0.4f, 0.7f, 0.03f, -0.0004f, C_ui_bg2, C_ui_bg1, 0.25f*ending_fade);
+        particle_manager[(int)ParticleType.DOT].CreateParticlesVerticalLine(p1, p2, 2, 0.5f, 1.5f, 0.2f, 0.4f, 0.03f, -0.0004f, C_ui_fg1, C_ui_bg2, 0.25f*ending_fade);
         
     }
     
