@@ -73,7 +73,7 @@ namespace Ralvelia {
 					game.particle_manager[3].CreateSimpleExplosion(position, 2, color2, color, 0.1f, 0.015f, 0.025f, 1.2f, 1.5f, 1f);
 					game.ScreenFlash(0.2f, 0.2f, 0f);
 					game.audio.PlayCuePos(2, position);
-					game.achievements.AchieveAdd(6);
+					game.achievements.AchieveAdd((int)Achievement.STAT_DRONE_LOST);
 				} else {
 					game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, 0.2f, 0.25f, 0.07f, 0.01f, 0.012f, 0.5f, 0.7f, 0.7f);
 					game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, -0.2f, -0.25f, 0.1f, 0.012f, 0.015f, 0.5f, 0.7f, 0.7f);
