@@ -81,7 +81,7 @@ namespace Ralvelia {
 				
 				game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, -0.05f, 0.05f, 0.2f, 0.1f, 0.12f, 2.1f, 2.5f, 1.0f);
 				game.particle_manager[7].CreateSimpleExplosion(position, 1, color3, color2, 0.1f, 0.05f, 0.07f, 1.9f, 2.5f, 1f);
-				game.particle_manager[0].CreateDotExplosion2(position, 20, 2f, 5f, color, color2, SMOOTH_IN, 0.2f, 0.005f, 1.5f, 1.8f, 1f);
+				game.particle_manager[0].CreateDotExplosion2(position, 20, 2f, 5f, color, color2, 0.15f, 0.2f, 0.005f, 1.5f, 1.8f, 1f);
 				game.particle_manager[10].CreateDotExplosion2(position, 20, 1.5f, 5f, Color.white, Color.white, 0.2f, 0.25f, -0.005f, 0.8f, 1f, 1f);
 
 				respawn_timer = 2f;
@@ -123,8 +123,8 @@ namespace Ralvelia {
 					alpha = Mathf.Min(alpha + 0.04f * RGame.FRAMETIME_RATIO, 1f);
 					spawn_effect -= RGame.FRAMETIME_RATIO;
 					if (spawn_effect <= 0f) {
-						game.particle_manager[10].CreateDotExplosion2(position, 1, 0f, 1f, Color.white, Color.white, SMOOTH_IN, 0.2f, -0.005f, 0.8f, 1f, 1f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, 0.1f, SMOOTH_IN, 0.5f + 0.5f * alpha, -0.03f, -0.025f, -0.5f, -0.4f, 0f);
+						game.particle_manager[10].CreateDotExplosion2(position, 1, 0f, 1f, Color.white, Color.white, 0.15f, 0.2f, -0.005f, 0.8f, 1f, 1f);
+						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, 0.1f, 0.15f, 0.5f + 0.5f * alpha, -0.03f, -0.025f, -0.5f, -0.4f, 0f);
 						spawn_effect = RGame.FRAMETIME_IDEAL * 1.2f;
 					}
 				}
@@ -236,7 +236,7 @@ namespace Ralvelia {
 					if (diff.SqrMagnitude() < FRIENDLY_RANGE_SQ * (1f + player.speed * 3f)) {
 						diff.Normalize();
 						AddMotionSmooth(diff * -0.15f);
-						game.friendly_manager.friendly[i].AddMotionSmooth(diff * SMOOTH_IN);
+						game.friendly_manager.friendly[i].AddMotionSmooth(diff * 0.15f);
 					}
 				}
 			}
