@@ -272,7 +272,6 @@ namespace Ralvelia {
         }
 
         public bool CollideWithBlockers() {
-            EntityBase me = this;
             Vector2 offset = Vector2.zero;
             float dist_sq, dot, lock_dist;
             bool ret_val = false;
@@ -297,7 +296,7 @@ namespace Ralvelia {
                             if (dist_sq < (blocker.size + size + lock_dist) * (blocker.size + size + lock_dist)) {
                                 if (entity_type != EntityType.PROJECTILE) {
                                     if (entity_type == EntityType.PLAYER && ((Player)this).ammo_keys > 0 && !blocker.dying && !game.BossWave()) {
-                                        ((Player)me).UseKey();
+                                        ((Player)this).UseKey();
                                         blocker.Deactivate(true);
                                     }
                                     offset.Normalize();
@@ -312,7 +311,7 @@ namespace Ralvelia {
                             //less likely to be hit by laser on the inside
                             if (entity_type != EntityType.PROJECTILE) {
                                 if (entity_type == EntityType.PLAYER && ((Player)this).ammo_keys > 0 && !blocker.dying) {
-                                    ((Player)me).UseKey();
+                                    ((Player)this).UseKey();
                                     blocker.Deactivate(true);
                                 }
                                 offset.Normalize();
@@ -375,7 +374,7 @@ namespace Ralvelia {
                             if (blocker.horizontal) {
                                 if (entity_type != EntityType.PROJECTILE) {
                                     if (entity_type == EntityType.PLAYER && ((Player)this).ammo_keys > 0 && !blocker.dying && !game.BossWave()) {
-                                        ((Player)me).UseKey();
+                                        ((Player)this).UseKey();
                                         blocker.Deactivate(true);
                                     }
                                     if (position.y - movement.y > blocker.position.y) {
@@ -397,7 +396,7 @@ namespace Ralvelia {
                             } else { //vertical
                                 if (entity_type != EntityType.PROJECTILE) {
                                     if (entity_type == EntityType.PLAYER && ((Player)this).ammo_keys > 0 && !blocker.dying && !game.BossWave()) {
-                                        ((Player)me).UseKey();
+                                        ((Player)this).UseKey();
                                         blocker.Deactivate(true);
                                     }
                                     if (position.x - movement.x > blocker.position.x) {
