@@ -489,7 +489,7 @@ namespace Ralvelia {
                     return false;
                 }
             } else {
-                if (entity_type == EntityType.PROJECTILE && ((Projectile)this).team == 0) {
+                if (entity_type == EntityType.PROJECTILE && ((Projectile)this).team == TeamType.PLAYER) {
                     return false;
                 } else if (entity_type == EntityType.PLAYER) {
                     return false;
