@@ -614,8 +614,8 @@ namespace Ralvelia {
 				Vector2 mpos = game.mouse_position;
 				Ray ray = game.game_manager.overlay_camera.ScreenPointToRay(Input.mousePosition);
 				if (game.game_manager.box.Raycast(ray, out game.raycast_hit, Mathf.Infinity)) {
-					game.mouse_position.x = 640 + game.raycast_hit.point.x;
-					game.mouse_position.y = 360 - game.raycast_hit.point.y;
+					game.mouse_position.x = RGame.SCREEN_CENTER.x + game.raycast_hit.point.x;
+					game.mouse_position.y = RGame.SCREEN_CENTER.y - game.raycast_hit.point.y;
 					
 					if (game.mouse_position != mpos) {
 						game.mouse_moved = true;
