@@ -123,9 +123,7 @@ namespace Ralvelia {
 		}
 		
 		public int ConvertToNum (string s) {
-			string temp = s;
-			temp = temp.Remove(0,4);
-			return int.Parse(temp);
+			return int.Parse(s.Remove(0,4));
 		}
 
 		
@@ -270,8 +268,7 @@ namespace Ralvelia {
 		}
 		// converts the Keycode back into a human-readable string
 		public string KeyboardTranslate (KeyCode kc) {
-			string str = kc.ToString();
-			return str;
+			return kc.ToString();
 		}
 		
 		
