@@ -87,7 +87,7 @@ namespace Ralvelia {
 		public KeyCode kc_ms_shield = KeyCode.Mouse1;
 		public KeyCode kc_ms_bomb = KeyCode.Mouse2;
 		
-		// MAC Only:		
+		// LB and RB (InitMac moves them); off the Mac, LT and RT press them too (Update)
 		public KeyCode lb_kc = KeyCode.JoystickButton4;
 		public KeyCode rb_kc = KeyCode.JoystickButton5;
 		
@@ -675,7 +675,7 @@ namespace Ralvelia {
 			gpto_bomb = false;
 			gpto_pause = false;
 			
-			// custom gamepad mapping for shields of buttons 360
+			// 360 pad: LT and RT press whatever is mapped to LB and RB (lb_kc, rb_kc)
 			if (show_360_names && !game.game_manager.mac && no_axis_conflict) {
 				if (Input.GetAxis(trigger_left_axis) > 0.1f) {
 					count_lt++;
