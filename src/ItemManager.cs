@@ -42,8 +42,8 @@ namespace Ralvelia
 			}
 		}
 		
-		public int CreateItem (Vector2 pos, ItemType pt) {
-			item[next_item].Create(pos, next_item, pt);
+		public int CreateItem (Vector2 pos, ItemType it) {
+			item[next_item].Create(pos, next_item, it);
 			num_items++;
 			int temp = next_item;
 			FindNextItem();
