@@ -11,12 +11,10 @@ namespace Ralvelia {
 		// FireLine keeps about 2000 dots, every projectile leaves a trail every frame)
 		public static int[] max_pt = { 2000, 2000, 1000, 300, 500, 300, 200, 300, 300, 100, 1000 };
 
-		// atlas sprite per ParticleType. InitAtlas names no sprite, so these are the sprites the other
-		// scripts draw for the same look (108 the filled circle, 9 the shield ring, 109 the wide player
-		// glow, 8 the round glow), or sprites no script draws of the shape the use needs: 48 (16x128)
-		// and 49 (36x148) thin streaks, 115..117 three 32x128 bolts (DrawParticlesTop cycles
-		// texture_index+0..2), 110 and 111 (128x128) for the rotating flashes. NORMAL_DOT is drawn with
-		// the normal-map atlas (DrawNormalMaps): its 0 is the round bump of the phased player.
+		// atlas sprite per ParticleType: 108 the filled circle, 49 (36x148) and 48 (16x128) thin streaks,
+		// 9 the shield ring, 115..117 three 32x128 bolts (DrawParticlesTop cycles texture_index+0..2),
+		// 109 the wide player glow, 8 the round glow, 110 and 111 (128x128) the rotating flashes.
+		// NORMAL_DOT is drawn with the normal-map atlas (DrawNormalMaps): its 0 is the round bump of the phased player.
 		static int[] texture_pt = { 108, 49, 48, 9, 9, 115, 109, 8, 110, 111, 0 };
 
 		public RGame game;
