@@ -148,13 +148,9 @@ namespace Ralvelia {
 		}
 	}
 
-	// Achievement ids: the index into the Achievements arrays. The callers fix them: Item.cs
-	// AchieveAddValue(0) for gold, Enemy.Destroy AchieveAdd(1), RGame.Shop.cs AchieveAdd(3) for buying,
-	// Player.cs AchieveAdd(4) for a shot the shield took and (5) for a death, Friendly.Destroy (6),
-	// RGame.cs AchieveVariety(10..12), WaveDoneAchievements 13..17, the end of the game 18 and 19;
-	// SaveToDevice keeps 20 of them. The named calls fill the free ids: STAT_KILL_BURST and
-	// STAT_KILL_BOSS (RGame.CreateExplosion, the bomb), STAT_DRONE_COUNT (Player.AddDrone).
-	// No caller is left for 9: it counts the other achievements.
+	// Achievement ids: the index into the Achievements arrays; SaveToDevice keeps all 20.
+	// STAT_KILL_BURST and STAT_KILL_BOSS are counted by the bomb (RGame.CreateExplosion),
+	// LEVEL_* by WaveDoneAchievements, STAT_ACHIEVEMENTS by Complete.
 	public enum Achievement {
 		STAT_GOLD,				// 0
 		STAT_KILL,				// 1
