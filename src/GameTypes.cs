@@ -76,15 +76,14 @@ namespace Ralvelia {
 		// RGame.sub_state in GameplayUpdate: 4 is LEVEL UPDATE, the wave running
 		public enum GameSubState { GAME_RUNNING = 4 }
 
-		// slots of UnityAudioLayer.sound_effects (45); the numbered calls use 2-28 and 42-43:
-		// 2/3 drone lost/spawn, 4-16 enemy sounds, 17 back, 18 refuse, 19 move, 20 shop move, 21 select,
-		// 22-28 pickups, 42/43 upgrade on/refused. Player sounds take the free slots,
-		// the four shot sounds the four quiet ones (33-36, volume 0.18-0.19)
+		// slots of UnityAudioLayer.sound_effects (45): 2/3 drone lost/spawn, 4-16 enemy sounds, 17 back,
+		// 18 refuse, 19 move, 20 shop move, 21 select, 22-28 pickups, 42/43 upgrade on/refused,
+		// and the ones named below (the four shot sounds are the quiet ones, 33-36, volume 0.18-0.19)
 		public enum Cue {
 			player_hit = 0,
 			player_shield_on = 1,
 			pause = 21,				// opens the pause menu: the menu select sound (Player.cs)
-			menu_select = 21,		// PlayCue(21) on every menu select
+			menu_select = 21,		// every menu select
 			player_shield_hit = 29,
 			player_shield_off = 30,
 			player_die = 31,
