@@ -87,7 +87,7 @@ namespace Ralvelia {
 		public KeyCode kc_ms_shield = KeyCode.Mouse1;
 		public KeyCode kc_ms_bomb = KeyCode.Mouse2;
 		
-		// MAC Only:		
+		// LB and RB (InitMac moves them); off the Mac, LT and RT press them too (Update)
 		public KeyCode lb_kc = KeyCode.JoystickButton4;
 		public KeyCode rb_kc = KeyCode.JoystickButton5;
 		
@@ -123,9 +123,7 @@ namespace Ralvelia {
 		}
 		
 		public int ConvertToNum (string s) {
-			string temp = s;
-			temp = temp.Remove(0,4);
-			return int.Parse(temp);
+			return int.Parse(s.Remove(0,4));
 		}
 
 		
@@ -270,8 +268,7 @@ namespace Ralvelia {
 		}
 		// converts the Keycode back into a human-readable string
 		public string KeyboardTranslate (KeyCode kc) {
-			string str = kc.ToString();
-			return str;
+			return kc.ToString();
 		}
 		
 		
@@ -614,8 +611,8 @@ namespace Ralvelia {
 				Vector2 mpos = game.mouse_position;
 				Ray ray = game.game_manager.overlay_camera.ScreenPointToRay(Input.mousePosition);
 				if (game.game_manager.box.Raycast(ray, out game.raycast_hit, Mathf.Infinity)) {
-					game.mouse_position.x = 640 + game.raycast_hit.point.x;
-					game.mouse_position.y = 360 - game.raycast_hit.point.y;
+					game.mouse_position.x = RGame.SCREEN_CENTER.x + game.raycast_hit.point.x;
+					game.mouse_position.y = RGame.SCREEN_CENTER.y - game.raycast_hit.point.y;
 					
 					if (game.mouse_position != mpos) {
 						game.mouse_moved = true;
@@ -678,7 +675,7 @@ namespace Ralvelia {
 			gpto_bomb = false;
 			gpto_pause = false;
 			
-			// custom gamepad mapping for shields of buttons 360
+			// 360 pad: LT and RT press whatever is mapped to LB and RB (lb_kc, rb_kc)
 			if (show_360_names && !game.game_manager.mac && no_axis_conflict) {
 				if (Input.GetAxis(trigger_left_axis) > 0.1f) {
 					count_lt++;
