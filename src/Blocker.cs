@@ -118,7 +118,7 @@ namespace Ralvelia {
 			alpha = Mathf.Max(0f, hp / base_hp);
 			if (hp <= 0f) {
 				alive = false;
-				game.particle_manager[3].CreateSimpleExplosion(position, 2, game.C_ui_bg2, game.C_ui_fg1, size * 0.01f, 0.02f, 0.03f, 1.2f, 1.4f, 1f);
+				game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, game.C_ui_bg2, game.C_ui_fg1, size * 0.01f, 0.02f, 0.03f, 1.2f, 1.4f, 1f);
 			}
 		}
 

@@ -70,19 +70,19 @@ namespace Ralvelia {
 		public void Destroy (bool exit) {
 			if (alive && active) {
 				if (!exit) {
-					game.particle_manager[3].CreateSimpleExplosion(position, 2, color2, color, 0.1f, 0.015f, 0.025f, 1.2f, 1.5f, 1f);
+					game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 2, color2, color, 0.1f, 0.015f, 0.025f, 1.2f, 1.5f, 1f);
 					game.ScreenFlash(0.2f, 0.2f, 0f);
 					game.audio.PlayCuePos(2, position);
 					game.achievements.AchieveAdd((int)Achievement.STAT_DRONE_LOST);
 				} else {
-					game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, 0.2f, 0.25f, 0.07f, 0.01f, 0.012f, 0.5f, 0.7f, 0.7f);
-					game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, -0.2f, -0.25f, 0.1f, 0.012f, 0.015f, 0.5f, 0.7f, 0.7f);
+					game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color, color2, 0.2f, 0.25f, 0.07f, 0.01f, 0.012f, 0.5f, 0.7f, 0.7f);
+					game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color, color2, -0.2f, -0.25f, 0.1f, 0.012f, 0.015f, 0.5f, 0.7f, 0.7f);
 				}
 				
-				game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color3, color2, -0.05f, 0.05f, 0.2f, 0.1f, 0.12f, 2.1f, 2.5f, 1.0f);
-				game.particle_manager[7].CreateSimpleExplosion(position, 1, color3, color2, 0.1f, 0.05f, 0.07f, 1.9f, 2.5f, 1f);
-				game.particle_manager[0].CreateDotExplosion2(position, 20, 2f, 5f, color, color2, 0.15f, 0.2f, 0.005f, 1.5f, 1.8f, 1f);
-				game.particle_manager[10].CreateDotExplosion2(position, 20, 1.5f, 5f, Color.white, Color.white, 0.2f, 0.25f, -0.005f, 0.8f, 1f, 1f);
+				game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color3, color2, -0.05f, 0.05f, 0.2f, 0.1f, 0.12f, 2.1f, 2.5f, 1.0f);
+				game.particle_manager[(int)ParticleType.GLOW].CreateSimpleExplosion(position, 1, color3, color2, 0.1f, 0.05f, 0.07f, 1.9f, 2.5f, 1f);
+				game.particle_manager[(int)ParticleType.DOT].CreateDotExplosion2(position, 20, 2f, 5f, color, color2, 0.15f, 0.2f, 0.005f, 1.5f, 1.8f, 1f);
+				game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 20, 1.5f, 5f, Color.white, Color.white, 0.2f, 0.25f, -0.005f, 0.8f, 1f, 1f);
 
 				respawn_timer = 2f;
 				active = false;
@@ -96,7 +96,7 @@ namespace Ralvelia {
 		public bool ApplyDamage (Vector2 pos, bool proj) {
 			if (shield || !active || alpha < 0.99f) {
 				if (proj) {
-					game.particle_manager[1].CreateStreakExplosion(pos, 25, 3f, 4.5f, color2, color, -0.015f, -0.012f, Vector2.right * 0.35f + Vector2.up * 0.5f);
+					game.particle_manager[(int)ParticleType.TRAIL].CreateStreakExplosion(pos, 25, 3f, 4.5f, color2, color, -0.015f, -0.012f, Vector2.right * 0.35f + Vector2.up * 0.5f);
 				}
 				return false;
 			}
@@ -123,8 +123,8 @@ namespace Ralvelia {
 					alpha = Mathf.Min(alpha + 0.04f * RGame.FRAMETIME_RATIO, 1f);
 					spawn_effect -= RGame.FRAMETIME_RATIO;
 					if (spawn_effect <= 0f) {
-						game.particle_manager[10].CreateDotExplosion2(position, 1, 0f, 1f, Color.white, Color.white, 0.15f, 0.2f, -0.005f, 0.8f, 1f, 1f);
-						game.particle_manager[8].CreateSimpleExplosionRot(position, 1, color, color2, 0.1f, 0.15f, 0.5f + 0.5f * alpha, -0.03f, -0.025f, -0.5f, -0.4f, 0f);
+						game.particle_manager[(int)ParticleType.NORMAL_DOT].CreateDotExplosion2(position, 1, 0f, 1f, Color.white, Color.white, 0.15f, 0.2f, -0.005f, 0.8f, 1f, 1f);
+						game.particle_manager[(int)ParticleType.FLASH].CreateSimpleExplosionRot(position, 1, color, color2, 0.1f, 0.15f, 0.5f + 0.5f * alpha, -0.03f, -0.025f, -0.5f, -0.4f, 0f);
 						spawn_effect = RGame.FRAMETIME_IDEAL * 1.2f;
 					}
 				}
@@ -277,13 +277,13 @@ namespace Ralvelia {
 
 		public void Shield() {
 			shield = true;
-			game.particle_manager[4].CreateSimpleExplosion(position, 1, color2, color, 0.4f, -0.015f, -0.012f, -2.5f, -2f, 0f);
+			game.particle_manager[(int)ParticleType.SHIELD].CreateSimpleExplosion(position, 1, color2, color, 0.4f, -0.015f, -0.012f, -2.5f, -2f, 0f);
 		}
 
 		public void ShieldOff() {
 			shield = false;
-			game.particle_manager[4].CreateSimpleExplosion(position, 1, color2, color, 0.3f, 0.01f, 0.015f, 1.6f, 2f, 1f);
-			game.particle_manager[3].CreateSimpleExplosion(position, 1, color3, color2, 0.25f, 0.01f, 0.012f, 1.5f, 2f, 1f);
+			game.particle_manager[(int)ParticleType.SHIELD].CreateSimpleExplosion(position, 1, color2, color, 0.3f, 0.01f, 0.015f, 1.6f, 2f, 1f);
+			game.particle_manager[(int)ParticleType.RING].CreateSimpleExplosion(position, 1, color3, color2, 0.25f, 0.01f, 0.012f, 1.5f, 2f, 1f);
 		}
 	}
 }
