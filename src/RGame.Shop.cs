@@ -1,5 +1,4 @@
 using UnityEngine;
-using Ralvelia;
 
 namespace Ralvelia{
 public partial class RGame{
