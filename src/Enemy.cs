@@ -1803,7 +1803,7 @@ namespace Ralvelia
 								{
 									if (game.enemy_manager.num_enemies < 100)
 									{
-										angle = ((float)i * (Mathf.PI / 4f)) + (Mathf.PI / 8f);
+										angle = ((float)i * (Mathf.PI / 2f)) + (Mathf.PI / 8f);
 										offset = game.AngleToVector(angle);
 										game.enemy_manager.CreateEnemy(position + (offset * 100f), angle, EnemyType.CHASER);
 									}

@@ -310,7 +310,7 @@ namespace Ralvelia {
                         } else if (dist_sq > (blocker.size - size - lock_dist) * (blocker.size - size - lock_dist)) {
                             //less likely to be hit by laser on the inside
                             if (entity_type != EntityType.PROJECTILE) {
-                                if (entity_type == EntityType.PLAYER && ((Player)this).ammo_keys > 0 && !blocker.dying) {
+                                if (entity_type == EntityType.PLAYER && ((Player)this).ammo_keys > 0 && !blocker.dying && !game.BossWave()) {
                                     ((Player)this).UseKey();
                                     blocker.Deactivate(true);
                                 }

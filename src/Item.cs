@@ -277,7 +277,7 @@ namespace Ralvelia
             Vector2 distv = Vector2.zero;
             float dist_sq;
             float pickup_size;
-            for (int i = 0; i < PlayerManager.MAX_PLAYERS; i++)
+            for (int i = 0; alive && i < PlayerManager.MAX_PLAYERS; i++)
             {
                 if (game.player_manager.player[i].alive && game.player_manager.player[i].alpha > 0)
                 {

@@ -730,12 +730,12 @@ namespace Ralvelia
 					AddMotionSmooth(closest_vector * -0.15f);
 				}
 				
-				closest_vector = (RGame.ARENA_CENTER - position);
-				float center_dist = closest_vector.magnitude;
+				Vector2 center_vector = (RGame.ARENA_CENTER - position);
+				float center_dist = center_vector.magnitude;
 				if(center_dist > 300.0f)
 				{
-					closest_vector.Normalize();
-					AddMotionSmooth(closest_vector * 0.2f);
+					center_vector.Normalize();
+					AddMotionSmooth(center_vector * 0.2f);
 				}
 			}else{
 				closest_vector = (RGame.ARENA_CENTER - position);

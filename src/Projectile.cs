@@ -570,7 +570,7 @@ public class Projectile : EntityBase
 		{
 			case TeamType.ENEMY:
 				
-				for(int i=0;i<game.player_manager.num_players;i++)
+				for(int i=0;alive && i<game.player_manager.num_players;i++)
 				{
 					other_size = game.player_manager.player[i].size * 
 						(game.player_manager.player[i].phased ? 1f : 0.35f);
@@ -587,7 +587,7 @@ public class Projectile : EntityBase
 					}
 				}
 				
-				for(int i=0;i<FriendlyManager.MAX_FRIENDLIES;i++)
+				for(int i=0;alive && i<FriendlyManager.MAX_FRIENDLIES;i++)
 				{
 					other_size = game.friendly_manager.friendly[i].size;
 					

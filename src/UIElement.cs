@@ -1496,7 +1496,7 @@ namespace Ralvelia
 
                     c = Color.Lerp( game.C_ui_fg2, game.C_ff2, anim_state2 * 0.4f );
                     Color c2 = game.C_ui_bg1;
-                    c2.a *= 192f;
+                    c2.a = alpha * 192f;
 
                     pos = position - Vector2.right * 150;
                     game.DrawSpriteBarHorizontal( pos, 1f, 1f, 4.5f, c2, 4 );

@@ -274,6 +274,17 @@ public class MenuTests : IDisposable {
 		Assert.True(g.player_manager.player[0].alive);
 		Assert.Contains("\"PRESS START\"", h.Print());
 
+		// the demo player backs away from an enemy close by, and not from the arena's centre
+		Player pl = g.player_manager.player[0];
+		g.enemy_manager.DestroyAll();
+		g.projectile_manager.DestroyAll();
+		pl.position = RGame.ARENA_CENTER + Vector2.right * 200;
+		pl.movement = Vector2.zero;
+		g.enemy_manager.CreateEnemy(pl.position + Vector2.up * 50, 0, EnemyType.TANK);
+		h.Run("keys 1");
+		Assert.True(pl.movement.y < -0.3f);
+		Assert.InRange(pl.movement.x, -0.1f, 0.1f);
+
 		h.ToMenu();
 		int kills = g.level_kills;
 		h.Run("keys 600");

@@ -119,6 +119,20 @@ public class WaveTests {
 		Assert.Equal(4, g.sub_state);
 		Assert.True(pl.alive);
 		Assert.Contains("LEVEL 11", host.Print());
+
+		// the third boss's last spawn stage sends its chasers out all around it
+		g.enemy_manager.DestroyAll();
+		boss = g.enemy_manager.enemy[g.enemy_manager.CreateEnemy(At(600, 0), 0, EnemyType.BOSS3)];
+		boss.stage = 8;
+		boss.respawn = 0;
+		host.Run("keys 1");
+		int[] sides = new int[4];
+		foreach (Enemy e in g.enemy_manager.enemy)
+			if (e.alive && e.type == EnemyType.CHASER) {
+				Vector2 d = e.position - boss.position;
+				sides[(d.x > 0 ? 1 : 0) + (d.y > 0 ? 2 : 0)]++;
+			}
+		Assert.Equal(new[] { 1, 1, 1, 1 }, sides);
 	}
 
 	[Fact]
@@ -197,6 +211,17 @@ public class WaveTests {
 		host.Run("keys 2");
 		Assert.True(g.first_trigger);
 		Assert.False(trap.alive);
+
+		// in a boss wave a key opens no laser, from the inside as from the outside
+		g.wave_num = 10;
+		g.spawn_manager.AddBlockerLaserCircle(0, 250, 150);
+		Blocker ring = null;
+		foreach (Blocker b in g.blocker_manager.blocker) if (b.alive && b.type == BlockerType.LASER_CIRCLE) ring = b;
+		pl.AddKey();
+		host.Run("keys 60 D");
+		Assert.Equal(1, pl.ammo_keys);
+		Assert.False(ring.dying);
+		Assert.True(pl.position.x < At(150, 0).x);
 	}
 
 	[Fact]
@@ -265,10 +290,18 @@ public class WaveTests {
 		Assert.Equal(25, g.level_gold);
 		Assert.Equal(3, pl.health);
 
-		Projectile shot = g.projectile_manager.projectile[g.projectile_manager.CreateProjectile(At(-100, 0), Mathf.PI / 2, ProjectileType.ENEMY_TANK)];
-		host.Run("keys 15");
+		// a shot is spent on the first it hits: the drone beside the player is spared
+		g.spawn_manager.AddItem(0, 0, ItemType.AMMO_DRONE);
+		host.Run("keys 60");
+		Friendly drone = g.friendly_manager.friendly[0];
+		Assert.True(drone.active);
+		drone.position = pl.position;
+		Projectile shot = g.projectile_manager.projectile[g.projectile_manager.CreateProjectile(pl.position - Vector2.right * 20, Mathf.PI / 2, ProjectileType.ENEMY_TANK)];
+		host.Run("keys 1");
 		Assert.False(shot.alive);
+		Assert.True(drone.active);
 		Assert.Equal(2, pl.health);
+		g.friendly_manager.DestroyAll();
 
 		host.Run("keys 200");
 		shot = g.projectile_manager.projectile[g.projectile_manager.CreateProjectile(At(-100, 0), Mathf.PI / 2, ProjectileType.ENEMY_TANK)];
