@@ -72,6 +72,20 @@ public class ShopTests {
 		Assert.Equal(4, g.sub_state);
 		Assert.Equal(4, p.max_health);
 		Assert.Equal(4, p.health);
+
+		// the configuration menu opened while the shop still fades in fades in with it, backdrop and all
+		EnterShop(host);
+		host.Run("keys 1 Escape", "keys 1", "keys 1 DownArrow", "keys 1", "keys 1 DownArrow", "keys 1", "keys 1 Return", "keys 1");
+		Assert.Equal(11, g.player_shop_state[0]);
+		UIElement shop = g.ui_manager[2].ui_element[g.player_shop_ui[0]];
+		Assert.True(shop.alpha < 0.9f);
+		// nothing in the shop's part of the screen keeps the backdrop's full opacity
+		UnityRenderLayer top = g.url_top;
+		int backdrops = 0;
+		for (int v = 0; v < top.quadIndex * 4; v++)
+			if (Mathf.Abs(top.b_colors[v].b - g.C_ui_bg1.b * RGame.CONVERT) < 0.001f && top.b_colors[v].a > 0.7f
+				&& (top.b_vertices[v] - new Vector3(shop.position.x - 640, 360 - shop.position.y, 0)).magnitude < 300) backdrops++;
+		Assert.Equal(0, backdrops);
 	}
 
 	[Fact]
