@@ -84,7 +84,7 @@ public class ShopTests {
 		int backdrops = 0;
 		for (int v = 0; v < top.quadIndex * 4; v++)
 			if (Mathf.Abs(top.b_colors[v].b - g.C_ui_bg1.b * RGame.CONVERT) < 0.001f && top.b_colors[v].a > 0.7f
-				&& (top.b_vertices[v] - new Vector3(shop.position.x - 640, 360 - shop.position.y, 0)).magnitude < 300) backdrops++;
+				&& (top.b_vertices[v] - new Vector3(shop.position.x - RGame.SCREEN_CENTER.x, RGame.SCREEN_CENTER.y - shop.position.y, 0)).magnitude < 300) backdrops++;
 		Assert.Equal(0, backdrops);
 	}
 
